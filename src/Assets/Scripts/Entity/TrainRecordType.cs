@@ -1,0 +1,78 @@
+using UnityEngine;
+
+namespace Scripts.Entity
+{
+    public class TrainRecordType
+    {
+        private uint ugar_id1;
+        private uint userid1;
+        private uint typeid1;
+        private uint creattime1;
+        private uint playtime1;
+        private uint train_time1;
+        private uint directeye1;
+        private string name1;
+        private string accuracy1;
+        private string tascomrates1;
+
+        public uint ugar_id
+        {
+            get { return ugar_id1; }
+            set { this.ugar_id1 = value; }
+        }
+
+        public uint userid
+        {
+            get { return userid1; }
+            set { this.userid1 = value; }
+        }
+
+        public uint typeid
+        {
+            get { return typeid1; }
+            set { this.typeid1 = value; }
+        }
+
+        public uint creattime
+        {
+            get { return creattime1; }
+            set { this.creattime1 = value; }
+        }
+
+        public uint playtime
+        {
+            get { return playtime1; }
+            set { this.playtime1 = value; }
+        }
+
+        public uint train_time
+        {
+            get { return train_time1; }
+            set { this.train_time1 = value; }
+        }
+
+        public uint directeye
+        {
+            get { return directeye1; }
+            set { this.directeye1 = value; }
+        }
+
+        public string name
+        {
+            get { return name1; }
+            set { this.name1 = value; }
+        }
+
+        public string accuracy
+        {
+            get { return accuracy1; }
+            set { this.accuracy1 = value; }
+        }
+
+        public string tascomrates
+        {
+            get { return tascomrates1; }
+            set { this.tascomrates1 = value; }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ButtonInfo
+{
+    public int buttonIndex;
+    public GameObject buttonObject;
+}

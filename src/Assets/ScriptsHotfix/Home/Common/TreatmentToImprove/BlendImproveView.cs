@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+// Required when using UI elements.
+using XCharts;
+
+public class BlendImproveView : BaseView
+{
+    [HideInInspector]
+    public LineChart LineChart = null;
+    [HideInInspector]
+    public Button previousButton;
+    [HideInInspector]
+    public Text pageText;
+    [HideInInspector]
+    public Button nextButton;
+
+    private BlendImproveController blendImproveController;
+
+    void Awake()
+    {
+        InitUI();
+        blendImproveController = BlendImproveController.Instance;
+        blendImproveController.InitWithView(this);
+    }
+
+    void InitUI()
+    {
+        LineChart = transform.Find("LineChart").GetComponent<LineChart>();
+        previousButton = transform.Find("Paging/PreviousPageButton").GetComponent<Button>();
+        pageText = transform.Find("Paging/Text").GetComponent<Text>();
+        nextButton = transform.Find("Paging/NextPageButton").GetComponent<Button>();
+    }
+
+    void OnEnable()
+    {
+        blendImproveController?.OnEnable();
+    }
+
+}
