@@ -8,7 +8,7 @@ namespace Scripts.Entity
     /// 
     /// 该类中每一个字段的注释中均标注该字段的接口类型
     /// </summary>
-    public class ClinicInfo
+    public partial class ClinicInfo
     {
         #region Part1-病历号相关信息(接口文档，病例表 part1-病历号)
 
@@ -383,18 +383,5 @@ namespace Scripts.Entity
         public uint JiFen_Visual_L;
 
 
-        #region 后增加的属性
-
-        /// <summary>
-        /// 通视镜
-        /// </summary>
-        public uint tongshishi { get; set; }
-
-        /// <summary>
-        /// 融合
-        /// </summary>
-        public uint ronghe { get; set; }
-
-        #endregion
     }
 }

@@ -1,6 +1,6 @@
 namespace Scripts.Entity
 {
-    public class ClinicInfo
+    public partial class ClinicInfo
     {
         private uint userid1;
 

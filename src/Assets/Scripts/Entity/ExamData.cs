@@ -1,5 +1,3 @@
-using Scripts.Tools;
-using Scripts.UI.Baseinfo;
 using UnityEngine;
 
 namespace Scripts.Entity
