@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using ValritroEngine.Components;
 using UnityEngine.UI;
 using Scripts.Entity;
 using Scripts.Home.Account;

@@ -1,13 +1,10 @@
 using DG.Tweening;
-using Scripts.ConstDefine;
 using Scripts.Entity;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using Scripts.Interface;
-using Scripts.Enums;
 using Amblyopia;
 
 public class NormalCheckController

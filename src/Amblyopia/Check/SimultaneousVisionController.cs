@@ -1,6 +1,4 @@
 using Scripts.Entity;
-using Scripts.Enums;
-using Scripts.Interface;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -12,6 +12,7 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
+using Scripts.Login.Control;
 
 namespace libx
 {

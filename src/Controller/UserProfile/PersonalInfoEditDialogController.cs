@@ -9,7 +9,6 @@ using System;
 using UnityEngine.EventSystems;
 using System.Text.RegularExpressions;
 using Scripts.NetWork;
-using Scripts.Global;
 using Newtonsoft.Json;
 using UnityEngine.Events;
 using System.Reflection;

@@ -11,6 +11,7 @@ using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
 
 namespace ILRuntime.Runtime.Generated
 {
+    using Extensions = ILRuntime.CLR.Utils.Extensions;
     internal class Scripts_Entity_ClinicInfo_Binding
     {
         public static unsafe void Register(AppDomain app)

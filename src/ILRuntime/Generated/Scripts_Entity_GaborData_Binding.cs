@@ -11,6 +11,7 @@ using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
 
 namespace ILRuntime.Runtime.Generated
 {
+    using Extensions = ILRuntime.CLR.Utils.Extensions;
     internal partial class Scripts_Entity_GaborData_Binding
     {
         public static unsafe void Register(AppDomain app)
@@ -66,6 +67,21 @@ namespace ILRuntime.Runtime.Generated
             ((GaborData)o).FiveCMPixel = (float)v;
         }
 
+        private static unsafe StackObject* CopyToStack_FiveCMPixel_0(ref object o, ILIntepreter __intp, StackObject* __ret, IList<object> __mStack)
+        {
+            float result = ((GaborData)o).FiveCMPixel;
+            __ret->ObjectType = ObjectTypes.Float;
+            *(float*)&__ret->Value = result;
+            return __ret + 1;
+        }
+
+        private static unsafe StackObject* AssignFromStack_FiveCMPixel_0(ref object o, ILIntepreter __intp, StackObject* ptr_of_this_method, IList<object> __mStack)
+        {
+            float value = *(float*)&ptr_of_this_method->Value;
+            ((GaborData)o).FiveCMPixel = value;
+            return ptr_of_this_method;
+        }
+
         private static object get_TenCMPixel_1(ref object o)
         {
             return ((GaborData)o).TenCMPixel;
@@ -74,6 +90,21 @@ namespace ILRuntime.Runtime.Generated
         private static void set_TenCMPixel_1(ref object o, object v)
         {
             ((GaborData)o).TenCMPixel = (float)v;
+        }
+
+        private static unsafe StackObject* CopyToStack_TenCMPixel_1(ref object o, ILIntepreter __intp, StackObject* __ret, IList<object> __mStack)
+        {
+            float result = ((GaborData)o).TenCMPixel;
+            __ret->ObjectType = ObjectTypes.Float;
+            *(float*)&__ret->Value = result;
+            return __ret + 1;
+        }
+
+        private static unsafe StackObject* AssignFromStack_TenCMPixel_1(ref object o, ILIntepreter __intp, StackObject* ptr_of_this_method, IList<object> __mStack)
+        {
+            float value = *(float*)&ptr_of_this_method->Value;
+            ((GaborData)o).TenCMPixel = value;
+            return ptr_of_this_method;
         }
 
         private static object get_NMT_2(ref object o)

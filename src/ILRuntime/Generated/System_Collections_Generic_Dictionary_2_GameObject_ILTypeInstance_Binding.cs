@@ -11,6 +11,7 @@ using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
 
 namespace ILRuntime.Runtime.Generated
 {
+    using Extensions = ILRuntime.CLR.Utils.Extensions;
     internal class System_Collections_Generic_Dictionary_2_GameObject_ILTypeInstance_Binding
     {
         public static unsafe void Register(AppDomain app)

@@ -10,6 +10,7 @@ using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
 
 namespace ILRuntime.Runtime.Generated
 {
+    using Extensions = ILRuntime.CLR.Utils.Extensions;
     internal class System_Collections_Generic_Dictionary_2_Int32_LinkedList_1_ILTypeInstance_Binding_KeyCollection_Binding
     {
         public static unsafe void Register(AppDomain app)

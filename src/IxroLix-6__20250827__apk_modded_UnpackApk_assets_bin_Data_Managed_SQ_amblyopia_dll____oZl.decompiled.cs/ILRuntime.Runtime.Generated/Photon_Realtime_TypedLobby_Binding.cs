@@ -10,6 +10,7 @@ using Photon.Realtime;
 using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
 
 namespace ILRuntime.Runtime.Generated;
+using Extensions = ILRuntime.CLR.Utils.Extensions;
 
 internal class Photon_Realtime_TypedLobby_Binding
 {

@@ -45,7 +45,7 @@ public class IComparerDoubleAdapter : CrossBindingAdaptor
 
         public int Compare(double x, double y)
         {
-            IMethod m = appdomain.ObjectType.GetMethod("Compare", 2);
+            IMethod m = instance.Type.GetMethod("Compare", 2);
             if (m != null)
                 return (int)appdomain.Invoke(m, instance, x, y);
             throw new MissingMethodException("Compare");

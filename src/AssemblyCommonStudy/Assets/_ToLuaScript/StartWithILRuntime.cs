@@ -10,7 +10,6 @@ using ILRuntime.Runtime.Intepreter;
 using ILRuntime.CLR.Method;
 using ILRuntime.Runtime.Stack;
 using ILRuntime.CLR.TypeSystem;
-using AllCommon.Scripts.Event.Notifier;
 using AllCommon.Scripts.Event;
 using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
 

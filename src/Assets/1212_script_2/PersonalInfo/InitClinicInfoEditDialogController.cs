@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Scripts.Entity;
-using Scripts.Http.Response;
 using Scripts.NetWork;
 using UnityEngine;
 using UnityEngine.UI;

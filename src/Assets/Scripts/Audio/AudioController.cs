@@ -71,7 +71,7 @@ public class AudioController : MonoBehaviour
     }
 
     //播放声音
-    public void PlayAudio(AudioType type, int index, bool isOpen)
+    public void PlayAudio(AudioType type, int index, bool isOpen = true)
     {
         switch (type)
         {

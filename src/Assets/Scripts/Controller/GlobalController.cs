@@ -1,14 +1,11 @@
 using Amblyopia;
-using Amblyopia.BLL_Trans;
 using Custom;
 using DG.Tweening;
 using Photon.Chat;
 using Photon.Pun;
 using Scripts.Entity;
-using Scripts.Home.Control;
 using Scripts.Login.Control;
 using Scripts.NetWork;
-using Scripts.Train.Control;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -293,7 +290,7 @@ public class GlobalController : MonoBehaviour
     /// </summary>
     /// <param name="type"></param>
     /// <param name="currentPage"></param>
-    public void SetCahcePage(uint type, int currentPage)
+    public void SetCahcePage(uint type, int currentPage = 10086)
     {
         if (!mCahceCurPageDict.ContainsKey(type))
         {
@@ -326,7 +323,7 @@ public class GlobalController : MonoBehaviour
     /// </summary>
     /// <param name="type"></param>
     /// <param name="index"></param>
-    public void SetCacheGameInfoIndex(uint type, uint index)
+    public void SetCacheGameInfoIndex(uint type, uint index = 10086)
     {
         if (!mCacheGameInfoIndexListDict.ContainsKey(type))
         {

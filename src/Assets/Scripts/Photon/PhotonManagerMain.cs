@@ -6,6 +6,7 @@ using ExitGames.Client.Photon;
 using Photon.Pun;
 using Photon.Realtime;
 using UnityEngine;
+using Logger = AllCommon.Scripts.Tool.Logger;
 
 namespace AllCommon.Scripts.Photon
 {

@@ -1,6 +1,5 @@
 using System;
 using Amblyopia;
-using SQ.Amblyopia;
 using Scripts.Entity;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,6 +6,8 @@ using Scripts.Home.Check;
 
 public class TrainRecordTypeItemController {
 
+    public enum TrainGameId { PopUp = 1, AchromatPuzzleTrain = 2, TangramVisionTrain = 3, SummerBeachTrain = 4, Position = 5, KeepOut = 22, Beefsteak = 23, Linkage = 24, Sugar = 27, Jellyfish = 30, Fireball = 33 }
+
     public TrainRecordType TrainRecordType;
 
     public bool IsOpen = false;

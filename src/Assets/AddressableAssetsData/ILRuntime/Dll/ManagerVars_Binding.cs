@@ -393,6 +393,21 @@ namespace ILRuntime.Runtime.Generated
             ((global::ManagerVars)o).nextYPos = (System.Single)v;
         }
 
+        static StackObject* CopyToStack_nextYPos_10(ref object o, ILIntepreter __intp, StackObject* __ret, IList<object> __mStack)
+        {
+            var result_of_this_method = ((global::ManagerVars)o).nextYPos;
+            __ret->ObjectType = ObjectTypes.Float;
+            *(float*)&__ret->Value = result_of_this_method;
+            return __ret + 1;
+        }
+
+        static StackObject* AssignFromStack_nextYPos_10(ref object o, ILIntepreter __intp, StackObject* ptr_of_this_method, IList<object> __mStack)
+        {
+            System.Single @nextYPos = *(float*)&ptr_of_this_method->Value;
+            ((global::ManagerVars)o).nextYPos = @nextYPos;
+            return ptr_of_this_method;
+        }
+
 
 
         static object get_nextXPos_11(ref object o)
@@ -403,6 +418,21 @@ namespace ILRuntime.Runtime.Generated
         static void set_nextXPos_11(ref object o, object v)
         {
             ((global::ManagerVars)o).nextXPos = (System.Single)v;
+        }
+
+        static StackObject* CopyToStack_nextXPos_11(ref object o, ILIntepreter __intp, StackObject* __ret, IList<object> __mStack)
+        {
+            var result_of_this_method = ((global::ManagerVars)o).nextXPos;
+            __ret->ObjectType = ObjectTypes.Float;
+            *(float*)&__ret->Value = result_of_this_method;
+            return __ret + 1;
+        }
+
+        static StackObject* AssignFromStack_nextXPos_11(ref object o, ILIntepreter __intp, StackObject* ptr_of_this_method, IList<object> __mStack)
+        {
+            System.Single @nextXPos = *(float*)&ptr_of_this_method->Value;
+            ((global::ManagerVars)o).nextXPos = @nextXPos;
+            return ptr_of_this_method;
         }
 
 

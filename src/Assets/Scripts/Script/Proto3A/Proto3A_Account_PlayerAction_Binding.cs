@@ -211,6 +211,18 @@ namespace ILRuntime.Runtime.Generated
             return __ret;
         }
 
+        static StackObject* set_Distance_5(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            var ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Single @value = *(float*)&ptr_of_this_method->Value;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 2);
+            Proto3A.Account.PlayerAction instance_of_this_method = (Proto3A.Account.PlayerAction)typeof(Proto3A.Account.PlayerAction).CheckCLRTypes(StackObject.ToObject(__ret, __domain, __mStack));
+            __intp.Free(__ret);
+            instance_of_this_method.Distance = value;
+            return __ret;
+        }
+
         static StackObject* set_Score_6(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
         {
             ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
@@ -256,6 +268,18 @@ namespace ILRuntime.Runtime.Generated
 
             instance_of_this_method.Coins = value;
 
+            return __ret;
+        }
+
+        static StackObject* set_Speed_9(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            var ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Single @value = *(float*)&ptr_of_this_method->Value;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 2);
+            Proto3A.Account.PlayerAction instance_of_this_method = (Proto3A.Account.PlayerAction)typeof(Proto3A.Account.PlayerAction).CheckCLRTypes(StackObject.ToObject(__ret, __domain, __mStack));
+            __intp.Free(__ret);
+            instance_of_this_method.Speed = value;
             return __ret;
         }
 
@@ -325,6 +349,54 @@ namespace ILRuntime.Runtime.Generated
             return __ret;
         }
 
+        static StackObject* set_Coinmagnet_14(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            var ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Single @value = *(float*)&ptr_of_this_method->Value;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 2);
+            Proto3A.Account.PlayerAction instance_of_this_method = (Proto3A.Account.PlayerAction)typeof(Proto3A.Account.PlayerAction).CheckCLRTypes(StackObject.ToObject(__ret, __domain, __mStack));
+            __intp.Free(__ret);
+            instance_of_this_method.Coinmagnet = value;
+            return __ret;
+        }
+
+        static StackObject* set_Scoremultiplier_15(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            var ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Single @value = *(float*)&ptr_of_this_method->Value;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 2);
+            Proto3A.Account.PlayerAction instance_of_this_method = (Proto3A.Account.PlayerAction)typeof(Proto3A.Account.PlayerAction).CheckCLRTypes(StackObject.ToObject(__ret, __domain, __mStack));
+            __intp.Free(__ret);
+            instance_of_this_method.Scoremultiplier = value;
+            return __ret;
+        }
+
+        static StackObject* set_Invincibilty_16(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            var ptr_of_this_method = ILIntepreter.Minus(__esp, 1);
+            System.Single @value = *(float*)&ptr_of_this_method->Value;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 2);
+            Proto3A.Account.PlayerAction instance_of_this_method = (Proto3A.Account.PlayerAction)typeof(Proto3A.Account.PlayerAction).CheckCLRTypes(StackObject.ToObject(__ret, __domain, __mStack));
+            __intp.Free(__ret);
+            instance_of_this_method.Invincibilty = value;
+            return __ret;
+        }
+
+        static StackObject* get_Distance_17(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 1);
+            Proto3A.Account.PlayerAction instance_of_this_method = (Proto3A.Account.PlayerAction)typeof(Proto3A.Account.PlayerAction).CheckCLRTypes(StackObject.ToObject(__ret, __domain, __mStack));
+            __intp.Free(__ret);
+            var result_of_this_method = instance_of_this_method.Distance;
+            __ret->ObjectType = ObjectTypes.Float;
+            *(float*)&__ret->Value = result_of_this_method;
+            return __ret + 1;
+        }
+
         static StackObject* get_Score_18(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
         {
             ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
@@ -340,6 +412,18 @@ namespace ILRuntime.Runtime.Generated
             return __ret + 1;
         }
 
+        static StackObject* get_Speed_19(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 1);
+            Proto3A.Account.PlayerAction instance_of_this_method = (Proto3A.Account.PlayerAction)typeof(Proto3A.Account.PlayerAction).CheckCLRTypes(StackObject.ToObject(__ret, __domain, __mStack));
+            __intp.Free(__ret);
+            var result_of_this_method = instance_of_this_method.Speed;
+            __ret->ObjectType = ObjectTypes.Float;
+            *(float*)&__ret->Value = result_of_this_method;
+            return __ret + 1;
+        }
+
         static StackObject* get_Currentlane_20(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
         {
             ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
@@ -352,6 +436,42 @@ namespace ILRuntime.Runtime.Generated
 
             __ret->ObjectType = ObjectTypes.Integer;
             __ret->Value = unchecked((int)result_of_this_method);
+            return __ret + 1;
+        }
+
+        static StackObject* get_Coinmagnet_21(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 1);
+            Proto3A.Account.PlayerAction instance_of_this_method = (Proto3A.Account.PlayerAction)typeof(Proto3A.Account.PlayerAction).CheckCLRTypes(StackObject.ToObject(__ret, __domain, __mStack));
+            __intp.Free(__ret);
+            var result_of_this_method = instance_of_this_method.Coinmagnet;
+            __ret->ObjectType = ObjectTypes.Float;
+            *(float*)&__ret->Value = result_of_this_method;
+            return __ret + 1;
+        }
+
+        static StackObject* get_Scoremultiplier_22(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 1);
+            Proto3A.Account.PlayerAction instance_of_this_method = (Proto3A.Account.PlayerAction)typeof(Proto3A.Account.PlayerAction).CheckCLRTypes(StackObject.ToObject(__ret, __domain, __mStack));
+            __intp.Free(__ret);
+            var result_of_this_method = instance_of_this_method.Scoremultiplier;
+            __ret->ObjectType = ObjectTypes.Float;
+            *(float*)&__ret->Value = result_of_this_method;
+            return __ret + 1;
+        }
+
+        static StackObject* get_Invincibilty_23(ILIntepreter __intp, StackObject* __esp, IList<object> __mStack, CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            StackObject* __ret = ILIntepreter.Minus(__esp, 1);
+            Proto3A.Account.PlayerAction instance_of_this_method = (Proto3A.Account.PlayerAction)typeof(Proto3A.Account.PlayerAction).CheckCLRTypes(StackObject.ToObject(__ret, __domain, __mStack));
+            __intp.Free(__ret);
+            var result_of_this_method = instance_of_this_method.Invincibilty;
+            __ret->ObjectType = ObjectTypes.Float;
+            *(float*)&__ret->Value = result_of_this_method;
             return __ret + 1;
         }
 

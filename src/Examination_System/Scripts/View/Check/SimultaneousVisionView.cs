@@ -1,6 +1,5 @@
 using Amblyopia;
 using Scripts.Common;
-using Scripts.Data;
 using Scripts.Entity;
 using UnityEngine.UI;
 using UnityEngine;

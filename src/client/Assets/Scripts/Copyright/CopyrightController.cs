@@ -1,5 +1,5 @@
-using Scripts.GameControl;
 using Scripts.NetWork;
+using Amblyopia;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

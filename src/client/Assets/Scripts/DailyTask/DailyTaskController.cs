@@ -1,7 +1,5 @@
 using DG.Tweening;
-using Regulus.Extension;
 using Scripts.NetWork;
-using Scripts.Protobuf;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,7 +3,6 @@ using Amblyopia;
 using Custom;
 using Scripts.Entity;
 using Scripts.NetWork;
-using Scripts.Util;
 using UnityEngine;
 
 namespace Scripts.Home.UserProfile

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ValritroEngine.Components;
 using UnityEngine.UI;
 using Scripts.Entity;
 using DG.Tweening;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Scripts.Home.TrainRecord;
 using Scripts.Entity;
 using UnityEngine.UI;
 

@@ -1,0 +1,79 @@
+using System;
+using ILRuntime.CLR.Method;
+using ILRuntime.Runtime.Enviorment;
+using ILRuntime.Runtime.Intepreter;
+using Photon.Realtime;
+using AppDomain = ILRuntime.Runtime.Enviorment.AppDomain;
+
+namespace ILRuntimeAdapter
+{
+    public class IErrorInfoCallbackAdapter : CrossBindingAdaptor
+    {
+        public override Type BaseCLRType
+        {
+            get
+            {
+                return typeof(IErrorInfoCallback);
+            }
+        }
+
+        public override Type AdaptorType
+        {
+            get
+            {
+                return typeof(Adapter);
+            }
+        }
+
+        public override object CreateCLRInstance(AppDomain appdomain, ILTypeInstance instance)
+        {
+            return new Adapter(appdomain, instance);
+        }
+
+        public class Adapter : IErrorInfoCallback, CrossBindingAdaptorType
+        {
+            ILTypeInstance instance;
+            ILRuntime.Runtime.Enviorment.AppDomain appdomain;
+            bool isInvokingToString;
+            CrossBindingMethodInfo<ErrorInfo> mOnErrorInfo_0 = new CrossBindingMethodInfo<ErrorInfo>("OnErrorInfo");
+
+            public Adapter()
+            {
+
+            }
+
+            public Adapter(AppDomain appdomain, ILTypeInstance instance)
+            {
+                this.appdomain = appdomain;
+                this.instance = instance;
+            }
+
+            public ILTypeInstance ILInstance { get { return instance; } }
+
+            public void OnErrorInfo(ErrorInfo errorInfo)
+            {
+                mOnErrorInfo_0.Invoke(this.instance, errorInfo);
+            }
+
+            public override string ToString()
+            {
+                IMethod m = appdomain.ObjectType.GetMethod("ToString", 0);
+                m = instance.Type.GetVirtualMethod(m);
+                if (m == null || m is ILMethod)
+                {
+                    if (!isInvokingToString)
+                    {
+                        isInvokingToString = true;
+                        string res = instance.ToString();
+                        isInvokingToString = false;
+                        return res;
+                    }
+                    else
+                        return instance.Type.FullName;
+                }
+                else
+                    return instance.Type.FullName;
+            }
+        }
+    }
+}

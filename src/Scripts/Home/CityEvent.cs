@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// 下拉框选项: 第 0 项为"请选择"占位, 之后为实际选项
+/// </summary>
+public class CityEvent : MonoBehaviour
+{
+    public const string ChooseText = "请选择";
+
+    public void addChooseDropdownOptions(List<string> options)
+    {
+        Dropdown dropdown = GetComponent<Dropdown>();
+        dropdown.ClearOptions();
+        dropdown.AddOptions(new List<string> { ChooseText });
+        dropdown.AddOptions(options);
+    }
+
+    /// <summary>
+    /// 显示文字恢复为当前选项
+    /// </summary>
+    public void RestText()
+    {
+        GetComponent<Dropdown>().RefreshShownValue();
+    }
+}

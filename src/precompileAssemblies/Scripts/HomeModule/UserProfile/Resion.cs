@@ -1,0 +1,13 @@
+namespace Scripts.HomeModule.UserProfile
+{
+    /// <summary>
+    /// 弱视原因
+    /// </summary>
+    public enum Resion
+    {
+        Ametropia = 1,
+        Strabismus = 2,
+        FormDeprivation = 3,
+        Anisometropia = 4,
+    }
+}
