@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 下拉框选项: 第 0 项为"请选择"占位, 之后为实际选项
+/// 下拉框选项: 第 0 项为"请选择"占位, 之后为实际选项 (重填选项时保留当前选择)
 /// </summary>
 public class CityEvent : MonoBehaviour
 {
@@ -12,8 +12,8 @@ public class CityEvent : MonoBehaviour
     public void addChooseDropdownOptions(List<string> options)
     {
         Dropdown dropdown = GetComponent<Dropdown>();
-        dropdown.ClearOptions();
-        dropdown.AddOptions(new List<string> { ChooseText });
+        dropdown.options.Clear();
+        dropdown.options.Add(new Dropdown.OptionData(ChooseText));
         dropdown.AddOptions(options);
     }
 

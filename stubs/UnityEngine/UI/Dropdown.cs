@@ -56,13 +56,6 @@ namespace UnityEngine.UI
             RefreshShownValue();
         }
 
-        public void ClearOptions()
-        {
-            options.Clear();
-            m_Value = 0;
-            RefreshShownValue();
-        }
-
         public void RefreshShownValue()
         {
             captionText.text = m_Value >= 0 && m_Value < options.Count ? options[m_Value].text : "";

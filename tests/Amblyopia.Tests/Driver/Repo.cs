@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 
 namespace Amblyopia.Tests.Driver
@@ -9,17 +10,23 @@ namespace Amblyopia.Tests.Driver
     /// </summary>
     public static class Repo
     {
-        public static readonly string Root = FindRoot();
+        /// <summary>The checkout, as the test project's build recorded it.</summary>
+        public static readonly string Root = Path.GetFullPath(typeof(Repo).Assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyMetadataAttribute), false)
+            .Cast<System.Reflection.AssemblyMetadataAttribute>().First(a => a.Key == "RepoRoot").Value);
         public static string Src => Path.Combine(Root, "src");
 
-        /// <summary>The build configuration of this test run (Debug or Release), as its output folder names it.</summary>
-        public static string Configuration => new DirectoryInfo(AppContext.BaseDirectory).Parent.Name;
-
-        static string FindRoot()
+        /// <summary>The server stand-in built beside this test run: in stubs/AmblyopiaServer/bin, or in the same artifacts folder.</summary>
+        public static string ServerDll
         {
-            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
-                if (File.Exists(Path.Combine(dir.FullName, "src", "Amblyopia.csproj"))) return dir.FullName;
-            throw new DirectoryNotFoundException("checkout not found above " + AppContext.BaseDirectory);
+            get
+            {
+                var output = new DirectoryInfo(AppContext.BaseDirectory);
+                return new[]
+                {
+                    Path.Combine(Root, "stubs", "AmblyopiaServer", "bin", output.Parent.Name, output.Name, "AmblyopiaServer.dll"),
+                    Path.Combine(output.Parent.Parent.FullName, "AmblyopiaServer", output.Name, "AmblyopiaServer.dll"),
+                }.First(File.Exists);
+            }
         }
 
         public static string TempFolder(string name)

@@ -25,9 +25,8 @@ namespace Amblyopia.Tests.Driver
             Www = www;
             Port = port;
             HttpPort = httpPort;
-            string dll = Path.Combine(Repo.Root, "stubs", "AmblyopiaServer", "bin", Repo.Configuration, "net10.0", "AmblyopiaServer.dll");
             var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-            foreach (var arg in new[] { dll, port.ToString(), httpPort.ToString(), www }) info.ArgumentList.Add(arg);
+            foreach (var arg in new[] { Repo.ServerDll, port.ToString(), httpPort.ToString(), www }) info.ArgumentList.Add(arg);
             process = Process.Start(info);
             process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (log) log.AppendLine(e.Data); };
             process.BeginOutputReadLine();
