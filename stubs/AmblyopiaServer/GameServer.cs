@@ -262,7 +262,12 @@ namespace AmblyopiaServer
                     else RecordTraining(user, a);
                     return;
                 case "SendUseintegralUpdate":
-                    if (user != null) AddIntegral(user, (int)(uint)a[1], "训练奖励");
+                    if (user == null) return;
+                    AddIntegral(user, (int)(uint)a[1], "训练奖励");
+                    // lasttime is the day of the last daily integral, Consecutivedays the run of such days
+                    uint last = (uint?)user["lasttime"] ?? 0;
+                    user["Consecutivedays"] = last != 0 && Day(last) == DateTime.Today.AddDays(-1) ? (uint)user["Consecutivedays"] + 1 : 1;
+                    user["lasttime"] = Now;
                     return;
                 case "SendPetLevelUp":
                     if (user != null) user["petlevel"] = (uint)a[1];
@@ -275,6 +280,7 @@ namespace AmblyopiaServer
                         AddIntegral(other, -moved, "积分合并");
                         AddIntegral(user, moved, "积分合并");
                     }
+                    s.Send(20081, Pick(user, InfoFields));
                     s.Send(21281, new JObject { ["userid"] = uid, ["integral"] = user["integral"] });
                     return;
                 case "SendUserInfoWeixinBingdingReq":
@@ -329,12 +335,32 @@ namespace AmblyopiaServer
                     s.UserId = 0;
                     return;
                 case "TrainPauseReq":
+                    if (user != null) Arr("trainPauses").Add(new JObject { ["userid"] = uid, ["pausetime"] = (uint)a[1] });
+                    return;
                 case "TrainPauseEndReq":
+                    if (user != null && Mine("trainPauses", uid).LastOrDefault(p => p["pauseendtime"] == null) is JObject pause) pause["pauseendtime"] = (uint)a[1];
+                    return;
                 case "OfflineGameStart":
+                    if (user != null) Arr("offlineGames").Add(new JObject { ["userid"] = uid, ["gameid"] = (uint)a[1], ["gameinfo"] = (string)a[2], ["creattime"] = Now });
+                    return;
                 case "OnlineGameStartUp":
+                    if (user != null) Arr("onlineGames").Add(new JObject { ["userid"] = uid, ["gameid"] = (uint)a[1], ["gameinfo"] = (string)a[2], ["creattime"] = Now, ["progress"] = new JArray() });
+                    return;
                 case "OnlineGameProcessUp":
                 case "OnlineGameEndUp":
-                    return;
+                    {
+                        // the user's latest online game of that game id that has not ended
+                        var game = user == null ? null : Mine("onlineGames", uid).LastOrDefault(g => (uint)g["gameid"] == (uint)a[1] && g["state"] == null);
+                        if (game == null) return;
+                        game["id"] = (uint)a[2];
+                        if (method == "OnlineGameProcessUp") ((JArray)game["progress"]).Add((string)a[3]);
+                        else
+                        {
+                            game["endtime"] = (uint)a[3];
+                            game["state"] = (uint)a[4];
+                        }
+                        return;
+                    }
             }
             Console.WriteLine($"unknown method {method}");
         }
@@ -407,7 +433,7 @@ namespace AmblyopiaServer
         }
 
         JObject LifetimeCard(uint uid) => (JObject)Arr("cards").FirstOrDefault(c => (string)c["kind"] == "lifetime" && (uint?)c["userid"] == uid
-            && (bool)c["paid"] && (c["usedBy"] == null || c["usedBy"].Type == JTokenType.Null));
+            && (c["usedBy"] == null || c["usedBy"].Type == JTokenType.Null));
 
         void SendCode(Session s, JObject u, string mobile)
         {
@@ -431,7 +457,7 @@ namespace AmblyopiaServer
             codes.TryGetValue(codeid, out var sent);
             var card = LifetimeCard(uid);
             int error = sent == null || (uint)sent["userid"] != uid || (string)sent["code"] != code ? 1
-                : (uint)sent["expires"] < Now ? 2 : card == null ? 3 : 0;
+                : (uint)sent["expires"] < Now ? 2 : card == null || !(bool)card["paid"] ? 3 : 0;
             if (error != 0)
             {
                 s.Send((int)NetCmdType.SUB_LOGIC_CMD_TELPHONECODEVERIFY_ERR, new JObject { ["errorarg"] = error });
@@ -445,11 +471,12 @@ namespace AmblyopiaServer
             s.Send(20004, Pick(u, StateFields));
         }
 
-        /// <summary>Admin requests for tests only: setCount user n / registerCard kind cardid password count [price] [userid] / markCardPaid cardid.</summary>
+        /// <summary>Admin requests for tests only: setCount user n / registerCard kind cardid password count [price] [userid] / markCardPaid cardid / follow user [animPlayed] / setPassword user password / rows table user.</summary>
         void Test(Session s, JArray a)
         {
             string op = (string)a[0];
             string result;
+            JArray rows = null;
             if (op == "setCount")
             {
                 var u = Users.FirstOrDefault(x => (string)x["szAccounts"] == (string)a[1] || x["userid"].ToString() == a[1].ToString());
@@ -469,6 +496,29 @@ namespace AmblyopiaServer
                 });
                 result = "ok";
             }
+            else if (op == "follow")
+            {
+                // the user follows the public account on WeChat, outside the program; the server learns the openid
+                var u = Users.FirstOrDefault(x => (string)x["szAccounts"] == (string)a[1]);
+                if (u == null) result = "no such user";
+                else
+                {
+                    u["openid"] = "openid-" + u["userid"];
+                    if (a.Count > 2) u["followAnimPlayed"] = (uint)a[2];
+                    result = "ok";
+                }
+            }
+            else if (op == "setPassword")
+            {
+                // the password is changed elsewhere (another device), behind the logged-in program's back
+                var u = Users.FirstOrDefault(x => (string)x["szAccounts"] == (string)a[1]);
+                if (u == null) result = "no such user";
+                else
+                {
+                    u["szPassword"] = (string)a[2];
+                    result = "ok";
+                }
+            }
             else if (op == "markCardPaid")
             {
                 var card = Arr("cards").FirstOrDefault(c => (string)c["cardid"] == (string)a[1]);
@@ -479,8 +529,19 @@ namespace AmblyopiaServer
                     result = "ok";
                 }
             }
+            else if (op == "rows")
+            {
+                // reads back what the store holds for a user: rows table user
+                var u = Users.FirstOrDefault(x => (string)x["szAccounts"] == (string)a[2]);
+                if (u == null) result = "no such user";
+                else
+                {
+                    rows = new JArray(Mine((string)a[1], (uint)u["userid"]).Select(r => r.DeepClone()));
+                    result = "ok";
+                }
+            }
             else result = "unknown op";
-            s.Send(-1, new JObject { ["op"] = op, ["result"] = result }, result == "ok" ? 0 : -1);
+            s.Send(-1, new JObject { ["op"] = op, ["result"] = result, ["rows"] = rows }, result == "ok" ? 0 : -1);
         }
 
         // ---- training ----
@@ -495,9 +556,6 @@ namespace AmblyopiaServer
             u["over_count"] = left - 1;
             u["has_consume"] = (uint)u["has_consume"] + 1;
             u["consumeDay"] = today;
-            uint last = (uint?)u["lasttime"] ?? 0;
-            u["Consecutivedays"] = last != 0 && Day(last) == DateTime.Today.AddDays(-1) ? (uint)u["Consecutivedays"] + 1 : 1;
-            u["lasttime"] = Now;
             u["trainstat"] = 1;
             return true;
         }
@@ -626,7 +684,8 @@ namespace AmblyopiaServer
         {
             uint uid = (uint)u["userid"], now = Now;
             int simult = (int)a[1], divide = (int)a[2], fucou = (int)a[3], stere = (int)a[4];
-            string horizontal = (string)a[5], vertical = (string)a[6];
+            // a string the client leaves unset arrives as null; the record keeps it empty
+            string horizontal = (string)a[5] ?? "", vertical = (string)a[6] ?? "";
             var clinic = (JObject)u["clinic"];
             clinic["simult"] = simult;
             clinic["divide"] = divide;
@@ -649,7 +708,7 @@ namespace AmblyopiaServer
             report["stere"] = stere;
             Arr("examReports").Add(report);
 
-            Arr("visionImproves").Add(new JObject { ["userid"] = uid, ["leftdegree"] = (string)a[7], ["rightdegree"] = (string)a[8], ["creattime"] = now });
+            Arr("visionImproves").Add(new JObject { ["userid"] = uid, ["leftdegree"] = (string)a[7] ?? "", ["rightdegree"] = (string)a[8] ?? "", ["creattime"] = now });
             Arr("blendImproves").Add(new JObject { ["userid"] = uid, ["creattime"] = now, ["converge"] = clinic["fucou"], ["divide"] = divide });
             Arr("stereoImproves").Add(new JObject { ["userid"] = uid, ["creattime"] = now, ["stereopsis"] = clinic["stere"] });
             string count = hospital ? "hospitalcase_count" : "tongshicheck_count";
@@ -667,7 +726,7 @@ namespace AmblyopiaServer
 
         bool HasDoctor(uint doctorid) => Arr("doctors").Any(d => (uint)d["doctorid"] == doctorid);
 
-        JArray Arr(string name) => (JArray)store[name];
+        JArray Arr(string name) => (JArray)(store[name] ??= new JArray());
 
         IEnumerable<JObject> Users => Arr("users").Children<JObject>();
 

@@ -47,17 +47,15 @@ namespace AmblyopiaServer
                 var context = listener.GetContext();
                 var path = Path.GetFullPath(Path.Combine(full, Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/')));
                 var response = context.Response;
-                if (path.StartsWith(full) && File.Exists(path))
+                bool found = path.StartsWith(full) && File.Exists(path);
+                if (!found) response.StatusCode = 404;
+                Console.WriteLine($"HTTP {context.Request.HttpMethod} {context.Request.Url.AbsolutePath} {response.StatusCode}");
+                if (found)
                 {
                     byte[] body = File.ReadAllBytes(path);
                     response.ContentLength64 = body.Length;
                     response.OutputStream.Write(body, 0, body.Length);
                 }
-                else
-                {
-                    response.StatusCode = 404;
-                }
-                Console.WriteLine($"HTTP {context.Request.HttpMethod} {context.Request.Url.AbsolutePath} {response.StatusCode}");
                 response.Close();
             }
         }

@@ -24,9 +24,9 @@ namespace libx
         public static string updatePath { get { return Folder("/Update/"); } }
         public static string UpdateCachePath { get { return Folder("/UpdateCache/"); } }
 
-        static readonly Dictionary<string, AssetRequest> loaded = new Dictionary<string, AssetRequest>();
-        static string remoteVersions; // text of the versions list last fetched by DownloadVersions
         static AssetsRunner runner;
+        static Dictionary<string, AssetRequest> loaded { get { return Runner.loaded; } }
+        static string remoteVersions { get { return Runner.remoteVersions; } set { Runner.remoteVersions = value; } }
 
         static string Folder(string name)
         {
@@ -35,10 +35,15 @@ namespace libx
             return path;
         }
 
-        // Runs the coroutines of loads and downloads, on a root object kept across scenes.
-        internal class AssetsRunner : MonoBehaviour { }
+        // Runs the coroutines of loads and downloads, on a root object kept across scenes; holds the state of the run
+        // (a new run of the player, with a new runner, starts with nothing loaded).
+        internal class AssetsRunner : MonoBehaviour
+        {
+            internal readonly Dictionary<string, AssetRequest> loaded = new Dictionary<string, AssetRequest>();
+            internal string remoteVersions; // text of the versions list last fetched by DownloadVersions
+        }
 
-        internal static MonoBehaviour Runner
+        internal static AssetsRunner Runner
         {
             get
             {
@@ -110,10 +115,14 @@ namespace libx
             request.Complete(LoadAsset(path, type).asset);
         }
 
-        // The plain files have no bundles: a "bundle" is the file itself, read as bytes, with no dependencies.
+        // The plain files have no bundles: a "bundle" is the file itself, read as bytes, with no dependencies. A scene
+        // bundle (NAME.unity) holds the scene's plain descriptor; once loaded, SceneManager loads scene NAME from it.
         public static AssetRequest LoadBundleAsync(string path)
         {
-            return LoadAssetAsync(path, typeof(TextAsset));
+            var request = LoadAssetAsync(path, typeof(TextAsset));
+            if (path.EndsWith(".unity") && GetSearchPath(path, out string file))
+                request.completed += done => UnityStandIn.Engine.AddSceneFile(Path.GetFileNameWithoutExtension(path), file);
+            return request;
         }
 
         public static string[] GetChildren(string bundle)

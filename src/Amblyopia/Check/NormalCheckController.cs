@@ -209,7 +209,7 @@ public class NormalCheckController
         for(int i = 0; i < this.normalList.Count; i++)
         {
             xData = this.normalList[i].x == 0 ? "0" : this.normalList[i].x > 0 ? "BI" : "BO";
-            yData = this.normalList[i].y == 0 ? "0" : this.normalList[i].y > 0 ? "R/L" : "L/R";
+            yData = this.normalList[i].y == 0 ? "0" : this.normalList[i].y > 0 ? "L/R" : "R/L";
 
             // ① 判断某轴每个位置的数据中，如果绝对值>10，那么只记录数据，不在该轴进行运算。
             if (Math.Abs(this.normalList[i].x) > 10)

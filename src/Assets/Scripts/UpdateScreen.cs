@@ -386,6 +386,7 @@ namespace libx
                             File.Delete(GlobalController.Instance.BaseDataPath + "/" + "Configuration.json");
                         if (File.Exists(GlobalController.Instance.BaseDataPath + "/" + "li.xml"))
                             File.Delete(GlobalController.Instance.BaseDataPath + "/" + "li.xml");
+                        StartCoroutine(VersionConfigUpdate());
                     }, null);
                     urlIndex = 0;
                 }

@@ -10,7 +10,18 @@ public class PetQIQIController : MonoBehaviour
 
     public uint CurLevel { get; private set; }
 
+    /// <summary>
+    /// 用户资料中的等级(升级从这一级开始)
+    /// </summary>
+    private uint profileLevel;
+
     public void SetCurLevel(uint level)
+    {
+        profileLevel = level;
+        ShowLevel(level);
+    }
+
+    private void ShowLevel(uint level)
     {
         CurLevel = level > MaxLevel ? MaxLevel : level;
         for (uint i = 0; i <= MaxLevel; i++)
@@ -21,11 +32,11 @@ public class PetQIQIController : MonoBehaviour
     }
 
     /// <summary>
-    /// 升级一级
+    /// 从用户资料中的等级升级一级
     /// </summary>
     public void SetUpgrade()
     {
-        Debug.Log("PetQIQI upgrade from " + CurLevel);
-        SetCurLevel(CurLevel + 1);
+        Debug.Log("PetQIQI upgrade from " + profileLevel);
+        ShowLevel(profileLevel + 1);
     }
 }

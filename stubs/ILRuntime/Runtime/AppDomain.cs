@@ -3,6 +3,15 @@
 // its types are listed in LoadedTypes, instantiated and invoked by reflection. Adaptors, value-type binders and the
 // CLR redirections and field accessors of the generated bindings are recorded (a null member is ignored, the first
 // registration wins); a CLR method that has a redirection is run through it, on a small interpreter stack.
+//
+// Test entries (no interpreter runs hot-fix IL here, so a test plays the hot-fix code's part):
+//   domain.GetMethod(methodBase)                  the IMethod of any CLR or hot-fix method (a generic one made with its
+//                                                 type arguments), to hand to Invoke
+//   domain.IsRedirected(member)                   whether a CLR method has a registered redirection, or a field a binding
+//   domain.LoadField(field, target)               a hot-fix ldfld / ldsfld (static: target null) of a CLR field, and
+//   domain.StoreField(field, target, value)       stfld / stsfld: through the field's registered binding, else its getter
+//                                                 or setter, else reflection; a hot-fix delegate stored goes through the
+//                                                 registered convertor of the field's delegate type
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -79,7 +88,7 @@ namespace ILRuntime.Runtime.Enviorment
         // A type by the number it got when first met.
         public IType GetType(int hash) { return hash >= 0 && hash < typeList.Count ? typeList[hash] : null; }
 
-        internal IMethod GetMethod(MethodBase m)
+        public IMethod GetMethod(MethodBase m)
         {
             if (!methods.TryGetValue(m, out var im))
                 methods[m] = im = IsHotFix(m.DeclaringType) ? new ILMethod(m) : (IMethod)new CLRMethod(m, this);
@@ -128,6 +137,42 @@ namespace ILRuntime.Runtime.Enviorment
         }
 
         internal CLRFieldSetterDelegate FieldSetter(FieldInfo f) { return fieldSetters.TryGetValue(f, out var s) ? s : null; }
+
+        public bool IsRedirected(MemberInfo m)
+        {
+            return m is FieldInfo f ? fieldBindings.ContainsKey(f) : m is MethodBase mb && Redirection(mb) != null;
+        }
+
+        public unsafe object LoadField(FieldInfo f, object target)
+        {
+            target = f.IsStatic ? null : f.DeclaringType.CheckCLRTypes(target);
+            if (fieldBindings.TryGetValue(f, out var binding))
+            {
+                var mStack = new List<object>();
+                var slot = new StackObject[1];
+                fixed (StackObject* p = slot)
+                    return f.FieldType.CheckCLRTypes(StackObject.ToObject(binding.Item1(ref target, new ILIntepreter(this, mStack), p, mStack) - 1, this, mStack));
+            }
+            return fieldGetters.TryGetValue(f, out var getter) ? getter(ref target) : f.GetValue(target);
+        }
+
+        public unsafe void StoreField(FieldInfo f, object target, object value)
+        {
+            target = f.IsStatic ? null : f.DeclaringType.CheckCLRTypes(target);
+            value = Argument(f.FieldType, value);
+            if (fieldBindings.TryGetValue(f, out var binding))
+            {
+                var mStack = new List<object>();
+                var slot = new StackObject[1];
+                fixed (StackObject* p = slot)
+                {
+                    ILIntepreter.PushObject(p, mStack, value);
+                    binding.Item2(ref target, new ILIntepreter(this, mStack), p, mStack);
+                }
+            }
+            else if (fieldSetters.TryGetValue(f, out var setter)) setter(ref target, value);
+            else f.SetValue(target, value);
+        }
 
         // Runs a method of a loaded type by name, matching the number of arguments.
         public object Invoke(string type, string method, object instance, params object[] p)

@@ -4,7 +4,9 @@
 //
 // Commands (one a line; blank lines and lines starting with # are skipped):
 //   show [PATH]          active objects under PATH (default: every root), indented, with their widget state
+//                        (a stand-in library component that overrides ToString, such as LineChart, shows that text)
 //   click PATH           PointerDown, PointerUp, PointerClick: pointer handlers, EventTrigger entries, Toggle flip, Button.onClick
+//   drag PATH DX DY      PointerDown at the object, Drag and PointerUp DX, DY pixels away (pointer handlers only, no click)
 //   type PATH TEXT       InputField.text = TEXT (the rest of the line; surrounding double quotes are removed, "" is empty)
 //   toggle PATH on|off   Toggle.isOn
 //   select PATH N        Dropdown.value (N is an option index)
@@ -51,6 +53,7 @@ namespace UnityStandIn
                 {
                     case "show": Show(rest); break;
                     case "click": Click(rest); break;
+                    case "drag": Drag(rest); break;
                     case "type": Type(rest); break;
                     case "toggle": Toggle(rest); break;
                     case "select": Select(rest); break;
@@ -58,7 +61,7 @@ namespace UnityStandIn
                     case "key": Key(rest); break;
                     case "wait": Wait(rest); break;
                     case "quit": QuitRequested = true; output.WriteLine("bye"); break;
-                    default: output.WriteLine("error: unknown command '" + command + "' (show, click, type, toggle, select, slide, key, wait, quit)"); break;
+                    default: output.WriteLine("error: unknown command '" + command + "' (show, click, drag, type, toggle, select, slide, key, wait, quit)"); break;
                 }
             }
             catch (Exception e)
@@ -115,6 +118,9 @@ namespace UnityStandIn
                 case IPointerDownHandler _:
                 case IPointerUpHandler _: return c.GetType().Name;
             }
+            // A component of another stand-in library that writes itself as text (XCharts' LineChart) shows that text.
+            System.Type declaring = c.GetType().GetMethod("ToString", System.Type.EmptyTypes).DeclaringType;
+            if (declaring.Assembly != typeof(Component).Assembly && declaring.Assembly.GetName().Name != "Amblyopia") return c.ToString();
             return null;
         }
 
@@ -143,6 +149,30 @@ namespace UnityStandIn
                 else if (c is Button button) button.onClick.Invoke();
             }
             output.WriteLine("clicked " + path);
+        }
+
+        void Drag(string args)
+        {
+            string rest;
+            string path = Next(args, out rest);
+            string[] d = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            float dx = 0, dy = 0;
+            if (d.Length != 2 || !float.TryParse(d[0], NumberStyles.Float, CultureInfo.InvariantCulture, out dx)
+                || !float.TryParse(d[1], NumberStyles.Float, CultureInfo.InvariantCulture, out dy)) { output.WriteLine("error: drag PATH DX DY"); return; }
+            // pointer handlers take the drag whether or not a Button on the object is interactable
+            GameObject go = Resolve(path);
+            if (go == null) return;
+            if (!go.activeInHierarchy) { output.WriteLine("refused: " + path + " is inactive"); return; }
+            Vector2 start = go.transform.position;
+            var data = new PointerEventData { position = start, selectedObject = go };
+            foreach (Component c in go.GetComponents<Component>())
+                if (c is IPointerDownHandler h && Live(c)) h.OnPointerDown(data);
+            data.position = start + new Vector2(dx, dy);
+            foreach (Component c in go.GetComponents<Component>())
+                if (c is IDragHandler h && Live(c)) h.OnDrag(data);
+            foreach (Component c in go.GetComponents<Component>())
+                if (c is IPointerUpHandler h && Live(c)) h.OnPointerUp(data);
+            output.WriteLine("dragged " + path);
         }
 
         void Type(string args)

@@ -32,6 +32,13 @@ namespace UnityStandIn
         public static bool QuitRequested { get; private set; }
 
         public static string ActiveSceneName { get; internal set; } = "";
+        static readonly Dictionary<string, string> sceneFiles = new Dictionary<string, string>();
+        /// <summary>Makes scene NAME load from the descriptor FILE (a scene delivered in a bundle) rather than Scenes/NAME.json.</summary>
+        public static void AddSceneFile(string name, string file) { sceneFiles[name] = file; }
+        internal static string SceneFile(string name)
+        {
+            return sceneFiles.TryGetValue(name, out var file) ? file : Path.Combine(SrcPath ?? ".", "Scenes", name + ".json");
+        }
         /// <summary>The root objects in play (scene roots, DontDestroyOnLoad roots, root copies), in order; a snapshot.</summary>
         public static GameObject[] Roots { get { return Lifecycle.roots.ToArray(); } }
 
@@ -41,7 +48,7 @@ namespace UnityStandIn
             Lifecycle.Reset(); Coroutines.Reset(); Clock.Reset(); Assets.Reset();
             lock (pressed) pressed.Clear();
             Input.Reset();
-            ActiveSceneName = ""; QuitRequested = false; quitSent = false;
+            ActiveSceneName = ""; QuitRequested = false; quitSent = false; sceneFiles.Clear();
         }
 
         /// <summary>Loads a scene descriptor (Scenes/NAME.json) at once, replacing the current scene (Awake/OnEnable run now, Start on the next frame).</summary>

@@ -14,6 +14,7 @@ namespace Amblyopia.Tests.Driver
     {
         readonly StringWriter output = new StringWriter();
         readonly StringWriter log = new StringWriter();
+        readonly TextWriter syncLog;
         readonly TextWriter error = System.Console.Error;
         readonly string workingDirectory = Directory.GetCurrentDirectory();
         readonly TextConsole console;
@@ -25,23 +26,29 @@ namespace Amblyopia.Tests.Driver
         public string Data { get; }
 
         /// <summary>Starts the program against <paramref name="server"/>, or against ports nobody listens on when it is null.</summary>
-        public ProgramSession(ServerStandIn server)
+        public ProgramSession(ServerStandIn server) : this(server, null) { }
+
+        /// <summary>Starts the program again in the data folder <paramref name="data"/> of an earlier session (a new one when null).</summary>
+        public ProgramSession(ServerStandIn server, string data)
         {
             Server = server;
-            Data = Repo.TempFolder("player");
+            Data = data ?? Repo.TempFolder("player");
             string streamingAssets = Path.Combine(Data, "StreamingAssets");
             Repo.CopyFolder(Path.Combine(Repo.Src, "StreamingAssets"), streamingAssets);
             Repo.PointConfigurationAt(Path.Combine(streamingAssets, "Configuration.json"),
                 server?.Port ?? ServerStandIn.FreePort(), server?.HttpPort ?? ServerStandIn.FreePort());
 
             Engine.Reset();
+            libx.Assets.ClearMap(); // the assets libx loaded in an earlier session of this process
+            HomeController.Instance.Doctors = null; // what Home's singleton kept from an earlier session of this process
+            HomeController.Instance.CurUserTrains.Clear();
             Engine.SrcPath = Repo.Src;
             Engine.StreamingAssetsPath = streamingAssets;
             Engine.DataPath = Directory.CreateDirectory(Path.Combine(Data, "Data")).FullName;
             Engine.PersistentDataPath = Directory.CreateDirectory(Path.Combine(Data, "persistent")).FullName;
             Engine.TemporaryCachePath = Directory.CreateDirectory(Path.Combine(Data, "cache")).FullName;
             Directory.SetCurrentDirectory(Data);
-            System.Console.SetError(TextWriter.Synchronized(log));
+            System.Console.SetError(syncLog = TextWriter.Synchronized(log));
             Engine.LoadStartScene("StartScene");
             console = new TextConsole(output);
             Engine.OnFrame += NoteScene;
@@ -54,7 +61,7 @@ namespace Amblyopia.Tests.Driver
         }
 
         /// <summary>Debug.Log lines so far.</summary>
-        public string Log { get { lock (log) return log.ToString(); } }
+        public string Log { get { lock (syncLog) return log.ToString(); } }  // the synchronized writer locks itself
 
         /// <summary>Runs one console command and returns what it printed.</summary>
         public string Run(string command)

@@ -14,7 +14,7 @@ namespace Amblyopia.Tests.Driver
     public sealed class ServerStandIn : IDisposable
     {
         readonly Process process;
-        readonly StringBuilder log = new StringBuilder();
+        readonly string logFile;
 
         public int Port { get; }
         public int HttpPort { get; }
@@ -25,11 +25,12 @@ namespace Amblyopia.Tests.Driver
             Www = www;
             Port = port;
             HttpPort = httpPort;
-            var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-            foreach (var arg in new[] { Repo.ServerDll, port.ToString(), httpPort.ToString(), www }) info.ArgumentList.Add(arg);
+            // the server's output goes straight to a file: a line it writes before answering is there when the answer arrives
+            logFile = Path.Combine(www, "..", Path.GetFileName(www) + ".log");
+            var info = new ProcessStartInfo("/bin/sh") { UseShellExecute = false };
+            foreach (var arg in new[] { "-c", "exec dotnet \"$0\" \"$@\" > \"" + logFile + "\"", Repo.ServerDll, port.ToString(), httpPort.ToString(), www })
+                info.ArgumentList.Add(arg);
             process = Process.Start(info);
-            process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (log) log.AppendLine(e.Data); };
-            process.BeginOutputReadLine();
             var watch = Stopwatch.StartNew();
             while (!Log.Contains("AmblyopiaServer:"))
             {
@@ -49,7 +50,15 @@ namespace Amblyopia.Tests.Driver
             return new ServerStandIn(www, port, httpPort);
         }
 
-        public string Log { get { lock (log) return log.ToString(); } }
+        public string Log
+        {
+            get
+            {
+                if (!File.Exists(logFile)) return "";
+                using var stream = new FileStream(logFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                return new StreamReader(stream).ReadToEnd();
+            }
+        }
 
         /// <summary>A test's own request to the stand-in's store (setCount, registerCard, markCardPaid).</summary>
         public JObject Admin(params object[] args)

@@ -80,7 +80,7 @@ public class ReportDetailDialogViewScreenshot : DialogBaseView
 
     public void InitUI()
     {
-        DirectoryInfo directoryInfo = new DirectoryInfo(Application.dataPath + @"\..\");
+        DirectoryInfo directoryInfo = new DirectoryInfo(Application.dataPath + "/../");
         fileName = directoryInfo + "ReportScreenshot/";
         closeButton = transform.Find("Dialog/CloseButton").GetComponent<Button>();
         examDate = transform.Find("Dialog/DialogContent/CheckTime/CheckTimeContent").GetComponent<Text>();

@@ -16,6 +16,7 @@ namespace Scripts.Home.UserProfile
 
         private List<NetAction> netActions;
         private EditPasswordController eitPasswordController;
+        private string newPassword;
 
         public override void Init()
         {
@@ -25,6 +26,7 @@ namespace Scripts.Home.UserProfile
         }
 
         public void ChangePassword(string oldPassword, string newPassword) {
+            this.newPassword = newPassword;
             NetHelper.Instance.ChangePassword(oldPassword, newPassword);
         }
 
@@ -51,6 +53,7 @@ namespace Scripts.Home.UserProfile
         void OnChangePasswordSuccess(string data) {
             ToolLoom.QueueOnMainThread(() => {
                 Alert.Instance.ShowTip("修改密码成功！");
+                GlobalController.Instance.UserProfile.szPassword = newPassword;
                 EditPasswordController.Instance.ClearInput();
             });
         }

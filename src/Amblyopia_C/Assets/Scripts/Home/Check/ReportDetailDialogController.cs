@@ -458,7 +458,7 @@ public class ReportDetailDialogController
                 break;
         }
 
-        if (checkData.horizontal == "")
+        if (string.IsNullOrEmpty(checkData.horizontal))
         {
             reportDetailDialogView.horizontalText.text = "";
         }
@@ -472,7 +472,7 @@ public class ReportDetailDialogController
                 reportDetailDialogView.horizontalText.text = "显斜";
             }
         }
-        if (checkData.vertical == "")
+        if (string.IsNullOrEmpty(checkData.vertical))
         {
             reportDetailDialogView.verticalText.text = "";
         }

@@ -344,7 +344,7 @@ public class BlendDetection : MonoBehaviour
         mSensitivityTx.text = "0.8";
         mPos = 0;
         mModle = 0;
-        mSensitivity = 0.4f;
+        mSensitivity = 0.8f;
         ResetImgPos();
     }
 
