@@ -39,7 +39,6 @@ namespace Amblyopia.Tests.Driver
                 server?.Port ?? ServerStandIn.FreePort(), server?.HttpPort ?? ServerStandIn.FreePort());
 
             Engine.Reset();
-            libx.Assets.ClearMap(); // the assets libx loaded in an earlier session of this process
             HomeController.Instance.Doctors = null; // what Home's singleton kept from an earlier session of this process
             HomeController.Instance.CurUserTrains.Clear();
             Engine.SrcPath = Repo.Src;
