@@ -29,7 +29,7 @@ namespace Amblyopia.Tests
             server = ServerStandIn.Start();
             program = new ProgramSession(server);
             program.Login(account, password);
-            Sure("AlertTip", "SureButton");
+            program.Confirm("AlertTip", "SureButton");
         }
 
         public void Dispose()
@@ -44,12 +44,6 @@ namespace Amblyopia.Tests
         bool Shows(string path, string text) => program.WaitForText(path, text);
         bool Page(string dialog, string page) => Shows(dialog + "Paging/Text", "\"" + page + "\"");
         static int Count(string text, string part) => text.Split('\n').Count(l => l.Contains(part));
-
-        void Sure(string alert, string text)
-        {
-            if (!Shows("Canvas/" + alert, text)) Assert.Fail(Show("Canvas/" + alert) + program.Log);
-            Click("Canvas/" + alert + "/SureButton");
-        }
 
         void OpenAccount(string button = null)
         {
@@ -103,13 +97,13 @@ namespace Amblyopia.Tests
             Assert.True(program.WaitUntil(() => Count(Show(Records), "TrainRecordItem(Clone)") == 2));
             // past the end the server sends nothing: the page stays
             Click(Cure + "Paging/NextPageButton");
-            Sure("AlertWarn", "没有更多了！");
+            program.Confirm("AlertWarn", "没有更多了！");
             Assert.Contains(",3,10]", server.Log);
             Assert.Equal(2, Count(Show(Records), "TrainRecordItem(Clone)"));
             Click(Cure + "Paging/PreviousPageButton");
             Assert.True(Page(Cure, "1/2"));
             Click(Cure + "Paging/PreviousPageButton");
-            Sure("AlertWarn", "已经是最开始了！");
+            program.Confirm("AlertWarn", "已经是最开始了！");
 
             // the newest record unfolds into its three train types, a type into its games with their parameters
             Click(Records + "TrainRecordItem(Clone)/ItemContent/UnfoldButton");
@@ -128,12 +122,12 @@ namespace Amblyopia.Tests
             Assert.DoesNotContain("TrainRecordItem", Show(Records));
 
             Search("", "2026-11-21");
-            Sure("AlertWarn", "请选择查询日期！");
+            program.Confirm("AlertWarn", "请选择查询日期！");
             Search("2026-11-22", "2026-11-21");
-            Sure("AlertWarn", "开始时间不能晚于结束时间！");
+            program.Confirm("AlertWarn", "开始时间不能晚于结束时间！");
             Assert.Equal(4, Count(server.Log, "SendUserTrainrecord"));
             Search("2021-01-01", "2021-01-31");
-            Sure("AlertWarn", "没有更多了！");
+            program.Confirm("AlertWarn", "没有更多了！");
             Assert.True(Page(Cure, "1/0"));
         }
 
@@ -149,7 +143,7 @@ namespace Amblyopia.Tests
             Assert.True(Page(integral, "2/2"));
             Assert.True(Shows(integral, "TypeText  [Text \"注册赠送\"]"));
             Click(integral + "Paging/NextPageButton");
-            Sure("AlertWarn", "已经到底了！");
+            program.Confirm("AlertWarn", "已经到底了！");
             Click(integral + "Refresh");
             Assert.True(Page(integral, "1/2"));
             Assert.Equal(2, Count(server.Log, "SendIntegrallist [10001,1,10]"));
@@ -160,9 +154,9 @@ namespace Amblyopia.Tests
             Assert.True(Shows(recharge, "RecordIDText  [Text \"RC17887104001001\"]"), Show(recharge));
             Assert.True(Page(recharge, "1/1"));
             Click(recharge + "Paging/PreviousPageButton");
-            Sure("AlertWarn", "已经是最开始了！");
+            program.Confirm("AlertWarn", "已经是最开始了！");
             Click(recharge + "Paging/NextPageButton");
-            Sure("AlertWarn", "已经到底了！");
+            program.Confirm("AlertWarn", "已经到底了！");
             Click(recharge + "Refresh");
             Assert.True(program.WaitUntil(() => Count(server.Log, "SendGameUseRhgRecord [10001,1,10]") == 2));
             Assert.True(Shows(recharge, "AmountText  [Text \"30\"]"));
@@ -176,13 +170,13 @@ namespace Amblyopia.Tests
             Assert.True(Shows(Node, "RechargeDialog(Clone)"), Show(Node));
             string content = Recharge + "DialogContent/";
             Click(content + "RechargeButton");
-            Sure("AlertWarn", "请输入卡号");
+            program.Confirm("AlertWarn", "请输入卡号");
             Type(content + "CardNumberInput", "RC0003");
             Click(content + "RechargeButton");
-            Sure("AlertWarn", "请输入卡密");
+            program.Confirm("AlertWarn", "请输入卡密");
             Type(content + "CardPasswordInput", "8888");
             Click(content + "RechargeButton");
-            Sure("AlertWarn", "该充值卡尚未付款，无法充值");
+            program.Confirm("AlertWarn", "该充值卡尚未付款，无法充值");
             Assert.Contains("SendGameRecharge [10001,\"RC0003\",\"8888\"]", server.Log);
             Assert.Contains("CardNumberInput  [InputField \"\"]", Show(Recharge));
 
@@ -193,7 +187,7 @@ namespace Amblyopia.Tests
             Type(content + "CardNumberInput", "RC9001");
             Type(content + "CardPasswordInput", "5566");
             Click(content + "RechargeButton");
-            Sure("AlertTip", "充值成功！");
+            program.Confirm("AlertTip", "充值成功！");
             Assert.DoesNotContain("RechargeDialog", Show(Node));
             Assert.True(program.WaitUntil(() => GlobalController.Instance.UserInfo.over_count == 30), server.Log);
             OpenAccount();
@@ -212,7 +206,7 @@ namespace Amblyopia.Tests
             Click("Canvas/MessageBox/Yes");
             Type(cancel + "CardNumberInput", "440305200001010000");
             Click(cancel + "SaveButton");
-            Sure("AlertTip", "注销失败，请确认输入信息是否正确");
+            program.Confirm("AlertTip", "注销失败，请确认输入信息是否正确");
             Type(cancel + "CardNumberInput", "440305201605120011");
             Click(cancel + "SaveButton");
             // the tip's button quits by ending the process, so it stays unclicked here
@@ -224,16 +218,16 @@ namespace Amblyopia.Tests
         public void LifetimeCardActivationSendsACodeAndIsRefusedUntilTheCardIsPaid()
         {
             Start("life01", "444444");
-            Sure("AlertActivation", "激活");
+            program.Confirm("AlertActivation", "激活");
             Assert.Contains("Text  [Text \"138*****004\"]", Show(Activate + "Telephone"));
             Click(Activate + "SureBtn");
-            Sure("AlertWarn", "请输入验证码");
+            program.Confirm("AlertWarn", "请输入验证码");
             Assert.Contains("\"123\"", program.Run("type " + Activate + "Code 1a2-3"));
             Click(Activate + "SureBtn");
-            Sure("AlertWarn", "验证码错误，请重新输入。");
+            program.Confirm("AlertWarn", "验证码错误，请重新输入。");
             Type(Activate + "Code", "123456");
             Click(Activate + "SureBtn");
-            Sure("AlertWarn", "请先获取验证码！！");
+            program.Confirm("AlertWarn", "请先获取验证码！！");
 
             Click(Activate + "Telephone/GetBtn");
             Assert.True(program.WaitUntil(() => server.Log.Contains("activation code")), server.Log);
@@ -246,10 +240,10 @@ namespace Amblyopia.Tests
 
             Type(Activate + "Code", code);
             Click(Activate + "SureBtn");
-            Sure("AlertWarn", "激活终身卡失败！！");
+            program.Confirm("AlertWarn", "激活终身卡失败！！");
             server.Admin("markCardPaid", "LC0001");
             Click(Activate + "SureBtn");
-            Sure("AlertTip", "终身卡激活成功");
+            program.Confirm("AlertTip", "终身卡激活成功");
             Assert.Equal(60u, GlobalController.Instance.UserState.over_count);
             Assert.DoesNotContain("ActivateAccountDialog", Show(Node));
         }
@@ -265,7 +259,7 @@ namespace Amblyopia.Tests
                 "select " + c + "Address/City\" 1", "click " + dialog + "SaveButton",
                 "select \"" + clinic + "Scroll View/Viewport/Content/DoctorDropdown\" 1", "click " + clinic + "SaveButton" })
                 Assert.DoesNotContain("error", program.Run(command));
-            Sure("AlertTip", "信息初始化成功！");
+            program.Confirm("AlertTip", "信息初始化成功！");
             Assert.True(Shows(Exchange, "old01"), Show(Node));
         }
 
@@ -277,7 +271,7 @@ namespace Amblyopia.Tests
             Assert.Contains("ContentText  [Text \"您的手机号下其他登录卡共有150积分，确认后将全部合并到当前登录卡new01上\"]", list);
             foreach (var text in new[] { "IDText  [Text \"登陆卡号\"]", "IDText  [Text \"old01\"]", "ScoreText  [Text \"150\"]" }) Assert.Contains(text, list);
             Click(Exchange + "ConfirmButton");
-            Sure("AlertTip", "合并积分成功,当前登录卡\\n总积分为:150");
+            program.Confirm("AlertTip", "合并积分成功,当前登录卡\\n总积分为:150");
             Assert.Contains("SendSomeIntegraUp [10003]", server.Log);
             Assert.DoesNotContain("IntegralExchange", Show(Node));
         }

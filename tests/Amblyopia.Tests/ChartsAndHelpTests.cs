@@ -21,12 +21,6 @@ namespace Amblyopia.Tests
 
         static int Requests(ServerStandIn server, string request) => server.Log.Split('\n').Count(l => l.Contains(request));
 
-        static void Warned(ProgramSession program, string text)
-        {
-            Assert.Contains(text, program.Show("Canvas/AlertWarn"));
-            program.Run("click Canvas/AlertWarn/SureButton");
-        }
-
         [Fact]
         public void TreatmentImprovementDrawsVisionFusionAndStereopsisPagesAndCloses()
         {
@@ -48,7 +42,7 @@ namespace Amblyopia.Tests
             Assert.Equal("0.4,0.5", Values(vision, 0));
             Assert.Contains("\"2/2\"", PageText(program, "VisionImproveContent"));
             program.Run("click " + Main + "VisionImproveContent/Paging/NextPageButton");
-            Warned(program, "已经到底了！");
+            program.Confirm("AlertWarn", "已经到底了！");
             program.Run("click " + Main + "VisionImproveContent/Paging/PreviousPageButton");
             Assert.True(program.WaitUntil(() => Labels(vision).StartsWith("初次")));
             // the refused Next sent nothing: page 2 was asked for once before page 1 came again
@@ -72,9 +66,9 @@ namespace Amblyopia.Tests
             Assert.Equal("初次,2次,3次", Labels(stereo));
             Assert.Equal("1200,600,400", Values(stereo, 0));
             program.Run("click " + Main + "StereopsisImproveContent/Paging/PreviousPageButton");
-            Warned(program, "已经是最开始了！");
+            program.Confirm("AlertWarn", "已经是最开始了！");
             program.Run("click " + Main + "StereopsisImproveContent/Paging/NextPageButton");
-            Warned(program, "已经到底了！");
+            program.Confirm("AlertWarn", "已经到底了！");
 
             program.Run("click " + Improve + "CloseButton");
             Assert.DoesNotContain("TreatmentToImprove", program.Show("Canvas/DialogNode"));
@@ -145,7 +139,7 @@ namespace Amblyopia.Tests
             program.Run("click Canvas/AlertWarn/SureButton");
             Assert.Equal(1u, RankController.Instance.CurPage);
             program.Run("click " + Rank + "Paging/PrePageButton");
-            Warned(program, "已经是最开始了！");
+            program.Confirm("AlertWarn", "已经是最开始了！");
 
             program.Run("click " + Rank + "CloseBtn");
             Assert.True(calledBack);

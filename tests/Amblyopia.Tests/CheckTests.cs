@@ -48,12 +48,6 @@ namespace Amblyopia.Tests
             return program;
         }
 
-        static void Alerted(ProgramSession program, string alert, string text)
-        {
-            Assert.True(program.WaitForText("Canvas/" + alert, text), program.Show("Canvas/" + alert));
-            Click(program, "Canvas/" + alert + "/SureButton");
-        }
-
         // Waits for the report the submission opens and for Home's refresh after the request.
         static void Submitted(ProgramSession program, ServerStandIn server, string request, string stereo)
         {
@@ -63,7 +57,7 @@ namespace Amblyopia.Tests
                 int at = server.Log.LastIndexOf(request);
                 return at >= 0 && server.Log.IndexOf("SendUseTrainList", at) > 0 && server.Log.IndexOf("SendUserZhenLiao", at) > 0;
             }), server.Log);
-            Alerted(program, "AlertTip", "检查完成！");
+            program.Confirm("AlertTip", "检查完成！");
         }
 
         // Answers the E shown last (its direction is logged), rightly or wrongly, with a button or an arrow key.
@@ -87,7 +81,7 @@ namespace Amblyopia.Tests
             foreach (var button in new[] { "StartCheckButton", "SimultaneousPerceptionButton" })
             {
                 Click(program, Buttons + button);
-                Alerted(program, "AlertWarn", "您已经检查过同视功能，距离下次检查还有1天");
+                program.Confirm("AlertWarn", "您已经检查过同视功能，距离下次检查还有1天");
             }
             Assert.DoesNotContain("SimultaneousVision", program.Show(Top));
             foreach (var button in new[] { "SpatialFrequency", "FuseCheck", "StereopsisCheck" }) Do(program, "click " + Buttons + button + "Button");
@@ -252,19 +246,19 @@ namespace Amblyopia.Tests
                 Click(program, List + "Search/SearchButton");
             }
             Search("2026-03-02", "2026-03-01");
-            Alerted(program, "AlertWarn", "开始时间不能晚于结束时间！");
+            program.Confirm("AlertWarn", "开始时间不能晚于结束时间！");
             Search("2026-03-02", "2026-03-02");
-            Alerted(program, "AlertWarn", "没有更多了！");
+            program.Confirm("AlertWarn", "没有更多了！");
             Has(program, List + "Paging", "Text", "1/1");
             Search("2020-01-01", "2099-12-31");
             Assert.True(program.WaitForText(List + "Paging", T("Text", "1/2")));
             Assert.Equal(10, program.Show(List + "ReportScrollContent").Split('\n').Count(l => l.Contains("ReportItem(Clone)")));
             Click(program, List + "Paging/PreviousPageButton");
-            Alerted(program, "AlertWarn", "已经是最开始了！");
+            program.Confirm("AlertWarn", "已经是最开始了！");
             Click(program, List + "Paging/NextPageButton");
             Assert.True(program.WaitForText(List + "Paging", T("Text", "2/2")));
             Click(program, List + "Paging/NextPageButton");
-            Alerted(program, "AlertWarn", "已经到底了！");
+            program.Confirm("AlertWarn", "已经到底了！");
             string time = DateTimeOffset.FromUnixTimeSeconds(1780000000).LocalDateTime.ToString("yyyy-MM-dd HH:mm:ss");
             Has(program, List + "ReportScrollContent", "CheckTime", time);
 
@@ -279,7 +273,7 @@ namespace Amblyopia.Tests
             Has(program, "CanvasScreenshot", "Stereopsis", "60″");
 
             Click(program, Detail + "DialogContent/Operates/SaveButton");
-            Alerted(program, "AlertTip", "报告已保存至：");
+            program.Confirm("AlertTip", "报告已保存至：");
             Assert.Equal((1750, 1237), PngSize(Path.Combine(program.Data, "ReportScreenshot", time.Replace(":", "_") + ".png")));
             Do(program, "click " + Detail + "DialogContent/Operates/PrintButton");
             Assert.Equal((1750, 1237), PngSize(Assert.Single(Directory.GetFiles(Path.Combine(program.Data, "persistent", "PrintedPages")))));

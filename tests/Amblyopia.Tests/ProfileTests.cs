@@ -39,12 +39,6 @@ namespace Amblyopia.Tests
             return program;
         }
 
-        static void Sure(ProgramSession program, string alert, string text)
-        {
-            Assert.True(program.WaitForText("Canvas/" + alert, text), program.Show("Canvas/" + alert) + program.Log);
-            program.Run("click Canvas/" + alert + "/SureButton");
-        }
-
         /// <summary>Waits until the server has got these requests in this order.</summary>
         static bool InOrder(ServerStandIn server, ProgramSession program, params string[] requests) => program.WaitUntil(() =>
         {
@@ -94,14 +88,14 @@ namespace Amblyopia.Tests
 
             Do(program, "type", ClinicEdit + Form + "RefractiveStatus/Left_DS", 1000);
             Do(program, "click", ClinicEdit + "/SaveButton");
-            Sure(program, "AlertWarn", "请正确填写屈光状态！");
+            program.Confirm("AlertWarn", "请正确填写屈光状态！");
             Do(program, "type", ClinicEdit + Form + "RefractiveStatus/Left_DS", 180);
             Do(program, "type", ClinicEdit + Form + "RefractiveStatus/LeftEye", "-2.5");
             Do(program, "select", ClinicEdit + Form + "CVA_LeftEye", 10);
             Do(program, "toggle", ClinicEdit + Form + "AmblyopiaReason/Ametropia", "on");
             Do(program, "click", ClinicEdit + "/SaveButton");
             Assert.True(InOrder(server, program, "SendGameAlterZhenLiao [10002,2,\"0.6\",\"0.9\",\"-2.50\",\"-0.50\",\"180\",", "SendUseTrainList", "SendUserZhenLiao"), server.Log);
-            Sure(program, "AlertTip", "信息修改成功！");
+            program.Confirm("AlertTip", "信息修改成功！");
             Assert.Contains("is inactive", Show(program, ClinicEdit));
             // the view shows the saved record once the server's copy is back (check data included)
             Assert.True(program.WaitUntil(() => Regex.IsMatch(program.Show(Clinic), "CVA_LeftEye  \\[Text \"0.6\"\\](.|\n)*BI 5△")), program.Show(Clinic));
@@ -159,7 +153,7 @@ namespace Amblyopia.Tests
                 "Province  [Dropdown 5 \"广东省\"", "City  [Dropdown 1 \"广州市\"" })
                 Assert.Contains(s, form);
 
-            void Save(string warning) { Do(program, "click", InfoEdit + "/SaveButton"); Sure(program, "AlertWarn", warning); }
+            void Save(string warning) { Do(program, "click", InfoEdit + "/SaveButton"); program.Confirm("AlertWarn", warning); }
             Do(program, "type", f + "NameInput", "\"\"");
             Save("请输入姓名！");
             Do(program, "type", f + "NameInput", "李大红");
@@ -182,14 +176,14 @@ namespace Amblyopia.Tests
             // the year changed afterwards leaves 2023-02-29, which the server refuses
             Do(program, "select", f + "Birthday/Year", Y(2023));
             Do(program, "click", InfoEdit + "/SaveButton");
-            Sure(program, "AlertWarn", "信息修改失败！");
+            program.Confirm("AlertWarn", "信息修改失败！");
 
             Do(program, "select", f + "Birthday/Year", Y(2024));
             Do(program, "click", f + "Avatar/Bg/Mask/AvatarContent");
             Do(program, "click", f + "Avatar/Bg/AllOfAvatar/Viewport/Content/headPortrait6");
             Do(program, "click", InfoEdit + "/SaveButton");
             Assert.True(InOrder(server, program, "SendGameAlterinfoSingle [10002,5,\"李大红\",\"1\",\"2024-02-29\",\"13800000009\",\"江苏省\",\"苏州市\""), server.Log);
-            Sure(program, "AlertTip", "信息修改成功！");
+            program.Confirm("AlertTip", "信息修改成功！");
             Assert.Contains("is inactive", Show(program, InfoEdit));
             Assert.Equal("李大红", GlobalController.Instance.UserProfile.szName);
             Assert.Equal(5u, GlobalController.Instance.UserProfile.faceid);
@@ -215,18 +209,18 @@ namespace Amblyopia.Tests
                 ("111111", "22222", "22222", "密码至少输入6位！") })
             {
                 Edit(old, fresh, confirm);
-                Sure(program, "AlertWarn", warning);
+                program.Confirm("AlertWarn", warning);
             }
             Assert.DoesNotContain("SendGameChangePWD", server.Log);
             Edit("111111", "222222", "222222");
-            Sure(program, "AlertTip", "修改密码成功！");
+            program.Confirm("AlertTip", "修改密码成功！");
             Assert.Equal(3, Regex.Matches(program.Show(Pwd), "InputField \"\"").Count);
             Assert.Equal("222222", GlobalController.Instance.UserProfile.szPassword);
 
             // changed elsewhere meanwhile: the server refuses and gives its reason
             server.Admin("setPassword", "user01", "999999");
             Edit("222222", "333333", "333333");
-            Sure(program, "AlertWarn", "修改密码失败！\\n原密码错误");
+            program.Confirm("AlertWarn", "修改密码失败！\\n原密码错误");
         }
 
         [Fact]
@@ -244,7 +238,7 @@ namespace Amblyopia.Tests
                 program.Run("toggle " + Param + "GameOptions/NormalGame on");
                 program.Run("click " + Param + "SaveButton");
                 program.Run("click " + Param + "SaveButton");
-                Sure(program, "AlertTip", "保存成功！");
+                program.Confirm("AlertTip", "保存成功！");
                 Assert.True(InOrder(server, program, "SendUserargUpdate [10001,5,4,1,3,0,0]", "SendUserarg [10001]"), server.Log);
                 Assert.Single(Regex.Matches(server.Log, "SendUserargUpdate "));
             }
@@ -256,7 +250,7 @@ namespace Amblyopia.Tests
                 program.Run("toggle " + Param + "HospitalParams/FlashLabel/off off");
                 program.Run("toggle " + Param + "HospitalParams/FlashLabel/on on");
                 program.Run("click " + Param + "SaveButton");
-                Sure(program, "AlertTip", "保存成功！");
+                program.Confirm("AlertTip", "保存成功！");
                 Assert.True(InOrder(server, program, "SendUserargUpdate1 [10002,6,4,8,2,0,1,7,4,24,800,0,1,2]"), server.Log);
             }
         }
@@ -289,16 +283,16 @@ namespace Amblyopia.Tests
             using var server = ServerStandIn.Start();
             using var program = FirstRun(server);
             Do(program, "click", Wizard + "/DialogContent/SaveButton");
-            Sure(program, "AlertWarn", "请输入姓名！");
+            program.Confirm("AlertWarn", "请输入姓名！");
             FillWizard(program, "13900000003");
             Assert.Contains("is inactive", Show(program, Wizard));
             Do(program, "click", WizardClinic + "/DialogContent/SaveButton");
-            Sure(program, "AlertWarn", "请选择就诊医生！");
+            program.Confirm("AlertWarn", "请选择就诊医生！");
             Do(program, "select", WizardClinic + Fields + "DoctorDropdown", 2);
             Do(program, "type", WizardClinic + Fields + "RefractiveStatus/LeftEye", "-1.25");
             Do(program, "click", WizardClinic + "/DialogContent/SaveButton");
             Assert.True(InOrder(server, program, "SendGameAlterUserInfo [10003,", "\"孙小新\",\"1\",\"2024-02-29\",\"13900000003\",\"江苏省\",\"苏州市\",\"\",2,\"0.01\",\"0.01\",\"-1.25\","), server.Log);
-            Sure(program, "AlertTip", "信息初始化成功！");
+            program.Confirm("AlertTip", "信息初始化成功！");
             Assert.True(program.WaitForText("Canvas/DialogNode/IntegralExchange(Clone)", "IDText  [Text \"old01\"]"), program.Show("Canvas/DialogNode"));
             Assert.DoesNotContain("RechargeDialog", program.Show("Canvas/DialogNode"));
         }
@@ -311,7 +305,7 @@ namespace Amblyopia.Tests
             FillWizard(program, "13700000007");
             Do(program, "select", WizardClinic + Fields + "DoctorDropdown", 1);
             Do(program, "click", WizardClinic + "/DialogContent/SaveButton");
-            Sure(program, "AlertTip", "信息初始化成功！");
+            program.Confirm("AlertTip", "信息初始化成功！");
             Assert.True(InOrder(server, program, "SendGameAlterUserInfo", "SendUserZhenLiao", "SendUserInfo", "SendUseTrainList", "SendUserZhenLiao"), server.Log);
             Assert.Contains("RechargeDialog(Clone)", program.Show("Canvas/DialogNode"));
             Assert.DoesNotContain("IntegralExchange", program.Show("Canvas/DialogNode"));
@@ -335,7 +329,7 @@ namespace Amblyopia.Tests
             Do(program, "select", WizardClinic + Fields + "DoctorDropdown", 1);
             Do(program, "click", WizardClinic + "/DialogContent/SaveButton");
             Assert.True(InOrder(server, program, "SendGameAlterUserInfo [10003,", "\"孙小新\",\"1\",\"2023-02-29\""), server.Log);
-            Sure(program, "AlertWarn", "信息修改失败！");
+            program.Confirm("AlertWarn", "信息修改失败！");
             Assert.DoesNotContain("信息初始化成功", program.Log);
         }
     }

@@ -87,6 +87,13 @@ namespace Amblyopia.Tests.Driver
         /// <summary>Waits until `show PATH` prints <paramref name="text"/>.</summary>
         public bool WaitForText(string path, string text, double seconds = 15) => WaitUntil(() => Show(path).Contains(text), seconds);
 
+        /// <summary>Waits until the alert <paramref name="alert"/> (AlertTip, AlertWarn...) shows <paramref name="text"/>, then clicks its sure button.</summary>
+        public void Confirm(string alert, string text)
+        {
+            Xunit.Assert.True(WaitForText("Canvas/" + alert, text), Show("Canvas/" + alert) + Log);
+            Run("click Canvas/" + alert + "/SureButton");
+        }
+
         /// <summary>Waits until the start is through the update check and the login button is enabled.</summary>
         public void WaitForLogin()
         {
