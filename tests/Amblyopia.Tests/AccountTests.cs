@@ -52,11 +52,11 @@ namespace Amblyopia.Tests
             if (button != null) Click(Operates + button + "Button");
         }
 
-        // the date picker is an asset outside the code: its texts are set as a choice there would set them
+        // the date picker is an asset outside the code: the console's type sets its texts as a choice there would
         void Search(string start, string end)
         {
-            GameObject.Find(Cure + "Search/StartTime/DatePicker/DateText").GetComponent<Text>().text = start;
-            GameObject.Find(Cure + "Search/EndTime/DatePicker/DateText").GetComponent<Text>().text = end;
+            Type(Cure + "Search/StartTime/DatePicker/DateText", start);
+            Type(Cure + "Search/EndTime/DatePicker/DateText", end);
             Click(Cure + "Search/SearchButton");
         }
 

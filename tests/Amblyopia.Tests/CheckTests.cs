@@ -239,10 +239,10 @@ namespace Amblyopia.Tests
             using var server = ServerStandIn.Start();
             using var program = OpenCheck(server, "user01", "111111");
             Click(program, Buttons + "ViewReportButton");
-            void Search(string from, string to) // the date picker's calendar is a widget of its own: its text is set here
+            void Search(string from, string to) // the date picker's calendar is a widget of its own: the console's type sets its text
             {
-                GameObject.Find(List + "Search/StartTime/DatePicker/DateText").GetComponent<Text>().text = from;
-                GameObject.Find(List + "Search/EndTime/DatePicker/DateText").GetComponent<Text>().text = to;
+                program.Run("type " + List + "Search/StartTime/DatePicker/DateText " + from);
+                program.Run("type " + List + "Search/EndTime/DatePicker/DateText " + to);
                 Click(program, List + "Search/SearchButton");
             }
             Search("2026-03-02", "2026-03-01");

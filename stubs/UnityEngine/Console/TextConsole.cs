@@ -7,7 +7,8 @@
 //                        (a stand-in library component that overrides ToString, such as LineChart, shows that text)
 //   click PATH           PointerDown, PointerUp, PointerClick: pointer handlers, EventTrigger entries, Toggle flip, Button.onClick
 //   drag PATH DX DY      PointerDown at the object, Drag and PointerUp DX, DY pixels away (pointer handlers only, no click)
-//   type PATH TEXT       InputField.text = TEXT (the rest of the line; surrounding double quotes are removed, "" is empty)
+//   type PATH TEXT       InputField.text = TEXT (the rest of the line; surrounding double quotes are removed, "" is empty);
+//                        where PATH has no InputField, Text.text (standing in for a date picker writing its Text)
 //   toggle PATH on|off   Toggle.isOn
 //   select PATH N        Dropdown.value (N is an option index)
 //   slide PATH V         Slider.value
@@ -179,11 +180,15 @@ namespace UnityStandIn
         {
             string rest;
             string path = Next(args, out rest);
-            InputField field = Widget<InputField>(path);
-            if (field == null) return;
+            GameObject go = Usable(path);
+            if (go == null) return;
+            InputField[] fields = go.GetComponents<InputField>();
+            Text[] texts = go.GetComponents<Text>();
+            if (fields.Length == 0 && texts.Length == 0) { output.WriteLine("error: no InputField or Text on " + path); return; }
             if (rest.Length >= 2 && rest.StartsWith("\"") && rest.EndsWith("\"")) rest = rest.Substring(1, rest.Length - 2);
-            field.text = rest;
-            output.WriteLine(path + " text " + Quote(field.text));
+            if (fields.Length > 0) fields[0].text = rest;
+            else texts[0].text = rest;
+            output.WriteLine(path + " text " + Quote(fields.Length > 0 ? fields[0].text : texts[0].text));
         }
 
         void Toggle(string args)
