@@ -685,8 +685,11 @@ namespace AmblyopiaServer
             uint uid = (uint)u["userid"], now = Now;
             int simult = (int)a[1], divide = (int)a[2], fucou = (int)a[3], stere = (int)a[4];
             // a string the client leaves unset arrives as null; the record keeps it empty
-            string horizontal = (string)a[5] ?? "", vertical = (string)a[6] ?? "";
+            string horizontal = (string)a[5] ?? "", vertical = (string)a[6] ?? "", left = (string)a[7] ?? "", right = (string)a[8] ?? "";
             var clinic = (JObject)u["clinic"];
+            // the corrected vision picked for the check becomes the user's, as the client keeps it
+            clinic["redress_sight_lefteye"] = left;
+            clinic["redress_sight_righteye"] = right;
             clinic["simult"] = simult;
             clinic["divide"] = divide;
             clinic["fucou"] = fucou < 0 ? 999 : fucou;
@@ -694,8 +697,9 @@ namespace AmblyopiaServer
             clinic["horizontal"] = horizontal;
             clinic["vertical"] = vertical;
 
-            var report = Pick(u, "szName", "szSex", "szBirthdayDate", "szMobile", "szAddress");
+            var report = Pick(u, "szName", "szSex", "szBirthdayDate", "szMobile");
             foreach (var f in ClinicFields.Skip(1)) report[f] = clinic[f];
+            report["szAddress"] = string.Join(" ", u["szPriove"], u["szCity"], u["szAddress"]);
             report["id"] = NextId("examReports", "id");
             report["userid"] = uid;
             report["username"] = u["szName"];
@@ -708,7 +712,7 @@ namespace AmblyopiaServer
             report["stere"] = stere;
             Arr("examReports").Add(report);
 
-            Arr("visionImproves").Add(new JObject { ["userid"] = uid, ["leftdegree"] = (string)a[7] ?? "", ["rightdegree"] = (string)a[8] ?? "", ["creattime"] = now });
+            Arr("visionImproves").Add(new JObject { ["userid"] = uid, ["leftdegree"] = left, ["rightdegree"] = right, ["creattime"] = now });
             Arr("blendImproves").Add(new JObject { ["userid"] = uid, ["creattime"] = now, ["converge"] = clinic["fucou"], ["divide"] = divide });
             Arr("stereoImproves").Add(new JObject { ["userid"] = uid, ["creattime"] = now, ["stereopsis"] = clinic["stere"] });
             string count = hospital ? "hospitalcase_count" : "tongshicheck_count";

@@ -136,6 +136,8 @@ namespace Amblyopia.Tests
         {
             using var server = ServerStandIn.Start();
             using var program = OpenCheck(server, "old01", "555555"); // regular, never checked
+            program.Run("select " + Buttons + "LeftVision/LeftVisionDropdown 8"); // 0.6 and 1.2 in place of the clinic's 0.8 and 1.0
+            program.Run("select " + Buttons + "RightVision/RightVisionDropdown 13");
             Click(program, Buttons + "StartCheckButton");
             Click(program, Simult + "ChoiceContent/ChoiceTip/Four");
             Click(program, Step + "ResultContent/NextButton");
@@ -151,11 +153,20 @@ namespace Amblyopia.Tests
             }
             Do(program, "click " + Blend + "ResultDialog/DialogContent/ResultContent/FinishButton");
             Click(program, Stereo + "choose/finish");
-            Submitted(program, server, "[10005] SendUserAddExamine [10005,2,-10,10,1200,\"999\",\"999\",\"0.8\",\"1.0\"]", "无立体视");
-            Has(program, Report, "Address", "江苏省南京市鼓楼区中山路5号", "CVA_Right", "1.0", "CVA_Left", "0.8",
+            Submitted(program, server, "[10005] SendUserAddExamine [10005,2,-10,10,1200,\"999\",\"999\",\"0.6\",\"1.2\"]", "无立体视");
+            string[] shown = { "Address", "江苏省南京市鼓楼区中山路5号", "CVA_Right", "1.2", "CVA_Left", "0.6",
                 "BinocularVisualText", "有同时视", "BV_PositionOfEyeHorizontal", "显斜", "BV_PositionOfEyeVertical", "显斜",
-                "Merge_Separate", "-10△", "Merge_Converge", "10△");
+                "Merge_Separate", "-10△", "Merge_Converge", "10△" };
+            Has(program, Report, shown);
             Assert.Contains("CheckTimeContent  [Text \"" + DateTime.Now.ToString("yyyy-MM-dd"), program.Show(Detail));
+            // the stored report, opened from the list, reads the same
+            Click(program, Detail + "CloseButton");
+            Click(program, Buttons + "ViewReportButton");
+            Click(program, List + "Search/SearchButton");
+            Assert.True(program.WaitForText(List + "ReportScrollContent", "ViewButton"));
+            Click(program, List + "ReportScrollContent/Viewport/Content/ReportItem(Clone)/ViewButton");
+            Assert.True(program.WaitForText(Report, T("Stereopsis", "无立体视")), program.Show(Detail));
+            Has(program, Report, shown);
         }
 
         [Fact]
