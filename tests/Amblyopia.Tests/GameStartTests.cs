@@ -199,5 +199,19 @@ namespace Amblyopia.Tests
             Assert.True(program.WaitUntil(() => GlobalController.Instance.GameGaborInfo?.NMT == "0.8"));
             Assert.Equal(400f, GlobalController.Instance.GameGaborInfo.TenCMPixel);
         }
+
+        [Fact]
+        public void ALoginElsewhereDuringAGameGoesBackHomeAndWarnsThere()
+        {
+            using var server = ServerStandIn.Start();
+            using var program = Home(server);
+            StartGame(program, "1", "观察训练 左眼");
+            int scenes = program.Scenes.Count;
+            using var elsewhere = new System.Net.Sockets.TcpClient("127.0.0.1", server.Port);
+            elsewhere.GetStream().Write(System.Text.Encoding.UTF8.GetBytes("{\"method\":\"Login\",\"args\":[\"user01\",\"111111\"]}\n"));
+            Assert.True(program.WaitUntil(() => program.Scenes.Skip(scenes).SequenceEqual(new[] { "LoadingScene", "HomeScene" })), program.Log);
+            Assert.True(program.WaitForText("Canvas/AlertWarn", "您的网络发生异常，请重新登录"), program.Show() + program.Log);
+            Assert.Contains("Text  [Text \"确定\"]", program.Show("Canvas/AlertWarn/SureButton")); // it quits: not clicked here
+        }
     }
 }

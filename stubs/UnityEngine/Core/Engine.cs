@@ -47,7 +47,7 @@ namespace UnityStandIn
         {
             Lifecycle.Reset(); Coroutines.Reset(); Clock.Reset(); Assets.Reset();
             lock (pressed) pressed.Clear();
-            Input.Reset();
+            Input.Reset(); UnityEngine.SceneManagement.SceneManager.Reset();
             ActiveSceneName = ""; QuitRequested = false; quitSent = false; sceneFiles.Clear();
         }
 

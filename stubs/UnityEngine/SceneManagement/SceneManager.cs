@@ -1,4 +1,6 @@
 // Stand-in for Unity's UnityEngine.SceneManagement.SceneManager and Scene: scenes come from plain descriptors (src/Scenes/<name>.json).
+// sceneLoaded is raised once a scene loaded by LoadSceneAsync is in play (after its Awake and OnEnable).
+using UnityEngine.Events;
 using UnityStandIn;
 
 namespace UnityEngine.SceneManagement
@@ -12,6 +14,9 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
+        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+        internal static void Reset() { sceneLoaded = null; }
+
         public static Scene GetActiveScene() { return new Scene { name = Engine.ActiveSceneName }; }
 
         public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
@@ -33,6 +38,7 @@ namespace UnityEngine.SceneManagement
                 if (progressField < 0.9f) { progressField = 0.9f; return false; }
                 if (!allowSceneActivation) return false;
                 Scenes.Load(scene, additive);
+                sceneLoaded?.Invoke(new Scene { name = scene }, additive ? LoadSceneMode.Additive : LoadSceneMode.Single);
                 return true;
             }
         }

@@ -4,9 +4,12 @@
 //   Canvas/AlertReconnect     ShowReconnect:      TitleText, ContentText, SureButton("重新连接"), CancelButton("退出")
 //   Canvas/AlertActivation    ShowActivationTip:  TitleText, ContentText, SureButton("激活"), CancelButton("取消")
 // Each button carries a child "Text" with its label. A click closes the dialog, then calls back.
+// A dialog still open when a scene change destroys it is shown again in the scene that follows.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -24,6 +27,9 @@ public class Alert
     private Alert() { }
 
     private readonly Dictionary<string, GameObject> dialogs = new Dictionary<string, GameObject>();
+
+    // for each open dialog, what shows it again after a scene change
+    private readonly Dictionary<string, UnityAction<Scene, LoadSceneMode>> reopens = new Dictionary<string, UnityAction<Scene, LoadSceneMode>>();
 
     /// <summary>
     /// 提示，点确定后关闭并回调
@@ -73,7 +79,20 @@ public class Alert
         SetButton(dialog, "CancelButton", cancelText, onCancel);
         root.SetAsLastSibling();
         dialog.SetActive(true);
+        Forget(name);
+        reopens[name] = (scene, mode) =>
+        {
+            if (dialog == null) Show(name, title, msg, sureText, onSure, cancelText, onCancel);
+        };
+        SceneManager.sceneLoaded += reopens[name];
         Debug.Log(title + ":" + msg);
+    }
+
+    private void Forget(string name)
+    {
+        UnityAction<Scene, LoadSceneMode> reopen;
+        if (reopens.TryGetValue(name, out reopen)) SceneManager.sceneLoaded -= reopen;
+        reopens.Remove(name);
     }
 
     private static void SetButton(GameObject dialog, string buttonName, string label, Action callBack)
@@ -86,6 +105,7 @@ public class Alert
         button.onClick.AddListener(() =>
         {
             dialog.SetActive(false);
+            Instance.Forget(dialog.name);
             callBack?.Invoke();
         });
     }
