@@ -1,6 +1,5 @@
 using System.Linq;
 using Amblyopia.Tests.Driver;
-using Scripts.Common;
 using UnityEngine;
 using XCharts;
 using Xunit;
@@ -12,7 +11,6 @@ namespace Amblyopia.Tests
         const string Dock = "Canvas/Bottom/Dock/DockContent/";
         const string Improve = "Canvas/DialogNode/TreatmentToImprove(Clone)/Dialog/ScaleLayer/";
         const string Main = Improve + "DialogContent/MainContent/";
-        const string Rank = "Common/CommonCanvas/RankPanel/";
 
         static LineChart Chart(string panel) => GameObject.Find(Main + panel + "/LineChart").GetComponent<LineChart>();
         static string Labels(LineChart chart) => string.Join(",", chart.xAxes[0].data);
@@ -102,49 +100,6 @@ namespace Amblyopia.Tests
                 Assert.Contains("\"1/0\"", PageText(program, "VisionImproveContent"));
                 Assert.DoesNotContain("AlertWarn", program.Show());
             }
-        }
-
-        [Fact]
-        public void RankPanelOpenedByAGameShowsOwnRankAndListPagesAndCloseRestoresTimeAndCallsBack()
-        {
-            using var server = ServerStandIn.Start();
-            using var program = new ProgramSession(server);
-            program.Login("user01", "111111");
-            // as a game does at its end: its id set on the game info, time stopped, the panel asked for
-            GlobalController.Instance.GameInfo.gameId = 101;
-            Time.timeScale = 0;
-            bool calledBack = false;
-            RankController.Instance.ReqRankList(101, 1, 5, 700, () => calledBack = true);
-            Assert.True(program.WaitForText(Rank + "MyScore", "总排名：2"), program.Show("Common") + program.Log);
-            string panel = program.Show(Rank);
-            Assert.Contains("ScoreText  [Text \"当前：700\"]", panel);
-            Assert.Contains("bestGrade  [Text \"历史:880\"]", panel);
-            Assert.Contains("PageText  [Text \"1\"]", panel);
-            string[] expected = { "王小刚 910", "张小明 880", "李小红 700", "赵小丽 640" };
-            for (int i = 0; i < 4; i++)
-            {
-                string row = program.Show(Rank + "Rank5/Rank" + (i + 1));
-                Assert.Contains("NameText  [Text \"" + expected[i].Split(' ')[0] + "\"]", row);
-                Assert.Contains("ScoreText  [Text \"" + expected[i].Split(' ')[1] + "\"]", row);
-                Assert.Equal(i < 3, row.Contains("RankIcon"));
-            }
-            Assert.Contains("RankValueText  [Text \"4\"]", program.Show(Rank + "Rank5/Rank4"));
-            Assert.Contains("is inactive", program.Show(Rank + "Rank5/Rank5"));
-            Assert.True(program.WaitUntil(() => server.Log.Contains("[10001] SendUserGameRankReq [10001,101]")), server.Log);
-
-            // no second page for four players: the page stays 1; no page before the first
-            program.Run("click " + Rank + "Paging/NextPageButton");
-            Assert.True(program.WaitUntil(() => server.Log.Contains("SendUseGameTop [101,2,5]")));
-            Assert.True(program.WaitForText("Canvas/AlertWarn", "没有更多了！"));
-            program.Run("click Canvas/AlertWarn/SureButton");
-            Assert.Equal(1u, RankController.Instance.CurPage);
-            program.Run("click " + Rank + "Paging/PrePageButton");
-            program.Confirm("AlertWarn", "已经是最开始了！");
-
-            program.Run("click " + Rank + "CloseBtn");
-            Assert.True(calledBack);
-            Assert.Equal(1f, Time.timeScale);
-            Assert.Contains("is inactive", program.Show(Rank));
         }
 
         [Fact]

@@ -15,6 +15,7 @@ namespace Amblyopia.Tests
     public class GameStartTests
     {
         const string Screen = "Canvas/GameCheck/SubGame/";
+        const string Rank = "Common/CommonCanvas/RankPanel/";
         const string Cure = "Canvas/DialogNode/CureRecordDialog(Clone)/Dialog/ScaleLayer/DialogContent/";
 
         static int Count(string text, string part) => Regex.Matches(text, Regex.Escape(part)).Count;
@@ -62,6 +63,8 @@ namespace Amblyopia.Tests
             program.Run("click " + Screen + "FinishButton");
             Assert.Contains("观察训练---0---600---200", program.Log); // UpdateTrainListTime
             Assert.True(program.WaitUntil(() => server.Log.Contains("SendUsetraindetailUpdate [10001,\"观察训练\",\"观察训练1\",600,200,6,4,\"0.95\",101,80,0]")), server.Log);
+            Assert.True(program.WaitForText(Rank + "MyScore", "总排名："), program.Show("Common") + program.Log);
+            program.Run("click " + Rank + "CloseBtn");
             // through Loading back to Home, which opens the game check of the type again: the loaded games show anew
             Assert.True(program.WaitUntil(() => Count(program.Log, "SubGame ShowGames") == 2), program.Log);
             Assert.Equal(new[] { "HomeScene", "LoadingScene", "HomeScene" }, program.Scenes.Skip(program.Scenes.Count - 3));
@@ -80,6 +83,40 @@ namespace Amblyopia.Tests
             program.Run("click " + type + "ItemContent/UnfoldButton");
             Assert.True(program.WaitForText(type + "TrainGameContent", "GameNameText  [Text \"观察训练1\"]"), program.Show(type));
             Assert.Contains("CorrectRateText  [Text \"95%\"]", program.Show(type + "TrainGameContent"));
+        }
+
+        [Fact]
+        public void TheGamePickedIsPlayedAndStoredAndItsRankPanelClosesBackToTheGameCheck()
+        {
+            using var server = ServerStandIn.Start();
+            using var program = Home(server);
+            StartGame(program, "1", "观察训练 左眼");
+            Assert.Contains("GameList  [Dropdown 0 \"观察训练1\" of 2]", program.Show(Screen));
+            program.Run($"select {Screen}GameList 1");
+            Assert.Contains("GameName  [Text \"观察训练2\"]", program.Show(Screen));
+            Assert.True(program.WaitUntil(() => server.Log.Contains("SendStartTrainReq [10001,\"观察训练\",\"观察训练2\",600,6,4,\"0\",102,0,0]")), server.Log);
+
+            Play(program, "60.5", "0.9", "950");
+            program.Run("click " + Screen + "FinishButton");
+            Assert.True(program.WaitForText(Rank + "MyScore", "总排名：1"), program.Show("Common") + program.Log);
+            Assert.Contains("[10001] SendUseGameTop [102,1,5]", server.Log);
+            var played = Rows(server, "trainRecordGames").Last();
+            Assert.Equal((102u, "观察训练2", 950u), ((uint)played["gameid"], (string)played["name"], (uint)played["score"]));
+            // the server ranks the play: user01's 950 is now the best of game 102, where no one else played
+            string panel = program.Show(Rank);
+            Assert.Contains("ScoreText  [Text \"当前：950\"]", panel);
+            Assert.Contains("bestGrade  [Text \"历史:950\"]", panel);
+            Assert.Contains("NameText  [Text \"张小明\"]", program.Show(Rank + "Rank5/Rank1"));
+            Assert.Contains("ScoreText  [Text \"950\"]", program.Show(Rank + "Rank5/Rank1"));
+            Assert.Contains("is inactive", program.Show(Rank + "Rank5/Rank2"));
+            program.Run("click " + Rank + "Paging/NextPageButton"); // the pages are those of the game picked
+            program.Confirm("AlertWarn", "没有更多了！");
+            Assert.Contains("[10001] SendUseGameTop [102,2,5]", server.Log);
+
+            program.Run("click " + Rank + "CloseBtn");
+            Assert.Contains("is inactive", program.Show(Rank));
+            Assert.True(program.WaitUntil(() => Count(program.Log, "SubGame ShowGames") == 2), program.Log);
+            Assert.True(program.WaitForText(Screen + "Title", "[Text \"观察训练 左眼\"]"), program.Show() + program.Log);
         }
 
         [Fact]

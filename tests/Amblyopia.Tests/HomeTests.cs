@@ -171,6 +171,8 @@ namespace Amblyopia.Tests
             Assert.True(program.WaitForText(game + "Title", "观察训练"), program.Show() + program.Log);
             program.Run("wait 601");  // the whole 10 minutes of type 1
             program.Run($"click {game}FinishButton");
+            Assert.True(program.WaitForText("Common/CommonCanvas/RankPanel/MyScore", "总排名："), program.Show("Common")); // the game's ranks
+            program.Run("click Common/CommonCanvas/RankPanel/CloseBtn");
             Assert.True(program.WaitForText(rest, "休息<color=#ff8c46>1分钟</color>"), program.Show());
             Assert.Contains("CFCBg_2\n    Text  [Text \"1\"]", program.Show(rest)); // 01:00
             program.Run("wait 61");

@@ -1,9 +1,14 @@
 // Stand-in for the hot-fix assembly SubGameController (the training games, downloadable content that is not part of
-// this project): the game screen. It plays the first game of the chosen train type, names the type and the eye from
-// GlobalController's GameInfo, reports the start, and on finish submits the accuracy and score the person entered with
-// the measured play time, then returns to Home.
+// this project): the game screen. It lists the games of the chosen train type (GlobalController's UserGames) in a
+// dropdown and plays the one picked (the first to begin with), names the type and the eye from GlobalController's
+// GameInfo, reports the start, and on finish submits the accuracy and score the person entered with the measured play
+// time, then shows the game's rank panel, whose close returns to Home.
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using AllCommon.Scripts.Game;
+using Scripts.Common;
+using Scripts.Entity;
 using Scripts.NetWork;
 using UnityEngine;
 using UnityEngine.UI;
@@ -17,7 +22,9 @@ namespace SubGameController.Scripts
 
         PlayClock clock;
         Text title, gameText;
+        Dropdown gameList;
         InputField accuracyInput, scoreInput;
+        List<UserGame> games;
         string gamename;
 
         // Starts the first game of the type; a game still being played on this screen goes on.
@@ -25,16 +32,12 @@ namespace SubGameController.Scripts
         {
             if (current == this && clock.Running) return;
             var info = GlobalController.Instance.GameInfo;
-            var games = GlobalController.Instance.UserGames;
-            if (games != null && games.Count > 0)
-            {
-                info.gameId = games[0].gameid;
-                info.gamename = games[0].gamename;
-            }
-            gamename = info.gamename;
+            games = GlobalController.Instance.UserGames ?? new List<UserGame>();
             if (clock == null)
             {
                 title = Add<Text>("Title");
+                gameList = Add<Dropdown>("GameList");
+                gameList.onValueChanged.AddListener(Play);
                 gameText = Add<Text>("GameName");
                 accuracyInput = Add<InputField>("AccuracyInput");
                 scoreInput = Add<InputField>("ScoreInput");
@@ -42,10 +45,26 @@ namespace SubGameController.Scripts
                 clock = StartWithILRuntime.Instance.GetComponent<PlayClock>();
             }
             title.text = info.typyname + " " + (info.dir < Eyes.Length ? Eyes[info.dir] : info.dir.ToString());
+            gameList.options = games.Select(g => new Dropdown.OptionData(g.gamename)).ToList();
+            current = this;
+            if (gameList.value == 0) Play(0);
+            else gameList.value = 0; // plays it through onValueChanged
+        }
+
+        // Plays the type's game at that place in the list: its id and name go into GameInfo, and the start is reported.
+        void Play(int index)
+        {
+            var info = GlobalController.Instance.GameInfo;
+            if (index < games.Count)
+            {
+                info.gameId = games[index].gameid;
+                info.gamename = games[index].gamename;
+            }
+            gamename = info.gamename;
+            gameList.RefreshShownValue();
             gameText.text = gamename;
             accuracyInput.text = "";
             scoreInput.text = "";
-            current = this;
             clock.Restart();
             GlobalController.Instance.onTrainingExite = () => NetHelper.Instance.OnExiteSubitData((uint)clock.Seconds, 0, 0);
             NetHelper.Instance.SubmitBeginTrainData(0, 0, 0, gamename);
@@ -64,7 +83,7 @@ namespace SubGameController.Scripts
             return go.AddComponent<T>();
         }
 
-        // The finish button: submits the current game's play.
+        // The finish button: submits the current game's play, then shows the game's ranks with the score entered.
         public static void Finish()
         {
             var game = current;
@@ -72,7 +91,8 @@ namespace SubGameController.Scripts
             float.TryParse(game.accuracyInput.text, NumberStyles.Float, CultureInfo.InvariantCulture, out float accuracy);
             uint.TryParse(game.scoreInput.text, out uint score);
             NetHelper.Instance.SubmitTrainData((uint)game.clock.Seconds, accuracy, score, game.gamename);
-            StartWithILRuntime.Instance.BackToGameCheck();
+            RankController.Instance.ReqRankList(GlobalController.Instance.GameInfo.gameId, 1, 5, (int)score,
+                StartWithILRuntime.Instance.BackToGameCheck);
         }
     }
 }
