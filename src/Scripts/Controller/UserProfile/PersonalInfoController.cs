@@ -202,6 +202,8 @@ public class PersonalInfoController
     {
         GlobalController.Instance.OnClickButton();
         GlobalController.Instance.ShowLoading("");
+        GlobalController.Instance.WeChatAuthCallBack = BindWeChatCallBack;
+        WeChat.WXApi.SendAuth(GlobalController.Instance.WeChatAuthCallBack);
     }
 
     /// <summary>
@@ -259,6 +261,8 @@ public class PersonalInfoController
     {
         personalInfoView.EditButton.onClick.AddListener(OnEditPersonalInfo);
         personalInfoView.PrivateButton.onClick.AddListener(OnPrivateButton);
+        personalInfoView.BindButton.onClick.AddListener(OnBindWeChat);
+        personalInfoView.UnbindButton.onClick.AddListener(OnUnbindWeChat);
         SetHintText();
     }
 }
