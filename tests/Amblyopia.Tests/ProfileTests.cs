@@ -192,6 +192,25 @@ namespace Amblyopia.Tests
         }
 
         [Fact]
+        public void WeChatIsBoundWhenThePersonAgreesToTheAuthorizationAndWarnsWhenRefused()
+        {
+            using var server = ServerStandIn.Start();
+            using var program = Open(server, "user01", "111111", "PersonalInfo");
+            const string weChat = Info + "/Scroll View/Viewport/Content/WeChat";
+            Assert.True(program.WaitForText(Info, "NameText  [Text \"张小明\"]"));
+            Do(program, "click", weChat + "/BindButton");
+            program.Run("click Canvas/MessageBox/No");
+            program.Confirm("AlertWarn", "授权失败");
+            Do(program, "click", weChat + "/BindButton");
+            program.Run("click Canvas/MessageBox/Yes");
+            string name = System.Environment.UserName;
+            Assert.True(InOrder(server, program, $"SendUserInfoWeixinBingdingReq [\"openid-{name}\",\"unionid-{name}\",\"{name}\",\"\",\"\",\"\",10001]"), server.Log);
+            program.Confirm("AlertTip", "绑定成功");
+            Assert.Contains("is inactive", Show(program, weChat + "/BindButton"));
+            Assert.Contains("UnbindButton  [Button interactable]", Show(program, weChat));
+        }
+
+        [Fact]
         public void PasswordIsCheckedChangedAndTheServersRefusalShown()
         {
             using var server = ServerStandIn.Start();
