@@ -284,6 +284,7 @@ namespace AmblyopiaServer
                     s.Send(21281, new JObject { ["userid"] = uid, ["integral"] = user["integral"] });
                     return;
                 case "SendUserInfoWeixinBingdingReq":
+                    user = (uint)a[6] == uid ? me : null; // the user id comes last here
                     if (user == null) return;
                     if (Users.Any(o => o != user && (string)o["wopenid"] == (string)a[0])) s.Send(21232, new JObject { ["userid"] = uid });
                     else
