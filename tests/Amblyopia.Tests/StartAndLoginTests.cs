@@ -58,13 +58,20 @@ namespace Amblyopia.Tests
         }
 
         [Fact]
-        public void LostConnectionShowsTheReconnectAlert()
+        public void LostConnectionShowsTheReconnectAlertWhoseRetryLogsInAgain()
         {
             var server = ServerStandIn.Start();
             using var program = new ProgramSession(server);
             program.Login("user01", "111111");
             server.Dispose();
             Assert.True(program.WaitForText("Canvas/AlertReconnect", "重新连接"), program.Show() + program.Log);
+            using var restarted = new ServerStandIn(server.Www, server.Port, server.HttpPort);
+            program.Run("click Canvas/AlertReconnect/SureButton");
+            Assert.True(program.WaitUntil(() => restarted.Log.Contains("Login")), restarted.Log + program.Log);
+            program.Run("click Canvas/Top/TopButtons/Account/AccountButton"); // its cure records ask the new server
+            program.Run("click Canvas/DialogNode/AccountInfoDialog(Clone)/Dialog/ScaleLayer/DialogContent/Operates/CureRecordButton");
+            program.Run("click Canvas/DialogNode/CureRecordDialog(Clone)/Dialog/ScaleLayer/DialogContent/Search/SearchButton");
+            Assert.True(program.WaitUntil(() => restarted.Log.Contains("[10001] SendUserTrainrecord [10001,")), restarted.Log);
         }
     }
 }

@@ -7,6 +7,7 @@
 // A dialog still open when a scene change destroys it is shown again in the scene that follows.
 using System;
 using System.Collections.Generic;
+using Scripts.NetWork;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
@@ -48,11 +49,15 @@ public class Alert
     }
 
     /// <summary>
-    /// 网络断开：重新连接 / 退出（未给退出回调时退出程序）
+    /// 网络断开：重新连接 / 退出（未给重连回调时，已登录则重新登录，如 NetClient.ConnectToLogin；未给退出回调时退出程序）
     /// </summary>
     public void ShowReconnect(Action onRetry, Action onQuit = null)
     {
-        Show("AlertReconnect", "网络异常", "网络连接失败，请检查网络后重新连接", "重新连接", onRetry, "退出",
+        Show("AlertReconnect", "网络异常", "网络连接失败，请检查网络后重新连接", "重新连接", onRetry ?? (() =>
+            {
+                if (GlobalController.Instance.UserProfile != null)
+                    NetHelper.Instance.ConnectAndLogin(GlobalController.Instance.UserProfile.szAccounts, GlobalController.Instance.UserProfile.szPassword);
+            }), "退出",
             onQuit ?? GlobalController.Instance.ApplicationQuit);
     }
 
