@@ -234,8 +234,8 @@ namespace Amblyopia.Tests
                 program.Run("select " + Param + "UserParams/LVision 5");
                 program.Run("select " + Param + "UserParams/RVision 1");
                 Assert.Contains("RBlink  [Dropdown 1 \"3\"", program.Show(Param + "UserParams"));
-                program.Run("toggle " + Param + "GameOptions/ChildrenGame off");
                 program.Run("toggle " + Param + "GameOptions/NormalGame on");
+                Assert.Contains("ChildrenGame  [Toggle off]", program.Show(Param + "GameOptions"));
                 program.Run("click " + Param + "SaveButton");
                 program.Run("click " + Param + "SaveButton");
                 program.Confirm("AlertTip", "保存成功！");
@@ -247,7 +247,6 @@ namespace Amblyopia.Tests
                 Assert.True(program.WaitForText(Param + "UserParams", "RVision  [Dropdown 8 \"8\""));
                 program.Run("select " + Param + "HospitalParams/GoodEye 7");
                 program.Run("select " + Param + "HospitalParams/FlashdegreeChoose 2");
-                program.Run("toggle " + Param + "HospitalParams/FlashLabel/off off");
                 program.Run("toggle " + Param + "HospitalParams/FlashLabel/on on");
                 program.Run("click " + Param + "SaveButton");
                 program.Confirm("AlertTip", "保存成功！");
