@@ -27,6 +27,7 @@ namespace Amblyopia.Tests.Driver
             HttpPort = httpPort;
             // the server's output goes straight to a file: a line it writes before answering is there when the answer arrives
             logFile = Path.Combine(www, "..", Path.GetFileName(www) + ".log");
+            File.Delete(logFile); // a server started again on the same folder is up once its own first line is there
             var info = new ProcessStartInfo("/bin/sh") { UseShellExecute = false };
             foreach (var arg in new[] { "-c", "exec dotnet \"$0\" \"$@\" > \"" + logFile + "\"", Repo.ServerDll, port.ToString(), httpPort.ToString(), www })
                 info.ArgumentList.Add(arg);
