@@ -63,7 +63,16 @@ namespace Amblyopia.Tests
             program.Run("click " + Screen + "FinishButton");
             Assert.Contains("观察训练---0---600---200", program.Log); // UpdateTrainListTime
             Assert.True(program.WaitUntil(() => server.Log.Contains("SendUsetraindetailUpdate [10001,\"观察训练\",\"观察训练1\",600,200,6,4,\"0.95\",101,80,0]")), server.Log);
-            Assert.True(program.WaitForText(Rank + "MyScore", "总排名："), program.Show("Common") + program.Log);
+            // the game's ranks: the best score of each player, the first three with their icon, the own rank
+            Assert.True(program.WaitForText(Rank + "MyScore", "总排名：2"), program.Show("Common") + program.Log);
+            string[] expected = { "王小刚 910", "张小明 880", "李小红 700", "赵小丽 640" };
+            for (int i = 0; i < 4; i++)
+            {
+                string row = program.Show(Rank + "Rank5/Rank" + (i + 1));
+                Assert.Contains("NameText  [Text \"" + expected[i].Split(' ')[0] + "\"]", row);
+                Assert.Contains("ScoreText  [Text \"" + expected[i].Split(' ')[1] + "\"]", row);
+                Assert.Equal(i < 3, row.Contains("RankIcon"));
+            }
             program.Run("click " + Rank + "CloseBtn");
             // through Loading back to Home, which opens the game check of the type again: the loaded games show anew
             Assert.True(program.WaitUntil(() => Count(program.Log, "SubGame ShowGames") == 2), program.Log);
@@ -112,6 +121,8 @@ namespace Amblyopia.Tests
             program.Run("click " + Rank + "Paging/NextPageButton"); // the pages are those of the game picked
             program.Confirm("AlertWarn", "没有更多了！");
             Assert.Contains("[10001] SendUseGameTop [102,2,5]", server.Log);
+            program.Run("click " + Rank + "Paging/PrePageButton"); // the page stayed the first
+            program.Confirm("AlertWarn", "已经是最开始了！");
 
             program.Run("click " + Rank + "CloseBtn");
             Assert.Contains("is inactive", program.Show(Rank));
