@@ -186,9 +186,9 @@ namespace UnityStandIn
             Text[] texts = go.GetComponents<Text>();
             if (fields.Length == 0 && texts.Length == 0) { output.WriteLine("error: no InputField or Text on " + path); return; }
             if (rest.Length >= 2 && rest.StartsWith("\"") && rest.EndsWith("\"")) rest = rest.Substring(1, rest.Length - 2);
-            if (fields.Length > 0) fields[0].text = rest;
+            if (fields.Length > 0) { fields[0].text = rest; rest = fields[0].text; } // as the field took it
             else texts[0].text = rest;
-            output.WriteLine(path + " text " + Quote(fields.Length > 0 ? fields[0].text : texts[0].text));
+            output.WriteLine(path + " text " + Quote(rest));
         }
 
         void Toggle(string args)
