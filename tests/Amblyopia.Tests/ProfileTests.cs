@@ -195,19 +195,28 @@ namespace Amblyopia.Tests
         public void WeChatIsBoundWhenThePersonAgreesToTheAuthorizationAndWarnsWhenRefused()
         {
             using var server = ServerStandIn.Start();
-            using var program = Open(server, "user01", "111111", "PersonalInfo");
             const string weChat = Info + "/Scroll View/Viewport/Content/WeChat";
-            Assert.True(program.WaitForText(Info, "NameText  [Text \"张小明\"]"));
-            Do(program, "click", weChat + "/BindButton");
-            program.Run("click Canvas/MessageBox/No");
-            program.Confirm("AlertWarn", "授权失败");
-            Do(program, "click", weChat + "/BindButton");
-            program.Run("click Canvas/MessageBox/Yes");
-            string name = System.Environment.UserName;
-            Assert.True(InOrder(server, program, $"SendUserInfoWeixinBingdingReq [\"openid-{name}\",\"unionid-{name}\",\"{name}\",\"\",\"\",\"\",10001]"), server.Log);
-            program.Confirm("AlertTip", "绑定成功");
-            Assert.Contains("is inactive", Show(program, weChat + "/BindButton"));
-            Assert.Contains("UnbindButton  [Button interactable]", Show(program, weChat));
+            using (var program = Open(server, "user01", "111111", "PersonalInfo"))
+            {
+                Assert.True(program.WaitForText(Info, "NameText  [Text \"张小明\"]"));
+                Do(program, "click", weChat + "/BindButton");
+                program.Run("click Canvas/MessageBox/No");
+                program.Confirm("AlertWarn", "授权失败");
+                Do(program, "click", weChat + "/BindButton");
+                program.Run("click Canvas/MessageBox/Yes");
+                string name = System.Environment.UserName;
+                Assert.True(InOrder(server, program, $"SendUserInfoWeixinBingdingReq [\"openid-{name}\",\"unionid-{name}\",\"{name}\",\"\",\"\",\"\",10001]"), server.Log);
+                program.Confirm("AlertTip", "绑定成功");
+                Assert.Contains("is inactive", Show(program, weChat + "/BindButton"));
+                Assert.Contains("UnbindButton  [Button interactable]", Show(program, weChat));
+            }
+            // the same WeChat user for another account: the server refuses (21232), the account stays unbound
+            using var other = Open(server, "hosp01", "222222", "PersonalInfo");
+            Assert.True(other.WaitForText(Info, "NameText  [Text \"李小红\"]"));
+            Do(other, "click", weChat + "/BindButton");
+            other.Run("click Canvas/MessageBox/Yes");
+            other.Confirm("AlertTip", "绑定失败");
+            Assert.Contains("BindButton  [Button interactable]", Show(other, weChat));
         }
 
         [Fact]

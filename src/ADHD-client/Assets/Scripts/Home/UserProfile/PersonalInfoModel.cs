@@ -92,7 +92,7 @@ namespace Scripts.Home.UserProfile
             netActions = new List<NetAction>
             {
                 new NetAction(21231, OnBindWeChatSuccess),
-                new NetAction(21231, OnBindWeChatFailed),
+                new NetAction(21232, OnBindWeChatFailed),
                 new NetAction(21241, OnUnbindWeChatSuccess),
             };
         }
