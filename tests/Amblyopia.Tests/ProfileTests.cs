@@ -139,7 +139,7 @@ namespace Amblyopia.Tests
         }
 
         [Fact]
-        public void PersonalInfoEditChecksTheFormSavesAndWarnsOnRefusal()
+        public void PersonalInfoEditChecksTheFormRebuildsFebruaryWithTheYearAndSaves()
         {
             using var server = ServerStandIn.Start();
             using var program = Open(server, "hosp01", "222222", "PersonalInfo");
@@ -173,12 +173,11 @@ namespace Amblyopia.Tests
                 Assert.Contains("of " + options + "]", Show(program, f + "Birthday/Day"));
             }
             Do(program, "select", f + "Birthday/Day", 29);
-            // the year changed afterwards leaves 2023-02-29, which the server refuses
+            // the year changed afterwards rebuilds February: the 29th becomes the 28th in 2023
             Do(program, "select", f + "Birthday/Year", Y(2023));
-            Do(program, "click", InfoEdit + "/SaveButton");
-            program.Confirm("AlertWarn", "信息修改失败！");
-
+            Assert.Contains("Day  [Dropdown 28 \"28\" of 29]", Show(program, f + "Birthday/Day"));
             Do(program, "select", f + "Birthday/Year", Y(2024));
+            Do(program, "select", f + "Birthday/Day", 29);
             Do(program, "click", f + "Avatar/Bg/Mask/AvatarContent");
             Do(program, "click", f + "Avatar/Bg/AllOfAvatar/Viewport/Content/headPortrait6");
             Do(program, "click", InfoEdit + "/SaveButton");
@@ -294,8 +293,8 @@ namespace Amblyopia.Tests
         {
             const string f = Wizard + Fields;
             Do(program, "type", f + "NameInput", "孙小新");
+            Do(program, "select", f + "Birthday/Month", 2); // before the year: 29 days
             Do(program, "select", f + "Birthday/Year", Y(2024));
-            Do(program, "select", f + "Birthday/Month", 2);
             Do(program, "select", f + "Birthday/Day", 29);
             if (laterYear != 0) Do(program, "select", f + "Birthday/Year", Y(laterYear));
             Do(program, "type", f + "PhoneInput", phone);
@@ -339,14 +338,14 @@ namespace Amblyopia.Tests
         }
 
         [Fact]
-        public void FirstRunWizardAsksBeforeQuittingAndWarnsWhenTheServerRefuses()
+        public void FirstRunWizardAsksBeforeQuittingAndRebuildsFebruaryWhenTheYearChanges()
         {
             using var server = ServerStandIn.Start();
             using var program = FirstRun(server);
             Do(program, "click", Wizard + "/CloseButton");
             Assert.Contains("您确定要退出吗？", program.Show("Canvas/MessageBox"));
             program.Run("click Canvas/MessageBox/No");
-            // 2024-02-29 chosen, then the year turned to 2023: the day list stays, the server refuses the date (20022)
+            // 2024-02-29 chosen, then the year turned to 2023: February is rebuilt, the 29th becomes the 28th
             FillWizard(program, "13700000007", 2023);
             Do(program, "click", WizardClinic + "/CloseButton");
             Assert.Contains("您确定要退出吗？", program.Show("Canvas/MessageBox"));
@@ -355,9 +354,8 @@ namespace Amblyopia.Tests
             Assert.False(UnityStandIn.Engine.QuitRequested);
             Do(program, "select", WizardClinic + Fields + "DoctorDropdown", 1);
             Do(program, "click", WizardClinic + "/DialogContent/SaveButton");
-            Assert.True(InOrder(server, program, "SendGameAlterUserInfo [10003,", "\"孙小新\",\"1\",\"2023-02-29\""), server.Log);
-            program.Confirm("AlertWarn", "信息修改失败！");
-            Assert.DoesNotContain("信息初始化成功", program.Log);
+            Assert.True(InOrder(server, program, "SendGameAlterUserInfo [10003,", "\"孙小新\",\"1\",\"2023-02-28\""), server.Log);
+            program.Confirm("AlertTip", "信息初始化成功！");
         }
     }
 }

@@ -302,6 +302,12 @@ public class PersonalInfoEditDialogController {
         personalInfoEditDialogView.saveButton.onClick.AddListener(OnSave);
         personalInfoEditDialogView.provinceDropdown.onValueChanged.AddListener(ResetLoadRegion);
         personalInfoEditDialogView.monthDropdown.onValueChanged.AddListener(ResetLoadDateCheck);
+        personalInfoEditDialogView.yearDropdown.onValueChanged.AddListener((index) =>
+        {
+            int day = personalInfoEditDialogView.dayDropdown.value;
+            LoadBirthdayChecker();  //二月的天数随年份变，已选的日子仍有则保留
+            personalInfoEditDialogView.dayDropdown.value = Math.Min(day, dayList.Count);
+        });
         personalInfoEditDialogView.telephoneInput.onValueChanged.AddListener(OnPhoneValueChanged);
 
 

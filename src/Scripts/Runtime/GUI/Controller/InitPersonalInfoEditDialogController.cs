@@ -248,6 +248,12 @@ public class InitPersonalInfoEditDialogController
 
         initPersonalInfoEditDialogView.provinceDropdown.onValueChanged.AddListener(ResetLoadRegion);
         initPersonalInfoEditDialogView.monthDropdown.onValueChanged.AddListener(ResetLoadDateCheck);
+        initPersonalInfoEditDialogView.yearDropdown.onValueChanged.AddListener((index) =>
+        {
+            int day = initPersonalInfoEditDialogView.dayDropdown.value;
+            LoadBirthdayChecker();  //二月的天数随年份变，已选的日子仍有则保留
+            initPersonalInfoEditDialogView.dayDropdown.value = Math.Min(day, dayList.Count);
+        });
         initPersonalInfoEditDialogView.telephoneInput.onValueChanged.AddListener(OnPhoneValueChanged);
         
         var et = new EventTrigger.Entry();
