@@ -234,9 +234,9 @@ namespace Amblyopia.Tests
             using var program = OpenCheck(server, "user01", "111111");
             Do(program, "click " + Buttons + "StereopsisCheckButton");
             Click(program, Stereo + "hintImage/ScaleLayer/closeBtn");
-            // two right answers pass 800″; one more at 400″, then a wrong one ends there
+            // two right answers pass 800″; one more at 400″, then a wrong one ends there: 400″ not passed, 800″ reached
             foreach (var (right, byKey) in new[] { (true, false), (true, true), (true, false), (false, true) }) Answer(program, right, byKey);
-            Submitted(program, server, "[10001] SendUserAddExamine [10001,0,0,0,400,", "400″");
+            Submitted(program, server, "[10001] SendUserAddExamine [10001,0,0,0,800,", "800″");
             Has(program, Report, "BV_PositionOfEyeHorizontal", ""); // a single check leaves the deviation empty
             // all six levels passed: 40″
             Do(program, "click " + Buttons + "StereopsisCheckButton");
@@ -266,6 +266,7 @@ namespace Amblyopia.Tests
             Assert.Equal(10, program.Show(List + "ReportScrollContent").Split('\n').Count(l => l.Contains("ReportItem(Clone)")));
             Click(program, List + "Paging/PreviousPageButton");
             program.Confirm("AlertWarn", "已经是最开始了！");
+            program.Run("type " + List + "Search/UserNameInput 王"); // typed, not searched: the pages keep the searched name
             Click(program, List + "Paging/NextPageButton");
             Assert.True(program.WaitForText(List + "Paging", T("Text", "2/2")));
             Click(program, List + "Paging/NextPageButton");

@@ -285,11 +285,11 @@ public class StereopsisDetection : MonoBehaviour
 
     void RightAddUp()
     {
-        isFirst = false;
         rightNum += 1;
         allRightNum += 1;
         if(rightNum >= 2)
         {
+            isFirst = false;
             SeparateImage();
             rightNum = 0;
         }
@@ -323,8 +323,9 @@ public class StereopsisDetection : MonoBehaviour
         }
         else
         {
-            Debug.Log("检测完成，上传数据"+angel[index]);
-            CheckDialogController.Instance.checkData.stere = angel[index];
+            int passed = rightNum >= 2 ? index : index - 1; //正在检测的等级未通过时，结果为上一级
+            Debug.Log("检测完成，上传数据"+angel[passed]);
+            CheckDialogController.Instance.checkData.stere = angel[passed];
         }
         CheckDialogController.Instance.OnSubmitCheckData();
         this.transform.gameObject.SetActive(false);
