@@ -173,7 +173,7 @@ public class ViewReportDialogController
         {
             lastOperateFlag = OperateFlag.Previous;
             GlobalController.Instance.ShowLoading("");
-            viewReportDialogModel.SearchCheckReport(searchStartTime, searchEndTime, viewReportDialogView.userNameInputField.text, --curPage, 10);
+            viewReportDialogModel.SearchCheckReport(searchStartTime, searchEndTime, searchName, --curPage, 10);
         }
     }
 
@@ -188,7 +188,7 @@ public class ViewReportDialogController
         {
             lastOperateFlag = OperateFlag.Next;
             GlobalController.Instance.ShowLoading("");
-            viewReportDialogModel.SearchCheckReport(searchStartTime, searchEndTime, viewReportDialogView.userNameInputField.text, ++curPage, 10);
+            viewReportDialogModel.SearchCheckReport(searchStartTime, searchEndTime, searchName, ++curPage, 10);
         }
     }
 
