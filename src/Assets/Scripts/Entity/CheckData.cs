@@ -104,7 +104,7 @@ namespace Scripts.Entity
             get { return righteyedegree1; }
             set { righteyedegree1 = value; }
         }
-        public string ToString()
+        public override string ToString()
         {
             string str = "userid：" + this.userid.ToString() + ",simult：" + this.simult.ToString() + ",divide：" + divide.ToString() + ",fucou：" + fucou.ToString() + ",stere：" + this.stere.ToString() + ",horizontal：" + horizontal + ",vertical：" + vertical + ",lefteyedegree：" + lefteyedegree + ",righteyedegree：" + righteyedegree;
             return str;

@@ -229,7 +229,7 @@ namespace Scripts.Entity
             get { return gamemode_right1; }
             set { gamemode_right1 = value; }
         }
-        public string ToString()
+        public override string ToString()
         {
             return "userid:" + this.userid.ToString() +
                 ", doctorid:" + this.doctorid.ToString() +

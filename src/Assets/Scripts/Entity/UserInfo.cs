@@ -165,7 +165,7 @@ namespace Scripts.Entity
         }
 
 
-        public String ToString()
+        public override String ToString()
         {
             StringBuilder userInformation = new StringBuilder();
             userInformation.Append("faceid:" + faceid + ", ");
