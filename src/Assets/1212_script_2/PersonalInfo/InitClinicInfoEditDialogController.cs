@@ -185,7 +185,7 @@ public class InitClinicInfoEditDialogController
             resion += ",4";
         }
 
-        clinicInfo.resion = resion;
+        clinicInfo.resion = resion.TrimStart(',');
 
         if (initClinicInfoEditDialogView.ametropiaOfRightEyeToggle.isOn)
         {
@@ -285,7 +285,7 @@ public class InitClinicInfoEditDialogController
 
     private bool SetLimit(string str, float limit)
     {
-        if (str.Trim() != "" && float.Parse(str) > limit)
+        if (str.Trim() != "" && (!float.TryParse(str, out float value) || value > limit))
         {
             return false;
         }

@@ -186,7 +186,7 @@ public class ClinicInfoEditDialogController
         {
             reason += ",4";
         }
-        clinicInfo.resion = reason;
+        clinicInfo.resion = reason.TrimStart(',');
 
         if (clinicInfoEditDialogView.ametropiaOfRightEyeToggle.isOn)
         {
@@ -529,7 +529,7 @@ public class ClinicInfoEditDialogController
     }
 
     /// <summary>
-    /// 判断str是否大于limit
+    /// 判断str是否大于limit（不是数字时同样返回false）
     /// </summary>
     /// <param name="str"></param>
     /// <param name="limit"></param>
@@ -537,7 +537,7 @@ public class ClinicInfoEditDialogController
     private bool SetLimit(string str, float limit)
     {
 
-        if ((!string.IsNullOrEmpty(str.Trim()) && float.Parse(str) > limit))
+        if ((!string.IsNullOrEmpty(str.Trim()) && (!float.TryParse(str, out float value) || value > limit)))
             return false;
         return true;
     }
