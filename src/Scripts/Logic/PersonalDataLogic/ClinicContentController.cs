@@ -1,4 +1,5 @@
 using Amblyopia;
+using System.Globalization;
 using Scripts.Entity;
 using Scripts.Home.UserProfile;
 using UnityEngine;
@@ -225,11 +226,11 @@ public class ClinicContentController
                     break;
             }
 
-            if (clinicInfo.horizontal != null)
+            if (!string.IsNullOrEmpty(clinicInfo.horizontal))
             {
-                string HorizontalStr = float.Parse(clinicInfo.horizontal) == 0 ? "" : (float.Parse(clinicInfo.horizontal) > 0 ? "BI " + Mathf.Abs(float.Parse(clinicInfo.horizontal)).ToString() : "BO " + Mathf.Abs(float.Parse(clinicInfo.horizontal)).ToString());
+                string HorizontalStr = float.Parse(clinicInfo.horizontal, CultureInfo.InvariantCulture) == 0 ? "" : (float.Parse(clinicInfo.horizontal, CultureInfo.InvariantCulture) > 0 ? "BI " + Mathf.Abs(float.Parse(clinicInfo.horizontal, CultureInfo.InvariantCulture)).ToString() : "BO " + Mathf.Abs(float.Parse(clinicInfo.horizontal, CultureInfo.InvariantCulture)).ToString());
                 clinicContentView.HorizontalText.text = HorizontalStr == "" ? "0" : (HorizontalStr + "△");
-                if (clinicInfo.horizontal == "999" || float.Parse(clinicInfo.horizontal) == 999)
+                if (clinicInfo.horizontal == "999" || float.Parse(clinicInfo.horizontal, CultureInfo.InvariantCulture) == 999)
                 {
                     clinicContentView.HorizontalText.text = "显斜";
                 }
@@ -239,12 +240,12 @@ public class ClinicContentController
                 clinicContentView.HorizontalText.text = "";
             }
 
-            if (clinicInfo.vertical != null)
+            if (!string.IsNullOrEmpty(clinicInfo.vertical))
             {
-                string VerticalStr = float.Parse(clinicInfo.vertical) == 0 ? "" : (float.Parse(clinicInfo.vertical) > 0 ? "L/R " + Mathf.Abs(float.Parse(clinicInfo.vertical)).ToString() : "R/L " + Mathf.Abs(float.Parse(clinicInfo.vertical)).ToString());
+                string VerticalStr = float.Parse(clinicInfo.vertical, CultureInfo.InvariantCulture) == 0 ? "" : (float.Parse(clinicInfo.vertical, CultureInfo.InvariantCulture) > 0 ? "L/R " + Mathf.Abs(float.Parse(clinicInfo.vertical, CultureInfo.InvariantCulture)).ToString() : "R/L " + Mathf.Abs(float.Parse(clinicInfo.vertical, CultureInfo.InvariantCulture)).ToString());
                 clinicContentView.VerticalText.text = VerticalStr == "" ? "0": (VerticalStr + "△");
             
-                if (clinicInfo.vertical == "999" || float.Parse(clinicInfo.vertical) == 999)
+                if (clinicInfo.vertical == "999" || float.Parse(clinicInfo.vertical, CultureInfo.InvariantCulture) == 999)
                 {
                     clinicContentView.VerticalText.text = "显斜";
                 }

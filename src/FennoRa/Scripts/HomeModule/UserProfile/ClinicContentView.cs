@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using static UserProfileView;
@@ -182,7 +183,7 @@ public class ClinicContentView : BaseView
         if (!string.IsNullOrEmpty(str) && str.Substring(0, 1) == "-")
         {
             Debug.Log(str.Substring(1, str.Length - 1));
-            string str1 = Math.Round(float.Parse(str.Substring(1, str.Length - 1)), 2).ToString("F2");
+            string str1 = Math.Round(float.Parse(str.Substring(1, str.Length - 1), CultureInfo.InvariantCulture), 2).ToString("F2");
             str = "-" + str1;
         }
         return str;
@@ -191,26 +192,26 @@ public class ClinicContentView : BaseView
     {
         if (str.Substring(0, 1) != "-")
         {
-            string str1 = Math.Round(float.Parse(str), 2).ToString("F2");
+            string str1 = Math.Round(float.Parse(str, CultureInfo.InvariantCulture), 2).ToString("F2");
             str = "+" + str1;
         }
         else
         {
             Debug.Log(str.Substring(1, str.Length - 1));
-            string str1 = Math.Round(float.Parse(str.Substring(1, str.Length - 1)), 2).ToString("F2");
+            string str1 = Math.Round(float.Parse(str.Substring(1, str.Length - 1), CultureInfo.InvariantCulture), 2).ToString("F2");
             str = "-" + str1;
         }
         return str;
     }
     public string SetRefractive(string str)
     {
-        str = Mathf.FloorToInt(float.Parse(str)).ToString();
+        str = Mathf.FloorToInt(float.Parse(str, CultureInfo.InvariantCulture)).ToString();
         return str;
     }
 
     public string SetCVAStr(String str)
     {
-        float a = float.Parse(str);
+        float a = float.Parse(str, CultureInfo.InvariantCulture);
         if (float.Equals(a, Mathf.Floor(a)))
         {
             str = Math.Round(a, 2).ToString("F1");
