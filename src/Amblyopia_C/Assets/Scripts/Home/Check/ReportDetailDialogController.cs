@@ -47,6 +47,10 @@ public class ReportDetailDialogController
         {
             reportDetailDialogView.birthdayText.text = System.Convert.ToDateTime(examData.szBirthdayDate).ToString("yyyy-MM-dd");
         }
+        else
+        {
+            reportDetailDialogView.birthdayText.text = "";
+        }
         reportDetailDialogView.phoneText.text = examData.szMobile;
         reportDetailDialogView.addressText.text = examData.szAddress.Replace(" ", "");
         Debug.Log(examData.szAddress + "--------------------地址");
@@ -290,6 +294,10 @@ public class ReportDetailDialogController
         if (GlobalController.Instance.UserProfile.szBirthdayDate != "")
         {
             reportDetailDialogView.birthdayText.text = System.Convert.ToDateTime(GlobalController.Instance.UserProfile.szBirthdayDate).ToString("yyyy-MM-dd");
+        }
+        else
+        {
+            reportDetailDialogView.birthdayText.text = "";
         }
 
         reportDetailDialogView.phoneText.text = GlobalController.Instance.UserProfile.szMobile;
