@@ -75,19 +75,19 @@ public class UserProfileController
         
         userProfileView.clinicToggle.onValueChanged.AddListener((a) =>
         {
-            OnToggleValueChanged(UserProfileContentType.Clinic);
+            if (a) OnToggleValueChanged(UserProfileContentType.Clinic);
         });
         userProfileView.personalInfoToggle.onValueChanged.AddListener((a) =>
         {
-            OnToggleValueChanged(UserProfileContentType.PersonalInfo);
+            if (a) OnToggleValueChanged(UserProfileContentType.PersonalInfo);
         });
         userProfileView.editPasswordToggle.onValueChanged.AddListener((a) =>
         {
-            OnToggleValueChanged(UserProfileContentType.EditPassword);
+            if (a) OnToggleValueChanged(UserProfileContentType.EditPassword);
         });
         userProfileView.paramSettingToggle.onValueChanged.AddListener((a) =>
         {
-            OnToggleValueChanged(UserProfileContentType.ParamSetting);
+            if (a) OnToggleValueChanged(UserProfileContentType.ParamSetting);
         });
     }
 
