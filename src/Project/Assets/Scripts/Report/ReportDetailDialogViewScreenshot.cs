@@ -145,6 +145,7 @@ public class ReportDetailDialogViewScreenshot : DialogBaseView
             TX_RenReadPixels.Apply();
 
             byte[] bytes = TX_RenReadPixels.EncodeToPNG();    //将图片保存至硬盘 
+            Destroy(TX_RenReadPixels);
             File.WriteAllBytes(name, bytes);
             if (!isPrint)
             {
@@ -161,9 +162,10 @@ public class ReportDetailDialogViewScreenshot : DialogBaseView
                 if (Application.platform == RuntimePlatform.Android)
                 {
                     using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                    using (AndroidJavaObject curActivity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                    using (AndroidJavaClass utilClass = new AndroidJavaClass("com.unity.Tools.UTool"))
+                    using (AndroidJavaObject instanceUtil = utilClass.CallStatic<AndroidJavaObject>("instance"))
                     {
-                        AndroidJavaObject curActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
-                        AndroidJavaObject instanceUtil = new AndroidJavaClass("com.unity.Tools.UTool").CallStatic<AndroidJavaObject>("instance");
                         instanceUtil.Call("Init", curActivity);
                         name = name.Replace("/storage/emulated/0", "");
                         GlobalController.Instance.Log("FileName after replace:::" + name);
@@ -204,6 +206,8 @@ public class ReportDetailDialogViewScreenshot : DialogBaseView
         catch (Exception p)
         {
             GlobalController.Instance.Log(p.StackTrace);
+            GlobalController.Instance.Log("Message:::::" + p.Message);
+            Alert.Instance.ShowWarn("报告保存失败！", null);
         }
     }
 
