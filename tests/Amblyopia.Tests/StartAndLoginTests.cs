@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using Amblyopia.Tests.Driver;
 using UnityStandIn;
 using Xunit;
@@ -22,6 +25,10 @@ namespace Amblyopia.Tests
         {
             using var server = ServerStandIn.Start();
             using var program = new ProgramSession(server);
+            // the day of the last start, as an earlier version wrote it with the binary serializer: read as none
+            string lastDay = Path.Combine(Directory.CreateDirectory(GlobalController.Instance.BaseDataPath).FullName, "lastDay.data");
+            File.WriteAllBytes(lastDay, new byte[] { 0, 1, 0, 0, 0, 255, 255, 255, 255, 1, 0, 0, 0, 0, 0, 0, 0, 6, 1, 0, 0, 0, 8 }
+                .Concat(System.Text.Encoding.ASCII.GetBytes("20240101")).Append((byte)11).ToArray());
             program.Login("user01", "111111");
             Assert.Equal(new[] { "StartScene", "LoadingScene", "HomeScene" }, program.Scenes);
             Assert.Equal("user01", GlobalController.Instance.UserProfile.szAccounts);
@@ -33,6 +40,7 @@ namespace Amblyopia.Tests
             foreach (var request in new[] { "SendUserInfo", "SendGameDoctorList", "SendUseTrainList", "SendUserZhenLiao", "SendUserDisplayArgReq" })
                 Assert.True(program.WaitUntil(() => server.Log.Contains("] " + request + " [10001")), server.Log);
             Assert.Contains("hintText  [Text \"系统将于本周日凌晨2点至4点进行维护", program.Show("Canvas/Top/BulletinBoard"));
+            Assert.True(program.WaitUntil(() => Tool.GetBinaryFormatterData(lastDay) as string == DateTime.Now.ToString("yyyyMMdd")), program.Log);
         }
 
         [Fact]

@@ -141,13 +141,20 @@ namespace Amblyopia
         }
 
         /// <summary>
-        /// 读取保存在文件里的对象，文件不存在返回 null（原为 BinaryFormatter，现为带类型信息的 JSON）
+        /// 读取保存在文件里的对象，文件不存在或读不出（如旧版 BinaryFormatter 写的文件）返回 null（原为 BinaryFormatter，现为带类型信息的 JSON）
         /// </summary>
         public static object GetBinaryFormatterData(string path)
         {
             if (!File.Exists(path))
                 return null;
-            return JsonConvert.DeserializeObject(File.ReadAllText(path), dataSettings);
+            try
+            {
+                return JsonConvert.DeserializeObject(File.ReadAllText(path), dataSettings);
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
         }
 
         /// <summary>
