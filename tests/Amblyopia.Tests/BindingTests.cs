@@ -284,13 +284,17 @@ namespace Amblyopia.Tests
             var go = new GameObject("Host");
             var addComponent = typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes);
             var behaviour = d.LoadedTypes["HotFix.Behaviour"];
-            Assert.IsType(behaviour.TypeForCLR, d.Call(addComponent.MakeGenericMethod(behaviour.TypeForCLR), go));
+            var added = d.Call(addComponent.MakeGenericMethod(behaviour.TypeForCLR), go);
+            Assert.IsType(behaviour.TypeForCLR, added);
             Assert.Same(behaviour, go.GetComponent<MonoBehaviourAdapter.Adaptor>().ILInstance.Type);
+            var getComponent = typeof(GameObject).GetMethod("GetComponent", Type.EmptyTypes); // finds the hot-fix instance
+            Assert.Same(added, d.Call(getComponent.MakeGenericMethod(behaviour.TypeForCLR), go));
             Assert.Equal("hot-fix Awake", d.HotFix("Heard", "All"));
             program.Run("wait 0.05");
             Assert.Equal("hot-fix Awake|hot-fix Start", d.HotFix("Heard", "All"));
             var text = d.Call(addComponent.MakeGenericMethod(typeof(UnityEngine.UI.Text)), go);
             Assert.Same(go.GetComponent<UnityEngine.UI.Text>(), text);
+            Assert.Same(text, d.Call(getComponent.MakeGenericMethod(typeof(UnityEngine.UI.Text)), go));
 
             foreach (var (unityEvent, what, raise) in new (object, string, object[])[]
             {

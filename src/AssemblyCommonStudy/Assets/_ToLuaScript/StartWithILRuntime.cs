@@ -41,9 +41,9 @@ public class StartWithILRuntime : MonoBehaviour
             {
                 appdomain.LoadAssembly(fs, null, null);
             }
-            catch
+            catch (Exception e)
             {
-                Debug.LogError(string.Format("加载热更DLL失败，OnGameCheck appdomain.LoadAssembly SubGameController gameTypeCode:{0}",gameTypeCode));
+                Debug.LogError(string.Format("加载热更DLL失败，OnGameCheck appdomain.LoadAssembly SubGameController gameTypeCode:{0},{1}",gameTypeCode, e.Message));
             }
 
             TextAsset textAsset2 = Assets.LoadAsset("AllCommon.bytes", typeof(TextAsset));
@@ -54,9 +54,9 @@ public class StartWithILRuntime : MonoBehaviour
             {
                 appdomain.LoadAssembly(fs, null, null);
             }
-            catch
+            catch (Exception e)
             {
-                Debug.LogError(string.Format("加载热更DLL失败，OnGameCheck appdomain.LoadAssembly AllCommon gameTypeCode:{0}", gameTypeCode));
+                Debug.LogError(string.Format("加载热更DLL失败，OnGameCheck appdomain.LoadAssembly AllCommon gameTypeCode:{0},{1}", gameTypeCode, e.Message));
             }
 
             
@@ -381,6 +381,10 @@ public class StartWithILRuntime : MonoBehaviour
             if (i.Name == "AddComponent" && i.GetGenericArguments().Length == 1)
             {
                 appdomain.RegisterCLRMethodRedirection(i, AddComponent);
+            }
+            if (i.Name == "GetComponent" && i.GetGenericArguments().Length == 1)
+            {
+                appdomain.RegisterCLRMethodRedirection(i, GetComponent);
             }
         }
     }
