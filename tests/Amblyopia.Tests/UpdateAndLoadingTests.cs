@@ -131,15 +131,26 @@ namespace Amblyopia.Tests
                 File.WriteAllText(Path.Combine(appData, "apk_default_version.json"), "{\"Version\":\"01.00.63\"}");
                 Directory.CreateDirectory(UpdateFolder(program));
                 File.WriteAllText(Path.Combine(UpdateFolder(program), "Old.bytes"), "old");
+                File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(UpdateFolder(program), "ui")).FullName, "OldUi.bytes"), "old");
                 File.WriteAllText(Path.Combine(UpdateFolder(program), "buildInVersions.bundle"), "");
 
                 program.WaitForLogin();
                 Assert.Contains($"VersionText  [Text \"版本号：{expected}\"]", program.Show("Canvas/LoginPanel"));
                 Assert.Equal(Math.Max(cachedVersion, 6400).ToString(), Amblyopia.Tool.ConfigVersion);
                 // the APK is newer than the cached version file: the old bundles go, the version file gets the APK's version
-                Assert.Equal(new[] { "buildInVersions.bundle" }, Directory.GetFiles(UpdateFolder(program)).Select(Path.GetFileName));
+                Assert.Equal(new[] { "buildInVersions.bundle" }, Directory.GetFiles(UpdateFolder(program), "*", SearchOption.AllDirectories).Select(Path.GetFileName));
                 Assert.Equal("01.00.64", (string)JObject.Parse(File.ReadAllText(Path.Combine(appData, "apk_default_version.json")))["Version"]);
             }
+        }
+
+        [Fact]
+        public void TxtToolReadsBackTheVersionDataItWroteAndLetsTheFileGo()
+        {
+            string file = Path.Combine(Repo.TempFolder("txt"), "version.txt");
+            JALRERA.Tools.TxtTool.GetInstance.WriteTxt(file, new JALRERA.Tools.VersionData().SetData("01.00.65", 65, "http://127.0.0.1/", "{}"));
+            JALRERA.Tools.TxtTool.GetInstance.ReadTxt(file, out JALRERA.Tools.VersionData read);
+            Assert.Equal(("01.00.65", 65, "http://127.0.0.1/", "{}"), (read.version, read.buildVersion, read.url, read.NetVersionConfig));
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]

@@ -104,9 +104,9 @@ namespace libx
 
         IEnumerator LoadUpdateTxtData(string urlPath)
         {
-            WWW www = new WWW(urlPath);
+            using WWW www = new WWW(urlPath);
             yield return www;
-            if (www.isDone)
+            if (www.isDone && string.IsNullOrEmpty(www.error))
             {
                 byte[] results = www.bytes;
                 UTF8Encoding utf8 = new UTF8Encoding();
@@ -253,7 +253,7 @@ namespace libx
             Debug.Log("versionConfigPath:" + versionConfigPath);
 
             string strDefaultVersionConfig = "";
-            UnityWebRequest defaultVersionConfigRequest = UnityWebRequest.Get(versionConfigPath);
+            using UnityWebRequest defaultVersionConfigRequest = UnityWebRequest.Get(versionConfigPath);
             yield return defaultVersionConfigRequest.SendWebRequest();
             if (string.IsNullOrWhiteSpace(defaultVersionConfigRequest.error) && !defaultVersionConfigRequest.isNetworkError && !defaultVersionConfigRequest.isHttpError)
             {
@@ -363,7 +363,7 @@ namespace libx
             {
                 strUrl = mLocalVersionConfig.Url;
             }
-            UnityWebRequest request = UnityWebRequest.Get(strUrl);
+            using UnityWebRequest request = UnityWebRequest.Get(strUrl);
 
             yield return request.SendWebRequest();
 
@@ -411,7 +411,7 @@ namespace libx
                 Assets.downloadURL = Assets.VersionConfig.Config.HotfixDownloadUrl;
                 if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
                 {
-                    if (mNetVersionConfig.Config.Apk.AppVersionCode > mLocalVersionConfig.Config.Apk.AppVersionCode)
+                    if (Application.platform == RuntimePlatform.Android && mNetVersionConfig.Config.Apk.AppVersionCode > mLocalVersionConfig.Config.Apk.AppVersionCode)
                     {
                         UpdateText.text = mNetVersionConfig.Config.Apk.UpdateMsg;
                         MessageBox.Show("新版本", "发现新版本，是否需要下载？", (download) =>
@@ -496,6 +496,7 @@ namespace libx
             startUpdateButton.gameObject.SetActive(false);
             reConnectButton.gameObject.SetActive(false);
             UpdateText.text = string.Empty;
+            NetworkMonitor.Instance.onReachabilityChanged -= OnReachablityChanged;
             NetworkMonitor.Instance.onReachabilityChanged += OnReachablityChanged;
 
             StartUpdate();
@@ -584,7 +585,7 @@ namespace libx
                 {
                     if (!allBundles[i].Name.EndsWith(".meta") && !allBundles[i].Name.Contains("buildInVersions.bundle"))
                     {
-                        string fileName = path + "/" + allBundles[i].Name;
+                        string fileName = allBundles[i].FullName;
                         Debug.Log(fileName);
                         File.Delete(fileName);
                     }
@@ -695,6 +696,7 @@ namespace libx
 
         private void OnDestroy()
         {
+            NetworkMonitor.Instance.onReachabilityChanged -= OnReachablityChanged;
         }
 
         public void Quit()

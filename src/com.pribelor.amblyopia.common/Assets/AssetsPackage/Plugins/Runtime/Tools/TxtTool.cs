@@ -13,10 +13,10 @@ namespace JALRERA.Tools
     /// </summary>
     public struct VersionData : ITxtData
     {
-        public string version { get; private set; }
-        public int buildVersion { get; private set; }
-        public string url { get; private set; }
-        public string NetVersionConfig { get; private set; }
+        [JsonProperty] public string version { get; private set; }
+        [JsonProperty] public int buildVersion { get; private set; }
+        [JsonProperty] public string url { get; private set; }
+        [JsonProperty] public string NetVersionConfig { get; private set; }
 
         public ITxtData SetData(string content)
         {
@@ -57,7 +57,6 @@ namespace JALRERA.Tools
                 size = tempSize;
             else
                 UnityEngine.Debug.Log($"数据错误items[1]:{items[1]},content:{content}");
-            size = long.Parse(items[1]);
             crc32 = items[2];
         }
 
@@ -104,7 +103,7 @@ namespace JALRERA.Tools
         {
             try
             {
-                Stream fs = new FileStream(path, FileMode.Create);
+                using Stream fs = new FileStream(path, FileMode.Create);
                 byte[] data = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(t));
                 fs.Write(data, 0, data.Length);
                 fs.Flush();
@@ -121,7 +120,7 @@ namespace JALRERA.Tools
         {
             try
             {
-                Stream fs = new FileStream(path, FileMode.Create);
+                using Stream fs = new FileStream(path, FileMode.Create);
                 byte[] data = Encoding.UTF8.GetBytes(content);
                 fs.Write(data, 0, data.Length);
                 fs.Flush();
@@ -137,7 +136,7 @@ namespace JALRERA.Tools
         {
             try
             {
-                Stream fs = new FileStream(path, FileMode.Append);
+                using Stream fs = new FileStream(path, FileMode.Append);
                 byte[] data = Encoding.UTF8.GetBytes(content);
                 fs.Write(data, 0, data.Length);
                 fs.Flush();
@@ -162,7 +161,7 @@ namespace JALRERA.Tools
             t = new T();
             try
             {
-                StreamReader sr = new StreamReader(path, Encoding.UTF8);
+                using StreamReader sr = new StreamReader(path, Encoding.UTF8);
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {
@@ -172,6 +171,7 @@ namespace JALRERA.Tools
             catch (Exception e)
             {
                 UnityEngine.Debug.LogError("读取配置文件错误" + e);
+                throw;
             }
         }
 
@@ -224,6 +224,7 @@ namespace JALRERA.Tools
             if (string.IsNullOrWhiteSpace(txt))
             {
                 UnityEngine.Debug.LogError("网络下载的配置文件没内容");
+                E_Event.sNotifier.DispatchAndRemove(E_Event.UPDATE_ANALY_NET_CONFIG_COMPLETE, dict);
                 return;
             }
 
