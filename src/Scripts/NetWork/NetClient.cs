@@ -56,6 +56,7 @@ namespace Scripts.NetWork
                         {
                             GlobalController.Instance.ApplicationQuit();
                         });
+                        return;
                     }
                    ConnectToLogin();
                 

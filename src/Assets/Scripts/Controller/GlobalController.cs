@@ -423,7 +423,7 @@ public class GlobalController : MonoBehaviour
     public void PlayVoice(string voice)
     {
         SoundSource.clip = null;
-        AudioClip clip = Resources.Load<AudioClip>("Audio/Gold");
+        AudioClip clip = Resources.Load<AudioClip>("Audio/" + voice);
         SoundSource.PlayOneShot(clip);
     }
     public void PlayVoice(AudioClip clip)
