@@ -57,6 +57,7 @@ namespace JALRERA.Tools
                 size = tempSize;
             else
                 UnityEngine.Debug.Log($"数据错误items[1]:{items[1]},content:{content}");
+            size = long.Parse(items[1]);
             crc32 = items[2];
         }
 
