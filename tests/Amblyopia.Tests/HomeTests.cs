@@ -224,7 +224,7 @@ namespace Amblyopia.Tests
                 Assert.Contains(dialog, program.Show(Dialogs));
             }
             program.Run("click Canvas/Bottom/Shopping");
-            Assert.Matches(@"OpenURL http://www\.welritro\.example/shop/login\.do\?uid=-?\d+(,-?\d+)+", program.Log);
+            Assert.Matches(@"OpenURL https://www\.welritro\.example/shop/login\.do\?uid=-?\d+(,-?\d+)+", program.Log);
 
             program.Run("click Canvas/Bottom/Dock/PullItem");
             program.Run("wait 1");

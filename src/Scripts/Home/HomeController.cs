@@ -265,7 +265,7 @@ public class HomeController
         }
         else
         {
-            if (stat.over_count <= 5)
+            if (stat.over_count <= 5 && (stat.over_count > 0 || stat.is_recharge == 0))
             {
                 Alert.Instance.ShowTip("您只剩下" + stat.over_count + "次训练，请及时去医院复查！", null);
                 AudioController.Instance.PlayAudio(AudioController.AudioType.HintAudio,5);
@@ -664,10 +664,10 @@ public class HomeController
         {
             case RuntimePlatform.WindowsPlayer:
             case RuntimePlatform.WindowsEditor:
-                kShopBaseUrl = "http://www.welritro.example/shop/login.do?uid=";
+                kShopBaseUrl = "https://www.welritro.example/shop/login.do?uid=";
                 break;
             case RuntimePlatform.Android:
-                kShopBaseUrl = "http://shop.welritro.example/shop/login?uid=";
+                kShopBaseUrl = "https://shop.welritro.example/shop/login?uid=";
                 break;
         }
 
@@ -843,7 +843,7 @@ public class HomeController
     /// <returns></returns>
     public bool IsYesterday(uint lastTime)
     {
-        if (DateTime.Now.Day == 1)
+        if (DateTime.Now.Day == 1 && Tool.GetDateTimeWithSeconds(lastTime) >= DateTime.Now.Date.AddDays(-1))
         {
             switch (DateTime.Now.Month)
             {
@@ -884,7 +884,7 @@ public class HomeController
             }
         }
 
-        return Tool.GetDateTimeWithSeconds(lastTime).Day == DateTime.Now.Day - 1;
+        return Tool.GetDateTimeWithSeconds(lastTime).Date == DateTime.Now.Date.AddDays(-1);
     }
 
     /// <summary>
