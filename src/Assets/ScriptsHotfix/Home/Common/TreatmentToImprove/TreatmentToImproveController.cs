@@ -29,19 +29,19 @@ public class TreatmentToImproveController
 	public void OnFAQ ()
 	{
 		GlobalController.Instance.OnClickButton ();
-		Tool.LoadDialog ("TreatmentToImprove/TreatmentToImprove", treatmentToImproveView.mainContent);
+		Tool.LoadDialog ("FAQ/FAQDialog 1", treatmentToImproveView.mainContent);
 	}
 
 	public void OnInstructions ()
 	{
 		GlobalController.Instance.OnClickButton ();
-		Tool.LoadDialog ("TreatmentToImprove/TreatmentToImprove", treatmentToImproveView.mainContent);
+		Tool.LoadDialog ("Instructions/InstructionsDialog 1", treatmentToImproveView.mainContent);
 	}
 
 	public void OnCopyright ()
 	{
 		GlobalController.Instance.OnClickButton ();
-		Tool.LoadDialog ("TreatmentToImprove/TreatmentToImprove", treatmentToImproveView.mainContent);
+		Tool.LoadDialog ("Copyright/CopyrightDialog 1", treatmentToImproveView.mainContent);
 	}
 
 	public void OnClose ()
