@@ -190,7 +190,7 @@ namespace UnityStandIn
         }
 
         // GameObject.Find: an absolute path needs an active root; below it the path is followed like Transform.Find, inactive objects
-        // included (HomeView deactivates Canvas/Top/BulletinBoard, then finds .../hintText); missing steps under the root are made.
+        // included; missing steps under the root are made.
         internal static GameObject FindGameObject(string path)
         {
             var parts = path.TrimStart('/').Split('/');

@@ -144,7 +144,7 @@ public class HomeView : BaseView
         exit = GameObject.Find("Canvas/Top/TopButtons/Exit/ExitButton");
         bulletinBoard = GameObject.Find("Canvas/Top/BulletinBoard").GetComponent<RectTransform>();
         bulletinBoard.gameObject.SetActive(false);
-        hintRect = GameObject.Find("Canvas/Top/BulletinBoard/hintText").GetComponent<RectTransform>();
+        hintRect = bulletinBoard.Find("hintText").GetComponent<RectTransform>();
         hintText = hintRect.GetComponent<Text>();
         ShoppingButton = transform.Find("Bottom/Shopping").GetComponent<Button>();
 
