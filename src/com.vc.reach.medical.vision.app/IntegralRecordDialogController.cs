@@ -108,6 +108,7 @@ public class IntegralRecordDialogController
     public void OnEnable()
     {
         curPage = 1;
+        lastOperateFlag = OperateFlag.Previous;
         CountNum = 0;
         integralRecordDialogView.curPageText.text = curPage.ToString() + "/1";
         DestroyAllChild(integralRecordDialogView.rechargeRecordContentNode);

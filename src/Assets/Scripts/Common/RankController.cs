@@ -65,6 +65,7 @@ namespace Scripts.Common
         public void ReqRankList(uint gameId, uint curPage, uint pageCon, int score = 0,Action callBack = null)
         {
             CurPage = curPage;
+            lastOperateFlag = OperateFlag.Search;
             curScore = score;
             closeCallBack = callBack;
             GlobalController.Instance.ShowLoading("");

@@ -64,6 +64,7 @@ public class VisionImproveController
         Debug.Log("获取提高数据");
         visionImproveView.LineChart.RemoveData();
         curPage = 1;
+        lastOperateFlag = OperateFlag.Search;
         //显示页数
         visionImproveView.pageText.text = curPage.ToString() + "/" + Mathf.Ceil(CountNum / 10.0f).ToString();
         visionImproveModel.SendEyeSightList(curPage, 10);

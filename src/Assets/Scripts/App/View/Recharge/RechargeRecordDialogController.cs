@@ -101,6 +101,7 @@ public class RechargeRecordDialogController
     public void OnEnable()
     {
         curPage = 1;
+        lastOperateFlag = OperateFlag.Previous;
         CountNum = 0;
         rechargeRecordDialogView.curPageText.text = curPage.ToString() + "/1";
         DestroyAllChild(rechargeRecordDialogView.rechargeRecordContentNode);

@@ -60,6 +60,7 @@ public class BlendImproveController
         Debug.Log("获取提高数据");
         blendImproveView.LineChart.RemoveData();
         curPage = 1; 
+        lastOperateFlag = OperateFlag.Search;
         blendImproveView.pageText.text = curPage.ToString() + "/" + Mathf.Ceil(CountNum / 10f);
         blendImproveModel.SendRongHeList(curPage, 10);
     }

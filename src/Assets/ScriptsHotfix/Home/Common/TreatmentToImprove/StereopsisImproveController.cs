@@ -58,6 +58,7 @@ public class StereopsisImproveController
         Debug.Log("获取提高数据");
         stereopsisImproveView.LineChart.RemoveData();
         curPage = 1;
+        lastOperateFlag = OperateFlag.Search;
         stereopsisImproveView.pageText.text = curPage.ToString() + "/" + Mathf.Ceil(this.CountNum / 10f);
         stereopsisImproveModel.SendLiTiShiList(curPage, 10);
     }
