@@ -159,16 +159,16 @@ namespace Scripts.Home
                 if (data != null)
                 {
                     UserGameList userGameList = JsonConvert.DeserializeObject<UserGameList>(data);
-                    homeController.UserGames = userGameList.itemList;
-                    GlobalController.Instance.UserGames = userGameList.itemList;
-
-                    Dictionary<uint,List<UserGame>> allUserGame = GlobalController.Instance.AllUserGame;
-                    if (allUserGame.ContainsKey(homeController.curGameType))
-                        allUserGame[homeController.curGameType] = userGameList.itemList;
-                    else
-                        allUserGame.Add(homeController.curGameType, userGameList.itemList);
-
                     ToolLoom.QueueOnMainThread(() => {
+                        homeController.UserGames = userGameList.itemList;
+                        GlobalController.Instance.UserGames = userGameList.itemList;
+
+                        Dictionary<uint,List<UserGame>> allUserGame = GlobalController.Instance.AllUserGame;
+                        if (allUserGame.ContainsKey(homeController.curGameType))
+                            allUserGame[homeController.curGameType] = userGameList.itemList;
+                        else
+                            allUserGame.Add(homeController.curGameType, userGameList.itemList);
+
                         GlobalController.Instance.HideLoading();
                         homeController.ShowGameCheck();
                     });
@@ -190,7 +190,7 @@ namespace Scripts.Home
         /// <returns></returns>
         public System.DateTime ConvertLongToDateTime(long timeStamp, int timeZone = 0, bool isSecond = true)
         {
-            System.DateTime startTime = new System.DateTime(1970, 1, 1, timeZone, 0, 0);
+            System.DateTime startTime = new System.DateTime(1970, 1, 1).AddHours(timeZone);
             if (!isSecond)
             {
                 return startTime.AddMilliseconds(timeStamp);
@@ -298,8 +298,8 @@ namespace Scripts.Home
                 ClinicInfo clinicInfo = JsonConvert.DeserializeObject<ClinicInfo>(data);
                 if (clinicInfo != null)
                 {
-                    GlobalController.Instance.ClinicInfo = clinicInfo;
                     ToolLoom.QueueOnMainThread(() => {
+                        GlobalController.Instance.ClinicInfo = clinicInfo;
                         GlobalController.Instance.HideLoading();
                         ClinicContentController.Instance.UpdateViewFromModel(clinicInfo);
                     });

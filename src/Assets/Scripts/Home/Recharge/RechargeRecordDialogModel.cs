@@ -42,10 +42,10 @@ namespace Scripts.Home.Recharge
             if (data != null)
             {
                 RechargeRecordList result = JsonConvert.DeserializeObject<RechargeRecordList>(data);
-                rechargeRecordDialogController.RechargeRecordList = result.itemList;
-                rechargeRecordDialogController.CountNum = result.totalnum;
                 ToolLoom.QueueOnMainThread(() =>
                 {
+                    rechargeRecordDialogController.RechargeRecordList = result.itemList;
+                    rechargeRecordDialogController.CountNum = result.totalnum;
                     GlobalController.Instance.HideLoading();
                     rechargeRecordDialogController.UpdateRecordList();
                 });

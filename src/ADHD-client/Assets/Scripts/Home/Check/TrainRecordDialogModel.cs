@@ -57,11 +57,10 @@ namespace Scripts.Home.Check
             if (data != null)
             {
                 TrainRecordList trainRecord = JsonConvert.DeserializeObject<TrainRecordList>(data);
-                trainRecordDialogController.sumRow = trainRecord.totalnum;  //总条数
-                trainRecordDialogController.TrainRecords = trainRecord.itemList;    //记录内容
-
                 ToolLoom.QueueOnMainThread(() =>
                 {
+                    trainRecordDialogController.sumRow = trainRecord.totalnum;  //总条数
+                    trainRecordDialogController.TrainRecords = trainRecord.itemList;    //记录内容
                     GlobalController.Instance.HideLoading();
                     trainRecordDialogController.UpdateTrainList();
                 });

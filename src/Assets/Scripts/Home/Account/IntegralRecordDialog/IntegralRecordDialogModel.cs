@@ -39,10 +39,10 @@ namespace Scripts.Home.Account
             if (data != null)
             {
                 IntegralRecordList result = JsonConvert.DeserializeObject<IntegralRecordList>(data);
-                integralRecordDialogController.IntegralRecordList = result.itemList;
-                integralRecordDialogController.CountNum = result.totalnum;
                 ToolLoom.QueueOnMainThread(() =>
                 {
+                    integralRecordDialogController.IntegralRecordList = result.itemList;
+                    integralRecordDialogController.CountNum = result.totalnum;
                     GlobalController.Instance.HideLoading();
                     integralRecordDialogController.UpdateRecordList();
                 });

@@ -41,10 +41,10 @@ namespace Scripts.Home.Recharge
             if (data != null)
             {
                 BlendImproveList result = JsonConvert.DeserializeObject<BlendImproveList>(data);
-                blendImproveController.BlendImproves = result.itemList;
-                blendImproveController.CountNum = result.totalnum;
                 ToolLoom.QueueOnMainThread(() =>
                 {
+                    blendImproveController.BlendImproves = result.itemList;
+                    blendImproveController.CountNum = result.totalnum;
                     GlobalController.Instance.HideLoading();
                     blendImproveController.UpdateVisionImprove();
                 });

@@ -41,10 +41,10 @@ namespace Scripts.Home.Recharge
             if (data != null)
             {
                 StereopsisImproveList result = JsonConvert.DeserializeObject<StereopsisImproveList>(data);
-                stereopsisImproveController.StereopsisImproves = result.itemList;
-                stereopsisImproveController.CountNum = result.totalnum;
                 ToolLoom.QueueOnMainThread(() =>
                 {
+                    stereopsisImproveController.StereopsisImproves = result.itemList;
+                    stereopsisImproveController.CountNum = result.totalnum;
                     GlobalController.Instance.HideLoading();
                     stereopsisImproveController.UpdateVisionImprove();
                 });

@@ -41,10 +41,10 @@ namespace Scripts.Home.Recharge
             if (data != null)
             {
                 VisionImproveList result = JsonConvert.DeserializeObject<VisionImproveList>(data);
-                visionImproveController.VisionImproves = result.itemList;
-                visionImproveController.CountNum = result.totalnum;
                 ToolLoom.QueueOnMainThread(() =>
                 {
+                    visionImproveController.VisionImproves = result.itemList;
+                    visionImproveController.CountNum = result.totalnum;
                     GlobalController.Instance.HideLoading();
                     visionImproveController.UpdateVisionImprove();
                 });
