@@ -52,7 +52,7 @@ public class DailyTaskView : BaseView
     public override void Show()
     {
         gameObject.SetActive(true);
-        DOTween.Kill(TaskContent.GetComponent<RectTransform>(), true);
+        DOTween.Kill(TaskContent.GetComponent<RectTransform>(), false);
         Vector2 button=HomeDailyTaskButton.parent.GetComponent<RectTransform>().TransformPoint(HomeDailyTaskButton.localPosition);
        var button2= DialogContent.parent.GetComponent<RectTransform>().InverseTransformPoint(button);
         DialogContent.localPosition = new Vector2(button2.x, DialogContent.localPosition.y);
