@@ -44,9 +44,9 @@ namespace Scripts.Home.Check
             if (data != null)
             {
                 ExamReportList examReportList = JsonConvert.DeserializeObject<ExamReportList>(data);
-                viewReportDialogController.examReports = examReportList.itemList;
-                viewReportDialogController.CountNum = examReportList.totalnum;
                 ToolLoom.QueueOnMainThread(() => {
+                    viewReportDialogController.examReports = examReportList.itemList;
+                    viewReportDialogController.CountNum = examReportList.totalnum;
                     GlobalController.Instance.HideLoading();
                     viewReportDialogController.UpdateExamList();
                 });
