@@ -176,14 +176,13 @@ namespace libx
             OnMessage("正在下载安装文件，请稍后...");
 
 
-            string http_apk_url = apkUrl;
             string path = GlobalController.Instance.BaseDataPath + "Update.apk";
             Debug.Log("download path:" + path);
             //使用系统原生API删除文件
             if (File.Exists(path)) File.Delete(path);
             //下载apk
 
-            using (mDownloadAPKUnityWebRequest = UnityWebRequest.Get(http_apk_url))
+            using (mDownloadAPKUnityWebRequest = UnityWebRequest.Get(apkUrl))
             {
                 mDownloadAPKUnityWebRequest.downloadHandler = new DownloadHandlerFile(path);
                 mDownloadAPKUnityWebRequest.SendWebRequest();
@@ -616,7 +615,7 @@ namespace libx
         {
             var request = Assets.LoadAsset(R.GetPrefab("AboutScreen"), typeof(GameObject));
             var t = request.asset as GameObject;
-            var go = Instantiate(t) as GameObject;
+            var go = Instantiate(t);
             go.name = t.name;
             request.Require(go);
             go.GetComponentInChildren<Button>().onClick.AddListener(() =>
