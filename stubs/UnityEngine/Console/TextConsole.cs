@@ -112,7 +112,7 @@ namespace UnityStandIn
                 case InputField f: return "InputField " + Quote(f.text) + off;
                 case UnityEngine.UI.Toggle t: return "Toggle " + (t.isOn ? "on" : "off") + off;
                 case Dropdown d: return "Dropdown " + d.value + " " + Quote(d.captionText.text) + " of " + d.options.Count + off;
-                case Slider s2: return "Slider " + s2.value.ToString(CultureInfo.InvariantCulture) + off;
+                case Slider slider: return "Slider " + slider.value.ToString(CultureInfo.InvariantCulture) + off;
                 case Button b: return "Button" + (off.Length > 0 ? off : " interactable");
                 case Image i: return "Image " + (i.sprite != null ? i.sprite.name : "none");
                 case EventTrigger _: return "EventTrigger";
