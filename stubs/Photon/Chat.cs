@@ -1,7 +1,7 @@
 // Stand-in for Photon Chat's namespace Photon.Chat: the project only names it in `using` directives, so it only has to exist.
 namespace Photon.Chat
 {
-    internal static class ChatNamespace
+    internal static class NamespaceMarker
     {
     }
 }

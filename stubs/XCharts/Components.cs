@@ -38,7 +38,7 @@ namespace XCharts
 // Stand-in for XCharts' XCharts.Runtime namespace, which the project names only in a using directive.
 namespace XCharts.Runtime
 {
-    internal static class Namespace
+    internal static class NamespaceMarker
     {
     }
 }
