@@ -1,4 +1,4 @@
-// Stand-in for Extensions.AssetLruManager (missing from src; an LRU cache over xasset): loads through libx.Assets and keeps only the most recently used
+// Stand-in for Extensions.AssetLruManager (an LRU cache over xasset, which the project calls but does not hold): loads through libx.Assets and keeps only the most recently used
 // assets loaded; past its capacity the least recently used one is dropped from the Assets map.
 using System;
 using System.Collections.Generic;
