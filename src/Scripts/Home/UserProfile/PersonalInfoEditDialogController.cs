@@ -61,7 +61,7 @@ public class PersonalInfoEditDialogController {
 
     }
     [Serializable]
-    public class AsdasdItem
+    public class ProvinceItem
     {
         /// <summary>
         /// 地区名称
@@ -77,7 +77,7 @@ public class PersonalInfoEditDialogController {
     [Serializable]
     public class Root
     {
-        public List<AsdasdItem> CityAll { get; set; }
+        public List<ProvinceItem> CityAll { get; set; }
     }
 
     
@@ -141,7 +141,7 @@ public class PersonalInfoEditDialogController {
         {
             cityJson = textasset.text;
             Root root = JsonConvert.DeserializeObject<Root>(cityJson);
-            foreach (PersonalInfoEditDialogController.AsdasdItem temp in root.CityAll)
+            foreach (PersonalInfoEditDialogController.ProvinceItem temp in root.CityAll)
             {
                 provinceList.Add(temp.province);                //加载省份
             }
@@ -152,7 +152,7 @@ public class PersonalInfoEditDialogController {
         LoadAllAvatar(personalInfoEditDialogView.allAvatar,true);
         ChangeAvatar();
         LoadBirthdayChecker();
-        personalInfoEditDialogView.SetHosiptalAccount(GlobalController.Instance.UserProfile.is_inhospital==1);
+        personalInfoEditDialogView.SetHospitalAccount(GlobalController.Instance.UserProfile.is_inhospital==1);
     }
 
     /// <summary>
@@ -187,7 +187,7 @@ public class PersonalInfoEditDialogController {
                 personalInfoEditDialogView.cityDropdown.value = GetIndexFromListWithValue(cityList, PersonalInfoController.Instance.userInfo.szCity, 1);//市
             }
 
-            personalInfoEditDialogView.SetHosiptalAccount(GlobalController.Instance.UserProfile.is_inhospital == 1);
+            personalInfoEditDialogView.SetHospitalAccount(GlobalController.Instance.UserProfile.is_inhospital == 1);
         }
     }
 
@@ -451,7 +451,6 @@ public class PersonalInfoEditDialogController {
     public void Load(bool isInit=false)
     {
         cityList.Clear();
-        string cityJson = this.cityJson;
         Root root = JsonConvert.DeserializeObject<Root>(cityJson);
         if (personalInfoEditDialogView.provinceDropdown.value != 0)
         {

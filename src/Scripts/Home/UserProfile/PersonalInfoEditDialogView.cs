@@ -138,7 +138,7 @@ public class PersonalInfoEditDialogView : DialogBaseView
         personalInfoEditDialogController?.OnEnable();
     }
 
-    public void SetHosiptalAccount(bool isHospitalAccount)
+    public void SetHospitalAccount(bool isHospitalAccount)
     {
         userNameInput.GetComponent<InputField>().interactable = isHospitalAccount;
         mBirthdayText.gameObject.SetActive(!isHospitalAccount);

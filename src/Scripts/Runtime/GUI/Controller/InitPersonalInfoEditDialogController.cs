@@ -44,7 +44,7 @@ public class InitPersonalInfoEditDialogController
     }
 
     [Serializable]
-    public class AsdasdItem
+    public class ProvinceItem
     {
         public string province { get; set; }
         public List<CityItem> city { get; set; }
@@ -54,7 +54,7 @@ public class InitPersonalInfoEditDialogController
     [Serializable]
     public class Root
     {
-        public List<AsdasdItem> CityAll { get; set; }
+        public List<ProvinceItem> CityAll { get; set; }
     }
 
     private InitPersonalInfoEditDialogView initPersonalInfoEditDialogView;
