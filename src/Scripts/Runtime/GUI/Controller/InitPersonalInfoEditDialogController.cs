@@ -278,17 +278,17 @@ public class InitPersonalInfoEditDialogController
         for (int i = 0; i < 20; i++)
         {
             Sprite avatar = Resources.Load<Sprite>("Sprites/Common/HeadPortrait/" + (i + 1));
-            var img = new GameObject();
-            img.name = "headPortrait" + avatar.name;
-            img.AddComponent<Image>().sprite = avatar;
-            img.transform.SetParent(parent);
-            img.transform.localScale = new Vector3(1, 1, 1);
+            var avatarObject = new GameObject();
+            avatarObject.name = "headPortrait" + avatar.name;
+            avatarObject.AddComponent<Image>().sprite = avatar;
+            avatarObject.transform.SetParent(parent);
+            avatarObject.transform.localScale = new Vector3(1, 1, 1);
             if (addBtn)
             {
-                img.AddComponent<Button>().onClick.AddListener(() =>
+                avatarObject.AddComponent<Button>().onClick.AddListener(() =>
                 {
                     initPersonalInfoEditDialogView.avatar.GetComponent<Image>().sprite = avatar;
-                    faceid = (uint)img.transform.GetSiblingIndex();
+                    faceid = (uint)avatarObject.transform.GetSiblingIndex();
                     initPersonalInfoEditDialogView.allAvatar.parent.parent.gameObject.SetActive(false);
                 });
             }
@@ -452,15 +452,15 @@ public class InitPersonalInfoEditDialogController
     {
         // Gets the Type of the object passed in.
         Type sampleObjectType;
-        PropertyInfo[] ListA;
+        PropertyInfo[] properties;
         sampleObjectType = sampleObject.GetType();
         //获取该类型的所有公共属性
-        ListA = sampleObjectType.GetProperties();
+        properties = sampleObjectType.GetProperties();
         // Creates an instance of sampleObject.
         object objCloned = sampleObjectType.InvokeMember("", BindingFlags.CreateInstance, null, sampleObject, null);
 
         //Iterate through the properties of the sampleObject to set the cloned object Values.
-        foreach (PropertyInfo propertyInfo in ListA)
+        foreach (PropertyInfo propertyInfo in properties)
         {
             if (propertyInfo.CanWrite)
             {
