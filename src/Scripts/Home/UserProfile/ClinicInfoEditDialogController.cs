@@ -111,8 +111,8 @@ public class ClinicInfoEditDialogController
         {
             clinicInfo.ucva_righteye = clinicInfoEditDialogView.ucva_righteyeText.captionText.text;
         }
-        if (!SetLimit(clinicInfoEditDialogView.lquguangText.text, 999) || !SetLimit(clinicInfoEditDialogView.lDsText.text, 999.99f) || !SetLimit(clinicInfoEditDialogView.lDcText.text, 999.99f)
-             || !SetLimit(clinicInfoEditDialogView.rquguangText.text, 999) || !SetLimit(clinicInfoEditDialogView.rDsText.text, 999.99f) || !SetLimit(clinicInfoEditDialogView.rDcText.text, 999.99f))
+        if (!IsWithinLimit(clinicInfoEditDialogView.lquguangText.text, 999) || !IsWithinLimit(clinicInfoEditDialogView.lDsText.text, 999.99f) || !IsWithinLimit(clinicInfoEditDialogView.lDcText.text, 999.99f)
+             || !IsWithinLimit(clinicInfoEditDialogView.rquguangText.text, 999) || !IsWithinLimit(clinicInfoEditDialogView.rDsText.text, 999.99f) || !IsWithinLimit(clinicInfoEditDialogView.rDcText.text, 999.99f))
         {
             Alert.Instance.ShowWarn("请正确填写屈光状态！");
             return;
@@ -534,7 +534,7 @@ public class ClinicInfoEditDialogController
     /// <param name="str"></param>
     /// <param name="limit"></param>
     /// <returns></returns>
-    private bool SetLimit(string str, float limit)
+    private bool IsWithinLimit(string str, float limit)
     {
 
         if ((!string.IsNullOrEmpty(str.Trim()) && (!float.TryParse(str, out float value) || value > limit)))

@@ -106,12 +106,12 @@ public class InitClinicInfoEditDialogController
             clinicInfo.ucva_righteye = initClinicInfoEditDialogView.ucva_righteyeText.captionText.text;
         }
 
-        if(!SetLimit(initClinicInfoEditDialogView.lquguangText.text, 999f) ||
-            !SetLimit(initClinicInfoEditDialogView.lDsText.text, 999.99f) ||
-            !SetLimit(initClinicInfoEditDialogView.lDcText.text, 999.99f) ||
-            !SetLimit(initClinicInfoEditDialogView.rquguangText.text, 999f) ||
-            !SetLimit(initClinicInfoEditDialogView.rDsText.text, 999.99f) ||
-            !SetLimit(initClinicInfoEditDialogView.rDcText.text, 999.99f))
+        if(!IsWithinLimit(initClinicInfoEditDialogView.lquguangText.text, 999f) ||
+            !IsWithinLimit(initClinicInfoEditDialogView.lDsText.text, 999.99f) ||
+            !IsWithinLimit(initClinicInfoEditDialogView.lDcText.text, 999.99f) ||
+            !IsWithinLimit(initClinicInfoEditDialogView.rquguangText.text, 999f) ||
+            !IsWithinLimit(initClinicInfoEditDialogView.rDsText.text, 999.99f) ||
+            !IsWithinLimit(initClinicInfoEditDialogView.rDcText.text, 999.99f))
         {
             Alert.Instance.ShowWarn("请正确填写屈光状态！", null);
             return;
@@ -275,7 +275,7 @@ public class InitClinicInfoEditDialogController
             for(int i = 0; i < HomeController.Instance.Doctors.Count; i++)
             {
                 doctorList.Add(HomeController.Instance.Doctors[i].szname);
-                doctorDropdownMapping.Add((i+1), (uint)HomeController.Instance.Doctors[i].doctorid);
+                doctorDropdownMapping.Add((i+1), HomeController.Instance.Doctors[i].doctorid);
             }
             initClinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(doctorList);
             initClinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().RestText();
@@ -283,7 +283,7 @@ public class InitClinicInfoEditDialogController
         }
     }
 
-    private bool SetLimit(string str, float limit)
+    private bool IsWithinLimit(string str, float limit)
     {
         if (str.Trim() != "" && (!float.TryParse(str, out float value) || value > limit))
         {
