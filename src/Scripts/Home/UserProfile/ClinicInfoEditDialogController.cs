@@ -314,19 +314,19 @@ public class ClinicInfoEditDialogController
                     int number = int.Parse(resionArr[i]);
                     if (!float.IsNaN(number))
                     {
-                        if (number == (int)Resion.Ametropia)
+                        if (number == (int)AmblyopiaReason.Ametropia)
                         {
                             clinicInfoEditDialogView.reasonAmetropiaToggle.isOn = true;
                         }
-                        if (number == (int)Resion.Strabismus)
+                        if (number == (int)AmblyopiaReason.Strabismus)
                         {
                             clinicInfoEditDialogView.reasonStrabismusAmblyopiaToggle.isOn = true;
                         }
-                        if (number == (int)Resion.FormDeprivation)
+                        if (number == (int)AmblyopiaReason.FormDeprivation)
                         {
                             clinicInfoEditDialogView.reasonFormDeprivationAmblyopiaToggle.isOn = true;
                         }
-                        if (number == (int)Resion.Anisometropia)
+                        if (number == (int)AmblyopiaReason.Anisometropia)
                         {
                             clinicInfoEditDialogView.reasonAnisometropiaToggle.isOn = true;
                         }

@@ -3,7 +3,7 @@ namespace Scripts.HomeModule.UserProfile
     /// <summary>
     /// 弱视原因
     /// </summary>
-    public enum Resion
+    public enum AmblyopiaReason
     {
         Ametropia = 1,
         Strabismus = 2,
