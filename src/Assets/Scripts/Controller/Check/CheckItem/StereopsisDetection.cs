@@ -64,7 +64,7 @@ public class StereopsisDetection : MonoBehaviour
     int height;
     bool canChoose = true;
     float[] offsetArray;
-    int[] angel;
+    int[] arcSeconds;
     int index;
     bool isInit = false;
     bool isComplete = false;
@@ -76,7 +76,7 @@ public class StereopsisDetection : MonoBehaviour
         canChoose = true;
         isFirst = true;
         offsetArray = new float[6] { 15, 7.5f, 4, 3, 2, 1 };
-        angel = new int[6] { 800, 400, 200, 100, 60, 40 };
+        arcSeconds = new int[6] { 800, 400, 200, 100, 60, 40 };
         index = 0;
         offset = offsetArray[index];
         ImageRed = transform.Find("showQuestion/ImageRed").GetComponent<Image>();
@@ -324,8 +324,8 @@ public class StereopsisDetection : MonoBehaviour
         else
         {
             int passed = rightNum >= 2 ? index : index - 1; //正在检测的等级未通过时，结果为上一级
-            Debug.Log("检测完成，上传数据"+angel[passed]);
-            CheckDialogController.Instance.checkData.stere = angel[passed];
+            Debug.Log("检测完成，上传数据"+arcSeconds[passed]);
+            CheckDialogController.Instance.checkData.stere = arcSeconds[passed];
         }
         CheckDialogController.Instance.OnSubmitCheckData();
         this.transform.gameObject.SetActive(false);
