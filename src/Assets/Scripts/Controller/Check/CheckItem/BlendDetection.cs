@@ -33,7 +33,7 @@ public class BlendDetection : MonoBehaviour
     private Dropdown mSizeDp;//大小
     private Dropdown mPosDp;//位置
     private Dropdown mImgDp;//样式
-    private Dropdown mModleDp;//移动模式
+    private Dropdown mModeDp;//移动模式
     private Slider mSensitivitySlider;//灵敏度
     private Text mSensitivityTx;//灵敏度大小
     #endregion
@@ -61,11 +61,11 @@ public class BlendDetection : MonoBehaviour
     bool ishint;//打开一次设置页面提示
     bool isInit = false;//初始化
     private int mPos;//设置——>位置对应下标
-    private int mModle;//设置——>移动模式对应下标
+    private int mMode;//设置——>移动模式对应下标
     private float mSensitivity;//设置——>灵敏度
     private int curIdx;//当前检查的东西
-    private float fenKangel;//结果散开角度
-    private float fuCangel;//结果集合角度
+    private float divergenceAngle;//结果散开角度
+    private float convergenceAngle;//结果集合角度
     PlatformTypes mPlatformType;
     private Vector2 mRedPos;//红色小球初始位置
     private Vector2 mBluePos;//蓝色小球初始位置
@@ -120,7 +120,7 @@ public class BlendDetection : MonoBehaviour
         mSizeDp = transform.Find("Seting/size/dropdown").GetComponent<Dropdown>();
         mPosDp = transform.Find("Seting/pos/dropdown").GetComponent<Dropdown>();
         mImgDp = transform.Find("Seting/img/dropdown").GetComponent<Dropdown>();
-        mModleDp = transform.Find("Seting/model/dropdown").GetComponent<Dropdown>();
+        mModeDp = transform.Find("Seting/model/dropdown").GetComponent<Dropdown>();
         mSensitivitySlider = transform.Find("Seting/sensitivity/Slider").GetComponent<Slider>();
         mSensitivityTx = transform.Find("Seting/sensitivity/Slider/num").GetComponent<Text>();
         mSetingCloseBtn = transform.Find("Seting/btnSetingClose").GetComponent<Button>();
@@ -155,7 +155,7 @@ public class BlendDetection : MonoBehaviour
         mSizeDp.onValueChanged.AddListener(OnSizeDpChange);//大小 改变
         mPosDp.onValueChanged.AddListener(OnPosDpChange);//位置 改变
         mImgDp.onValueChanged.AddListener(OnImgDpChange);//样式 改变
-        mModleDp.onValueChanged.AddListener(OnModleDpChange);//模式 改变
+        mModeDp.onValueChanged.AddListener(OnModeDpChange);//模式 改变
         mCloseHintBtn.onClick.AddListener(OnCloseHintClick);//关闭第二页指示板
         closeBtn.onClick.AddListener(SetHintPage);//关闭提示
         hintClose.onClick.AddListener(SetHintPage);//关闭提示
@@ -232,7 +232,7 @@ public class BlendDetection : MonoBehaviour
         if (IsPause) return;
         mSynAngleTx.text = (((imageRed.transform.localPosition.x - mRedPos.x) / UNIT_PIXEL * 1.75f).ToString("f2")) + "Δ";
 
-        if (mModle == 0)
+        if (mMode == 0)
         {
             if (curIdx == 0)
             {
@@ -339,11 +339,11 @@ public class BlendDetection : MonoBehaviour
         mSizeDp.value = 1;
         mPosDp.value = 0;
         mImgDp.value = 0;
-        mModleDp.value = 0;
+        mModeDp.value = 0;
         mSensitivitySlider.value = 0.8f / 3;
         mSensitivityTx.text = "0.8";
         mPos = 0;
-        mModle = 0;
+        mMode = 0;
         mSensitivity = 0.8f;
         ResetImgPos();
     }
@@ -356,7 +356,7 @@ public class BlendDetection : MonoBehaviour
         if (curIdx == 0 && IsPause == true)
         {
             mHintMsg1.SetActive(true);
-            if (mModle == 0)
+            if (mMode == 0)
             {
                 mHintMsg1.transform.Find("tx").GetComponent<Text>().text = "请点击“开始”按钮进行散开检查\n注意：当所看到的图片分裂为两个时，点击“标记破裂点”按钮进行标记";
                 GlobalController.Instance.PlayVoice(clips[0]);
@@ -378,7 +378,7 @@ public class BlendDetection : MonoBehaviour
         else if (curIdx == 1 && IsPause == true)
         {
             mHintMsg1.gameObject.SetActive(true);
-            if (mModle == 0)
+            if (mMode == 0)
             {
                 mHintMsg1.transform.Find("tx").GetComponent<Text>().text = "请点击“开始”按钮进行集合检查\n注意：当所看到的图片分裂为两个时，点击“标记破裂点”按钮进行标记";
                 GlobalController.Instance.PlayVoice(clips[1]);
@@ -438,11 +438,11 @@ public class BlendDetection : MonoBehaviour
     /// 移动模式
     /// </summary>
     /// <param name="value"></param>
-    void OnModleDpChange(int value)
+    void OnModeDpChange(int value)
     {
-        mModle = value;
+        mMode = value;
         ResetImgPos();
-        if (mModle == 1)
+        if (mMode == 1)
         {
             IsPause = true;
             if (mPlatformType == PlatformTypes.Mobile)
@@ -587,8 +587,8 @@ public class BlendDetection : MonoBehaviour
     {
         ResetImgPos();
         curIdx = 0;
-        fenKangel = 0;
-        fuCangel = 0;
+        divergenceAngle = 0;
+        convergenceAngle = 0;
         mRstAngleFKTx.text = "--";
         mRstAngleFZTx.text = "--";
         ShowHintMsg();
@@ -605,13 +605,13 @@ public class BlendDetection : MonoBehaviour
     void OnNextClick()
     {
         //检查数据赋值到本类变量
-        CheckDialogController.Instance.checkData.divide = (int)fenKangel;
-        CheckDialogController.Instance.checkData.fucou = (int)fuCangel;
+        CheckDialogController.Instance.checkData.divide = (int)divergenceAngle;
+        CheckDialogController.Instance.checkData.fucou = (int)convergenceAngle;
         GlobalController.Instance.StopVoice();
 
         Amblyopia.Tool.LoadDialog("Check/CheckItem/StereopsisDetection", HomeController.Instance.GetTopLayerNode());
         transform.gameObject.SetActive(false);
-        Debug.Log("检查完成，数据上传" + fenKangel + "-------" + fuCangel);
+        Debug.Log("检查完成，数据上传" + divergenceAngle + "-------" + convergenceAngle);
     }
 
     void PauseBtnClick()
@@ -627,25 +627,25 @@ public class BlendDetection : MonoBehaviour
         mResultPnl.SetActive(true);
         mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_size").GetComponent<Text>().text = mSizeDp.options[mSizeDp.value].text;
         mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_pos").GetComponent<Text>().text = mPosDp.options[mPosDp.value].text;
-        mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_model").GetComponent<Text>().text = mModleDp.options[mModleDp.value].text;
+        mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_model").GetComponent<Text>().text = mModeDp.options[mModeDp.value].text;
         mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_sensitivity").GetComponent<Text>().text = mSensitivityTx.text;
         string tx_FK, tx_FZ;
-        if (fenKangel < -25 || fenKangel > -17)
+        if (divergenceAngle < -25 || divergenceAngle > -17)
         {
-            tx_FK = fenKangel.ToString("f2") + "Δ (散开异常)";
+            tx_FK = divergenceAngle.ToString("f2") + "Δ (散开异常)";
         }
         else
         {
-            tx_FK = fenKangel.ToString("f2") + "Δ (散开正常)";
+            tx_FK = divergenceAngle.ToString("f2") + "Δ (散开正常)";
         }
         mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FK").GetComponent<Text>().text = tx_FK;
-        if (fuCangel < 15 || fuCangel > 27)
+        if (convergenceAngle < 15 || convergenceAngle > 27)
         {
-            tx_FZ = fuCangel.ToString("f2") + "Δ (集合异常)";
+            tx_FZ = convergenceAngle.ToString("f2") + "Δ (集合异常)";
         }
         else
         {
-            tx_FZ = fuCangel.ToString("f2") + "Δ (集合正常)";
+            tx_FZ = convergenceAngle.ToString("f2") + "Δ (集合正常)";
         }
         mResultPnl.transform.Find("DialogContent/ResultContent/ResultTable/tx_FZ").GetComponent<Text>().text = tx_FZ;
     }
@@ -658,8 +658,8 @@ public class BlendDetection : MonoBehaviour
 
         if (curIdx == 0)//当前为散开
         {
-            fenKangel = (int)(((imageRed.transform.localPosition.x - mRedPos.x) / UNIT_PIXEL * 1.75f));
-            mRstAngleFKTx.text = "散开 " + fenKangel.ToString("f2") + "Δ";
+            divergenceAngle = (int)(((imageRed.transform.localPosition.x - mRedPos.x) / UNIT_PIXEL * 1.75f));
+            mRstAngleFKTx.text = "散开 " + divergenceAngle.ToString("f2") + "Δ";
             ResetImgPos();
             curIdx++;
             ShowHintMsg();
@@ -667,8 +667,8 @@ public class BlendDetection : MonoBehaviour
         else if (curIdx > 0)//集合
         {
             isComplete = true;
-            fuCangel = (int)(((imageRed.transform.localPosition.x - mRedPos.x) / UNIT_PIXEL * 1.75f));
-            mRstAngleFZTx.text = "集合 " + fuCangel.ToString("f2") + "Δ";
+            convergenceAngle = (int)(((imageRed.transform.localPosition.x - mRedPos.x) / UNIT_PIXEL * 1.75f));
+            mRstAngleFZTx.text = "集合 " + convergenceAngle.ToString("f2") + "Δ";
             ResetImgPos();
             ShowResult();
         }
@@ -697,8 +697,8 @@ public class BlendDetection : MonoBehaviour
         {
             ReSetData();
             curIdx = 0;
-            fenKangel = 0;
-            fuCangel = 0;
+            divergenceAngle = 0;
+            convergenceAngle = 0;
             mRstAngleFKTx.text = "--";
             mRstAngleFZTx.text = "--";
             InitSetingPnl();
