@@ -112,7 +112,7 @@ public class NormalCheckController
     {
         GlobalController.Instance.OnClickButton();
 
-        this.normalCheckView.stepTwotrTransform.gameObject.SetActive(false);
+        this.normalCheckView.stepTwoTransform.gameObject.SetActive(false);
 
         // 复位相关数据
         this.checkCount = 0;
@@ -299,7 +299,7 @@ public class NormalCheckController
             }
         }
 
-        this.normalCheckView.stepTwotrTransform.gameObject.SetActive(true);
+        this.normalCheckView.stepTwoTransform.gameObject.SetActive(true);
 
         CheckDialogController.Instance.checkData.RealyHorizontal = double.IsNaN(xAvg) ? 0f : xAvg;
         CheckDialogController.Instance.checkData.RealyVertical = double.IsNaN(yAvg) ? 0f : yAvg;
@@ -307,7 +307,7 @@ public class NormalCheckController
 
     public void ResetUI()
     {
-        this.normalCheckView.stepTwotrTransform.gameObject.SetActive(false);
+        this.normalCheckView.stepTwoTransform.gameObject.SetActive(false);
     }
 
     public void Update()
@@ -387,7 +387,7 @@ public class NormalCheckController
         while (true) {
             yield return new WaitForSeconds(0.1f);
             
-            transform.anchoredPosition = new Vector3((float)random.Next(-5, 5) + xOffset, this.yOffset, 0);
+            transform.anchoredPosition = new Vector3(random.Next(-5, 5) + xOffset, this.yOffset, 0);
         }
     }
 
@@ -396,7 +396,7 @@ public class NormalCheckController
         while (true) {
             yield return new WaitForSeconds(0.1f);
             
-            transform.anchoredPosition = new Vector3((float)random.Next(-5, 5), 0, 0);
+            transform.anchoredPosition = new Vector3(random.Next(-5, 5), 0, 0);
         }
     }
 

@@ -20,13 +20,13 @@ public class NormalCheckView : BaseView
     public Button fiveButton;
 
     [HideInInspector]
-    public Transform stepTwotrTransform;
+    public Transform stepTwoTransform;
 
     [HideInInspector]
     public Button closeButton;
 
     [HideInInspector]
-    public Transform radioChooceTransform;
+    public Transform radioChoiceTransform;
 
     [HideInInspector]
     public Transform resultTransform;
@@ -123,8 +123,8 @@ public class NormalCheckView : BaseView
         this.maskLayerButton = this.tipDialogGameObject.transform.Find("MaskLayer").GetComponent<Button>();
         this.tipCloseButton = this.tipDialogGameObject.transform.Find("Dialog/ScaleLayer/CloseButton").GetComponent<Button>();
 
-        this.stepTwotrTransform = this.transform.Find("TopLayerContent/StepTwoDialog");
-        this.resultTransform = this.stepTwotrTransform.Find("DialogContent/ResultContent");
+        this.stepTwoTransform = this.transform.Find("TopLayerContent/StepTwoDialog");
+        this.resultTransform = this.stepTwoTransform.Find("DialogContent/ResultContent");
         
         this.middleCenterHorizontalText = this.transform.Find("TopLayerContent/StepTwoDialog/DialogContent/ResultContent/ResultTable/MiddleCenter/HorizontalText").GetComponent<Text>();
         this.middleCenterVerticalText = this.transform.Find("TopLayerContent/StepTwoDialog/DialogContent/ResultContent/ResultTable/MiddleCenter/VerticalText").GetComponent<Text>();

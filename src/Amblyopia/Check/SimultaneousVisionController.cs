@@ -38,11 +38,11 @@ public class SimultaneousVisionController
     {
         GlobalController.Instance.OnClickButton();
 
-        this.simultaneousVisionView.stepTwotrTransform.gameObject.SetActive(true);
+        this.simultaneousVisionView.stepTwoTransform.gameObject.SetActive(true);
 
         switch (index){
             case 2:
-                this.simultaneousVisionView.radioChooceTransform.gameObject.SetActive(false);
+                this.simultaneousVisionView.radioChoiceTransform.gameObject.SetActive(false);
                 this.simultaneousVisionView.resultTransform.gameObject.SetActive(true);
 
                 this.simultaneousVisionView.finishButton.gameObject.SetActive(false);
@@ -65,7 +65,7 @@ public class SimultaneousVisionController
             break;
             
             case 3:
-                this.simultaneousVisionView.radioChooceTransform.gameObject.SetActive(false);
+                this.simultaneousVisionView.radioChoiceTransform.gameObject.SetActive(false);
                 this.simultaneousVisionView.resultTransform.gameObject.SetActive(true);
 
                 this.simultaneousVisionView.finishButton.gameObject.SetActive(false);
@@ -87,7 +87,7 @@ public class SimultaneousVisionController
             break;
 
             case 4:
-                this.simultaneousVisionView.radioChooceTransform.gameObject.SetActive(false);
+                this.simultaneousVisionView.radioChoiceTransform.gameObject.SetActive(false);
                 this.simultaneousVisionView.resultTransform.gameObject.SetActive(true);
 
                 this.simultaneousVisionView.finishButton.gameObject.SetActive(false);
@@ -101,14 +101,14 @@ public class SimultaneousVisionController
 
             case 5:
                 this.simultaneousVisionView.resultTransform.gameObject.SetActive(false);
-                this.simultaneousVisionView.radioChooceTransform.gameObject.SetActive(true);
+                this.simultaneousVisionView.radioChoiceTransform.gameObject.SetActive(true);
             break;
         }
     }
 
     public void OnConfirm()
     {
-        this.simultaneousVisionView.radioChooceTransform.gameObject.SetActive(false);
+        this.simultaneousVisionView.radioChoiceTransform.gameObject.SetActive(false);
         this.simultaneousVisionView.resultTransform.gameObject.SetActive(true);
 
         if (this.simultaneousVisionView.leftToggle.isOn) 
@@ -150,15 +150,15 @@ public class SimultaneousVisionController
     public void OnClose()
     {
         GlobalController.Instance.OnClickButton();
-        this.simultaneousVisionView.stepTwotrTransform.gameObject.SetActive(false);
+        this.simultaneousVisionView.stepTwoTransform.gameObject.SetActive(false);
     }
 
     public void OnFinish()
     {
         GlobalController.Instance.OnClickButton();
 
-        this.simultaneousVisionView.stepTwotrTransform.gameObject.SetActive(false);
-        this.simultaneousVisionView.radioChooceTransform.gameObject.SetActive(true);
+        this.simultaneousVisionView.stepTwoTransform.gameObject.SetActive(false);
+        this.simultaneousVisionView.radioChoiceTransform.gameObject.SetActive(true);
         this.simultaneousVisionView.resultTransform.gameObject.SetActive(false);
 
         this.simultaneousVisionView.Hide();
@@ -168,8 +168,8 @@ public class SimultaneousVisionController
     {
         GlobalController.Instance.OnClickButton();
 
-        this.simultaneousVisionView.stepTwotrTransform.gameObject.SetActive(false);
-        this.simultaneousVisionView.radioChooceTransform.gameObject.SetActive(true);
+        this.simultaneousVisionView.stepTwoTransform.gameObject.SetActive(false);
+        this.simultaneousVisionView.radioChoiceTransform.gameObject.SetActive(true);
         this.simultaneousVisionView.resultTransform.gameObject.SetActive(false);
 
         Tool.LoadDialog("Check/CheckItem/NormalCheckTopLayer", HomeController.Instance.GetTopLayerNode());
@@ -179,7 +179,7 @@ public class SimultaneousVisionController
 
     public void ResetUI()
     {
-        this.simultaneousVisionView.stepTwotrTransform.gameObject.SetActive(false);
+        this.simultaneousVisionView.stepTwoTransform.gameObject.SetActive(false);
         this.simultaneousVisionView.resultTransform.gameObject.SetActive(false);
     }
 

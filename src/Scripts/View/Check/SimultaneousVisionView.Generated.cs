@@ -8,9 +8,9 @@ public partial class SimultaneousVisionView
 	[HideInInspector] public Button threeButton;
 	[HideInInspector] public Button fourButton;
 	[HideInInspector] public Button fiveButton;
-	[HideInInspector] public Transform stepTwotrTransform;
+	[HideInInspector] public Transform stepTwoTransform;
 	[HideInInspector] public Button closeButton;
-	[HideInInspector] public Transform radioChooceTransform;
+	[HideInInspector] public Transform radioChoiceTransform;
 	[HideInInspector] public Toggle leftToggle;
 	[HideInInspector] public Toggle rightToggle;
 	[HideInInspector] public Toggle upToggle;

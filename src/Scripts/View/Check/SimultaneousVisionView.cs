@@ -24,21 +24,21 @@ public partial class SimultaneousVisionView : BaseView
         threeButton = transform.Find("TopLayerContent/ChoiceContent/ChoiceTip/Three").GetComponent<Button>();
         fourButton = transform.Find("TopLayerContent/ChoiceContent/ChoiceTip/Four").GetComponent<Button>();
         fiveButton = transform.Find("TopLayerContent/ChoiceContent/ChoiceTip/Five").GetComponent<Button>();
-        stepTwotrTransform = transform.Find("TopLayerContent/StepTwoDialog");
-        closeButton = stepTwotrTransform.Find("CloseButton").GetComponent<Button>();
-        radioChooceTransform = stepTwotrTransform.Find("DialogContent/RadioChoice");
-        leftToggle = stepTwotrTransform.Find("DialogContent/RadioChoice/ToggleGroup/LeftToggle").GetComponent<Toggle>();
-        rightToggle = stepTwotrTransform.Find("DialogContent/RadioChoice/ToggleGroup/RightToggle").GetComponent<Toggle>();
-        upToggle = stepTwotrTransform.Find("DialogContent/RadioChoice/ToggleGroup/UpToggle").GetComponent<Toggle>();
-        downToggle = stepTwotrTransform.Find("DialogContent/RadioChoice/ToggleGroup/DownToggle").GetComponent<Toggle>();
-        confirmButton = stepTwotrTransform.Find("DialogContent/RadioChoice/ConfirmButton").GetComponent<Button>();
-        resultTransform = stepTwotrTransform.Find("DialogContent/ResultContent");
+        stepTwoTransform = transform.Find("TopLayerContent/StepTwoDialog");
+        closeButton = stepTwoTransform.Find("CloseButton").GetComponent<Button>();
+        radioChoiceTransform = stepTwoTransform.Find("DialogContent/RadioChoice");
+        leftToggle = stepTwoTransform.Find("DialogContent/RadioChoice/ToggleGroup/LeftToggle").GetComponent<Toggle>();
+        rightToggle = stepTwoTransform.Find("DialogContent/RadioChoice/ToggleGroup/RightToggle").GetComponent<Toggle>();
+        upToggle = stepTwoTransform.Find("DialogContent/RadioChoice/ToggleGroup/UpToggle").GetComponent<Toggle>();
+        downToggle = stepTwoTransform.Find("DialogContent/RadioChoice/ToggleGroup/DownToggle").GetComponent<Toggle>();
+        confirmButton = stepTwoTransform.Find("DialogContent/RadioChoice/ConfirmButton").GetComponent<Button>();
+        resultTransform = stepTwoTransform.Find("DialogContent/ResultContent");
         resultText = resultTransform.Find("ResultText").GetComponent<Text>();
         finishButton = resultTransform.Find("FinishButton").GetComponent<Button>();
         nextButton = resultTransform.Find("NextButton").GetComponent<Button>();
         Bg = transform.Find("TopLayerContent/Background").GetComponent<Image>();
-        obj = stepTwotrTransform.Find("DialogContent/RadioChoice/ToggleGroup/LeftToggle/Background/Checkmark").GetComponent<Image>();
-        parentObj = stepTwotrTransform.Find("DialogContent/RadioChoice/ToggleGroup/RightToggle/Background").GetComponent<Image>();
+        obj = stepTwoTransform.Find("DialogContent/RadioChoice/ToggleGroup/LeftToggle/Background/Checkmark").GetComponent<Image>();
+        parentObj = stepTwoTransform.Find("DialogContent/RadioChoice/ToggleGroup/RightToggle/Background").GetComponent<Image>();
     }
 
 }
