@@ -1,4 +1,5 @@
 using Scripts.Home.Check;
+using Scripts.HomeModule.UserProfile;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -101,67 +102,67 @@ public class ReportDetailDialogController
                 break;
         }
 
-        string resion1 = "";
-        int resionNum1 = 0;
-        string[] reasons1 = examData.resion.Split(',');
-        for (int reasonIndex = 0; reasonIndex < reasons1.Length; reasonIndex++)
+        string resion = "";
+        int resionNum = 0;
+        string[] reasons = examData.resion.Split(',');
+        for (int reasonIndex = 0; reasonIndex < reasons.Length; reasonIndex++)
         {
-            if (reasons1[reasonIndex] != null && reasons1[reasonIndex] != "")
+            if (reasons[reasonIndex] != null && reasons[reasonIndex] != "")
             {
-                int reason = int.Parse(reasons1[reasonIndex]);
+                int reason = int.Parse(reasons[reasonIndex]);
                 if (!double.IsNaN(reason))
                 {
                     switch (reason)
                     {
-                        case 1:
-                            if (resionNum1 == 0)
+                        case (int)AmblyopiaReason.Ametropia:
+                            if (resionNum == 0)
                             {
-                                resion1 += "屈光不正";
+                                resion += "屈光不正";
                             }
                             else
                             {
-                                resion1 += ";屈光不正";
+                                resion += ";屈光不正";
                             }
-                            resionNum1++;
+                            resionNum++;
                             break;
-                        case 2:
-                            if (resionNum1 == 0)
+                        case (int)AmblyopiaReason.Strabismus:
+                            if (resionNum == 0)
                             {
-                                resion1 += "斜视性弱视";
+                                resion += "斜视性弱视";
                             }
                             else
                             {
-                                resion1 += ";斜视性弱视";
+                                resion += ";斜视性弱视";
                             }
-                            resionNum1++;
+                            resionNum++;
                             break;
-                        case 3:
-                            if (resionNum1 == 0)
+                        case (int)AmblyopiaReason.FormDeprivation:
+                            if (resionNum == 0)
                             {
-                                resion1 += "行觉剥夺性弱视(先天性白内障，先天性上睑下垂)";
+                                resion += "行觉剥夺性弱视(先天性白内障，先天性上睑下垂)";
                             }
                             else
                             {
-                                resion1 += ";行觉剥夺性弱视(先天性白内障，先天性上睑下垂)";
+                                resion += ";行觉剥夺性弱视(先天性白内障，先天性上睑下垂)";
                             }
-                            resionNum1++;
+                            resionNum++;
                             break;
-                        case 4:
-                            if (resionNum1 == 0)
+                        case (int)AmblyopiaReason.Anisometropia:
+                            if (resionNum == 0)
                             {
-                                resion1 += "屈光参差";
+                                resion += "屈光参差";
                             }
                             else
                             {
-                                resion1 += ";屈光参差";
+                                resion += ";屈光参差";
                             }
-                            resionNum1++;
+                            resionNum++;
                             break;
                     }
                 }
             }
         }
-        reportDetailDialogView.resionText.text = resion1;
+        reportDetailDialogView.resionText.text = resion;
 
         switch (examData.eyetypeid)
         {
@@ -287,7 +288,7 @@ public class ReportDetailDialogController
     public void UpdateReportInfoWithNewestData(Scripts.Entity.CheckData checkData)
     {
 
-        reportDetailDialogView.examDate.text = Amblyopia.Tool.GetDateTimeWithSeconds((System.DateTime.Now.ToUniversalTime().Ticks - 621355968000000000L) / 10000000L).ToString("yyyy-MM-dd HH:mm:ss");
+        reportDetailDialogView.examDate.text = Amblyopia.Tool.GetDateTimeWithSeconds((System.DateTime.Now.ToUniversalTime().Ticks - System.DateTime.UnixEpoch.Ticks) / System.TimeSpan.TicksPerSecond).ToString("yyyy-MM-dd HH:mm:ss");
 
         reportDetailDialogView.userNameText.text = GlobalController.Instance.UserProfile.szName;
         reportDetailDialogView.sexText.text = GlobalController.Instance.UserProfile.szSex == "0" ? "男" : "女";
@@ -375,7 +376,7 @@ public class ReportDetailDialogController
                 {
                     switch (reason)
                     {
-                        case 1:
+                        case (int)AmblyopiaReason.Ametropia:
                             if (resionNum == 0)
                             {
                                 resion += "屈光不正";
@@ -386,7 +387,7 @@ public class ReportDetailDialogController
                             }
                             resionNum++;
                             break;
-                        case 2:
+                        case (int)AmblyopiaReason.Strabismus:
                             if (resionNum == 0)
                             {
                                 resion += "斜视性弱视";
@@ -397,7 +398,7 @@ public class ReportDetailDialogController
                             }
                             resionNum++;
                             break;
-                        case 3:
+                        case (int)AmblyopiaReason.FormDeprivation:
                             if (resionNum == 0)
                             {
                                 resion += "行觉剥夺性弱视(先天性白内障，先天性上睑下垂)";
@@ -408,7 +409,7 @@ public class ReportDetailDialogController
                             }
                             resionNum++;
                             break;
-                        case 4:
+                        case (int)AmblyopiaReason.Anisometropia:
                             if (resionNum == 0)
                             {
                                 resion += "屈光参差";
