@@ -142,17 +142,17 @@ public class ViewReportDialogController
         }
         else
         {
-            System.DateTime curr = System.Convert.ToDateTime(viewReportDialogView.startTime.text);
-            System.DateTime curr2 = System.Convert.ToDateTime(viewReportDialogView.endTime.text);
-            Debug.Log(curr.ToString() + "================");
-            if (curr.Subtract(curr2).TotalMilliseconds > 0)
+            System.DateTime startDate = System.Convert.ToDateTime(viewReportDialogView.startTime.text);
+            System.DateTime endDate = System.Convert.ToDateTime(viewReportDialogView.endTime.text);
+            Debug.Log(startDate.ToString() + "================");
+            if (startDate.Subtract(endDate).TotalMilliseconds > 0)
             {
                 Alert.Instance.ShowWarn("开始时间不能晚于结束时间！");
             }
             else
             {
-                searchStartTime = (uint)((curr.ToUniversalTime().Ticks - 621355968000000000) / 10000000);
-                searchEndTime = (uint)((curr2.ToUniversalTime().Ticks - 621355968000000000) / 10000000) + 86400 - 1;
+                searchStartTime = (uint)((startDate.ToUniversalTime().Ticks - System.DateTime.UnixEpoch.Ticks) / System.TimeSpan.TicksPerSecond);
+                searchEndTime = (uint)((endDate.ToUniversalTime().Ticks - System.DateTime.UnixEpoch.Ticks) / System.TimeSpan.TicksPerSecond) + 86400 - 1;
                 searchName = viewReportDialogView.userNameInputField.text;
                 curPage = 1;
                 lastOperateFlag = OperateFlag.Search;
