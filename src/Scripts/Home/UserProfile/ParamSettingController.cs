@@ -149,31 +149,31 @@ public class ParamSettingController
         isSave = false;
         GlobalController.Instance.OnClickButton();
 
-        ParamSetting temp = new ParamSetting();
-        temp.lspatialFrequency = (uint)paramSettingView.LSpaceLevelDropdown.value;
-        temp.lflickerFrequency = (uint)paramSettingView.LBlinkLevelDropdown.value + 2;
-        temp.rspatialFrequency = (uint)paramSettingView.RSpaceLevelDropdown.value;
-        temp.rflickerFrequency = (uint)paramSettingView.RBlinkLevelDropdown.value + 2;
-        temp.is_selfstart = (uint)(paramSettingView.powerBootToggle.isOn ? 1 : 0);
-        temp.is_childgame = (uint)(paramSettingView.normalGameToggle.isOn ? 0 : 1);
+        ParamSetting paramSetting = new ParamSetting();
+        paramSetting.lspatialFrequency = (uint)paramSettingView.LSpaceLevelDropdown.value;
+        paramSetting.lflickerFrequency = (uint)paramSettingView.LBlinkLevelDropdown.value + 2;
+        paramSetting.rspatialFrequency = (uint)paramSettingView.RSpaceLevelDropdown.value;
+        paramSetting.rflickerFrequency = (uint)paramSettingView.RBlinkLevelDropdown.value + 2;
+        paramSetting.is_selfstart = (uint)(paramSettingView.powerBootToggle.isOn ? 1 : 0);
+        paramSetting.is_childgame = (uint)(paramSettingView.normalGameToggle.isOn ? 0 : 1);
         if (paramSettingView.Offisstimulback != null)
-            temp.isstimulback = (uint)(paramSettingView.Offisstimulback.isOn ? 0 : 1);  //通视时背景刺激
+            paramSetting.isstimulback = (uint)(paramSettingView.Offisstimulback.isOn ? 0 : 1);  //通视时背景刺激
         if (paramSettingView.OffFlash != null)
-            temp.isflash = (uint)(paramSettingView.OffFlash.isOn ? 0 : 1);              // 屏幕闪烁刺激
+            paramSetting.isflash = (uint)(paramSettingView.OffFlash.isOn ? 0 : 1);              // 屏幕闪烁刺激
         //医院参数设置
         if (paramSettingView.FlashDegree != null)
-            temp.tflickerfrequency = (uint)paramSettingView.FlashDegree.value;            //闪烁刺激频次
+            paramSetting.tflickerfrequency = (uint)paramSettingView.FlashDegree.value;            //闪烁刺激频次
         if (paramSettingView.GoodEyeDegree != null)
-            temp.inhibitionarg = (uint)paramSettingView.GoodEyeDegree.value;              //自动降级比例
+            paramSetting.inhibitionarg = (uint)paramSettingView.GoodEyeDegree.value;              //自动降级比例
 
         if (is_hospital == 0)
         {
-            paramSettingModel.SaveSettings(temp);
+            paramSettingModel.SaveSettings(paramSetting);
 
         }
         else
         {
-            paramSettingModel.SaveSettings1(temp);
+            paramSettingModel.SaveHospitalSettings(paramSetting);
         }
     }
 

@@ -32,7 +32,7 @@ namespace Scripts.Home.UserProfile
         public void SaveSettings(ParamSetting paramSetting) {
             NetHelper.Instance.SaveSettings(paramSetting);
         }
-        public void SaveSettings1(ParamSetting paramSetting)
+        public void SaveHospitalSettings(ParamSetting paramSetting)
         {
             NetHelper.Instance.SaveSettings1(paramSetting);
         }
