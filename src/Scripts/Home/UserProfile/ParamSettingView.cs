@@ -85,10 +85,10 @@ public class ParamSettingView : BaseView
 
         this.hospitalParams = transform.Find("Content/HospitalParams").gameObject;
         this.userParams = transform.Find("Content/UserParams").gameObject;
-        isClose();
+        SetHospitalParamsActive();
     }
 
-    public void isClose()
+    public void SetHospitalParamsActive()
     {
         if (is_hospital == 0)
         {
