@@ -2,6 +2,7 @@ using Amblyopia;
 using System.Globalization;
 using Scripts.Entity;
 using Scripts.Home.UserProfile;
+using Scripts.HomeModule.UserProfile;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -67,7 +68,7 @@ public class ClinicContentController
         clinicContentView.pulldownButton.gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
     }
 
-    public void OnPoinUpPulldown(BaseEventData data)
+    public void OnPointUpPulldown(BaseEventData data)
     {
         clinicContentView.pulldownButton.gameObject.transform.localScale = new Vector3(1, 1, 1);
     }
@@ -148,35 +149,35 @@ public class ClinicContentController
                     break;
             }
 
-            string[] dementionValues = clinicInfo.resion.Split(',');
+            string[] reasonValues = clinicInfo.resion.Split(',');
             clinicContentView.reasonAmetropiaToggle.isOn = false;
             clinicContentView.reasonStrabismusAmblyopiaToggle.isOn = false;
             clinicContentView.reasonAnisometropiaToggle.isOn = false;
             clinicContentView.reasonFormDeprivationAmblyopiaToggle.isOn = false;
 
-            for (int k = 0; k < dementionValues.Length; k++)
+            for (int k = 0; k < reasonValues.Length; k++)
             {
-                if (dementionValues[k] != null && dementionValues[k] != "")
+                if (reasonValues[k] != null && reasonValues[k] != "")
                 {
-                    int tmp = int.Parse(dementionValues[k]);
-                    if (!double.IsNaN(tmp))
+                    int reason = int.Parse(reasonValues[k]);
+                    if (!double.IsNaN(reason))
                     {
-                        if (tmp == 1)
+                        if (reason == (int)AmblyopiaReason.Ametropia)
                         {
                             clinicContentView.reasonAmetropiaToggle.isOn = true;
                         }
 
-                        if (tmp == 2)
+                        if (reason == (int)AmblyopiaReason.Strabismus)
                         {
                             clinicContentView.reasonStrabismusAmblyopiaToggle.isOn = true;
                         }
 
-                        if (tmp == 3)
+                        if (reason == (int)AmblyopiaReason.FormDeprivation)
                         {
                             clinicContentView.reasonFormDeprivationAmblyopiaToggle.isOn = true;
                         }
 
-                        if (tmp == 4)
+                        if (reason == (int)AmblyopiaReason.Anisometropia)
                         {
                             clinicContentView.reasonAnisometropiaToggle.isOn = true;
                         }
@@ -319,18 +320,18 @@ public class ClinicContentController
 
         clinicContentView.editButton.onClick.AddListener(OnEditClinicInfo);
 
-        EventTrigger trigger1 = clinicContentView.pulldownButton.gameObject.AddComponent<EventTrigger>();
+        EventTrigger trigger = clinicContentView.pulldownButton.gameObject.AddComponent<EventTrigger>();
         UnityEngine.Events.UnityAction<BaseEventData> downAction = new UnityEngine.Events.UnityAction<BaseEventData>(OnPointDownPulldown);
-        EventTrigger.Entry entry1 = new EventTrigger.Entry();
-        entry1.eventID = EventTriggerType.PointerDown;
-        entry1.callback.AddListener(downAction);
-        trigger1.triggers.Add(entry1);
+        EventTrigger.Entry downEntry = new EventTrigger.Entry();
+        downEntry.eventID = EventTriggerType.PointerDown;
+        downEntry.callback.AddListener(downAction);
+        trigger.triggers.Add(downEntry);
 
-        UnityEngine.Events.UnityAction<BaseEventData> upAction = new UnityEngine.Events.UnityAction<BaseEventData>(OnPoinUpPulldown);
-        EventTrigger.Entry entry2 = new EventTrigger.Entry();
-        entry2.eventID = EventTriggerType.PointerUp;
-        entry2.callback.AddListener(upAction);
-        trigger1.triggers.Add(entry2);
+        UnityEngine.Events.UnityAction<BaseEventData> upAction = new UnityEngine.Events.UnityAction<BaseEventData>(OnPointUpPulldown);
+        EventTrigger.Entry upEntry = new EventTrigger.Entry();
+        upEntry.eventID = EventTriggerType.PointerUp;
+        upEntry.callback.AddListener(upAction);
+        trigger.triggers.Add(upEntry);
 
         SetHintText();
     }
