@@ -154,11 +154,11 @@ public class ReportDetailDialogView : DialogBaseView
     }
     void Resize()
     {
-        Vector2 v = GameObject.Find("Canvas").GetComponent<RectTransform>().sizeDelta;
-        float i = v.x / 1920.0f;
-        float i1 = v.y / 1080.0f;
-        float f = Mathf.Min(i, i1);
-        (transform.Find("Dialog/ScaleLayer").GetComponent<RectTransform>()).localScale = new Vector3(f, f, f);
+        Vector2 canvasSize = GameObject.Find("Canvas").GetComponent<RectTransform>().sizeDelta;
+        float scaleX = canvasSize.x / 1920.0f;
+        float scaleY = canvasSize.y / 1080.0f;
+        float scale = Mathf.Min(scaleX, scaleY);
+        transform.Find("Dialog/ScaleLayer").GetComponent<RectTransform>().localScale = new Vector3(scale, scale, scale);
 
     }
 }
