@@ -188,7 +188,7 @@ public class ClinicContentView : BaseView
         }
         return str;
     }
-    public string SetRefractiveStatus(string str)
+    public string FormatRefractiveStatus(string str)
     {
         if (str.Substring(0, 1) != "-")
         {
@@ -203,13 +203,13 @@ public class ClinicContentView : BaseView
         }
         return str;
     }
-    public string SetRefractive(string str)
+    public string FormatRefractive(string str)
     {
         str = Mathf.FloorToInt(float.Parse(str, CultureInfo.InvariantCulture)).ToString();
         return str;
     }
 
-    public string SetCVAStr(String str)
+    public string FormatCVA(String str)
     {
         float a = float.Parse(str, CultureInfo.InvariantCulture);
         if (float.Equals(a, Mathf.Floor(a)))

@@ -244,13 +244,13 @@ public class ClinicInfoEditDialogController
             index = GetIndexByVision(float.Parse(ClinicContentController.Instance.ClinicInfo.ucva_righteye));
             clinicInfoEditDialogView.ucva_righteyeText.value = index;
 
-            clinicInfoEditDialogView.lquguangText.text = clinicInfoEditDialogView.SetRefractive(ClinicContentController.Instance.ClinicInfo.lquguang);
-            clinicInfoEditDialogView.lDsText.text = clinicInfoEditDialogView.SetRefractiveStatus(ClinicContentController.Instance.ClinicInfo.lDs);
-            clinicInfoEditDialogView.lDcText.text = clinicInfoEditDialogView.SetRefractiveStatus(ClinicContentController.Instance.ClinicInfo.lDc);
+            clinicInfoEditDialogView.lquguangText.text = clinicInfoEditDialogView.FormatRefractive(ClinicContentController.Instance.ClinicInfo.lquguang);
+            clinicInfoEditDialogView.lDsText.text = clinicInfoEditDialogView.FormatRefractiveStatus(ClinicContentController.Instance.ClinicInfo.lDs);
+            clinicInfoEditDialogView.lDcText.text = clinicInfoEditDialogView.FormatRefractiveStatus(ClinicContentController.Instance.ClinicInfo.lDc);
 
-            clinicInfoEditDialogView.rquguangText.text = clinicInfoEditDialogView.SetRefractive(ClinicContentController.Instance.ClinicInfo.rquguang);
-            clinicInfoEditDialogView.rDsText.text = clinicInfoEditDialogView.SetRefractiveStatus(ClinicContentController.Instance.ClinicInfo.rDs);
-            clinicInfoEditDialogView.rDcText.text = clinicInfoEditDialogView.SetRefractiveStatus(ClinicContentController.Instance.ClinicInfo.rDc);
+            clinicInfoEditDialogView.rquguangText.text = clinicInfoEditDialogView.FormatRefractive(ClinicContentController.Instance.ClinicInfo.rquguang);
+            clinicInfoEditDialogView.rDsText.text = clinicInfoEditDialogView.FormatRefractiveStatus(ClinicContentController.Instance.ClinicInfo.rDs);
+            clinicInfoEditDialogView.rDcText.text = clinicInfoEditDialogView.FormatRefractiveStatus(ClinicContentController.Instance.ClinicInfo.rDc);
 
             switch (ClinicContentController.Instance.ClinicInfo.lNorml)
             {

@@ -175,7 +175,7 @@ public class ClinicInfoEditDialogView : DialogBaseView
         return str;
     }
 
-    public string SetRefractiveStatus(string str)
+    public string FormatRefractiveStatus(string str)
     {
         if (str.Substring(0, 1) != "-")
         {
@@ -191,7 +191,7 @@ public class ClinicInfoEditDialogView : DialogBaseView
         return str;
         
     }
-    public string SetRefractive(string str)
+    public string FormatRefractive(string str)
     {
         str = (System.Math.Round(float.Parse(str), 2)).ToString("F2");
         return str;

@@ -86,18 +86,18 @@ public class ClinicContentController
             this.ClinicInfo = clinicInfo;
             clinicContentView.hospitalNameText.text = GlobalController.Instance.UserProfile.szHospital;
             clinicContentView.doctorText.text = HomeController.Instance.GetDoctorNameByDoctorId(clinicInfo.doctorid);
-            clinicContentView.redress_sight_lefteyeText.text = clinicContentView.SetCVAStr(clinicInfo.redress_sight_lefteye);
-            clinicContentView.redress_sight_righteyeText.text = clinicContentView.SetCVAStr(clinicInfo.redress_sight_righteye);
-            clinicContentView.ucva_righteyeText.text = clinicContentView.SetCVAStr(clinicInfo.ucva_righteye);
-            clinicContentView.ucva__lefteyeText.text = clinicContentView.SetCVAStr(clinicInfo.ucva_lefteye);
+            clinicContentView.redress_sight_lefteyeText.text = clinicContentView.FormatCVA(clinicInfo.redress_sight_lefteye);
+            clinicContentView.redress_sight_righteyeText.text = clinicContentView.FormatCVA(clinicInfo.redress_sight_righteye);
+            clinicContentView.ucva_righteyeText.text = clinicContentView.FormatCVA(clinicInfo.ucva_righteye);
+            clinicContentView.ucva__lefteyeText.text = clinicContentView.FormatCVA(clinicInfo.ucva_lefteye);
 
-            clinicContentView.lquguangText.text = clinicContentView.SetRefractive(clinicInfo.lquguang);
-            clinicContentView.lDcText.text = clinicContentView.SetRefractiveStatus(clinicInfo.lDc);
-            clinicContentView.lDsText.text = clinicContentView.SetRefractiveStatus(clinicInfo.lDs);
+            clinicContentView.lquguangText.text = clinicContentView.FormatRefractive(clinicInfo.lquguang);
+            clinicContentView.lDcText.text = clinicContentView.FormatRefractiveStatus(clinicInfo.lDc);
+            clinicContentView.lDsText.text = clinicContentView.FormatRefractiveStatus(clinicInfo.lDs);
 
-            clinicContentView.rquguangText.text = clinicContentView.SetRefractive(clinicInfo.rquguang);
-            clinicContentView.rDcText.text = clinicContentView.SetRefractiveStatus(clinicInfo.rDc);
-            clinicContentView.rDsText.text = clinicContentView.SetRefractiveStatus(clinicInfo.rDs);
+            clinicContentView.rquguangText.text = clinicContentView.FormatRefractive(clinicInfo.rquguang);
+            clinicContentView.rDcText.text = clinicContentView.FormatRefractiveStatus(clinicInfo.rDc);
+            clinicContentView.rDsText.text = clinicContentView.FormatRefractiveStatus(clinicInfo.rDs);
 
 
             switch (clinicInfo.lNorml)

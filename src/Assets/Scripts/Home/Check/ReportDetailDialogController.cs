@@ -62,13 +62,13 @@ public class ReportDetailDialogController
         reportDetailDialogView.redress_sight_righteyeText.text = examData.redress_sight_righteye;
         reportDetailDialogView.redress_sight_lefteyeText.text = examData.redress_sight_lefteye;
 
-        reportDetailDialogView.rquguangText.text = reportDetailDialogView.SetRefractive(examData.rquguang);
-        reportDetailDialogView.rDcText.text = reportDetailDialogView.SetRefractiveStatus(examData.rDc);
-        reportDetailDialogView.rDsText.text = reportDetailDialogView.SetRefractiveStatus(examData.rDs);
+        reportDetailDialogView.rquguangText.text = reportDetailDialogView.FormatRefractive(examData.rquguang);
+        reportDetailDialogView.rDcText.text = reportDetailDialogView.FormatRefractiveStatus(examData.rDc);
+        reportDetailDialogView.rDsText.text = reportDetailDialogView.FormatRefractiveStatus(examData.rDs);
 
-        reportDetailDialogView.lquguangText.text = reportDetailDialogView.SetRefractive(examData.lquguang);
-        reportDetailDialogView.lDcText.text = reportDetailDialogView.SetRefractiveStatus(examData.lDc);
-        reportDetailDialogView.lDsText.text = reportDetailDialogView.SetRefractiveStatus(examData.lDs);
+        reportDetailDialogView.lquguangText.text = reportDetailDialogView.FormatRefractive(examData.lquguang);
+        reportDetailDialogView.lDcText.text = reportDetailDialogView.FormatRefractiveStatus(examData.lDc);
+        reportDetailDialogView.lDsText.text = reportDetailDialogView.FormatRefractiveStatus(examData.lDs);
 
         switch (examData.rNorml)
         {
@@ -310,13 +310,13 @@ public class ReportDetailDialogController
         reportDetailDialogView.ucva_righteyeText.text = GlobalController.Instance.ClinicInfo.ucva_righteye;
         reportDetailDialogView.ucva_lefteyeText.text = GlobalController.Instance.ClinicInfo.ucva_lefteye;
 
-        reportDetailDialogView.rquguangText.text = reportDetailDialogView.SetRefractive(GlobalController.Instance.ClinicInfo.rquguang);
-        reportDetailDialogView.rDcText.text = reportDetailDialogView.SetRefractiveStatus(GlobalController.Instance.ClinicInfo.rDc);
-        reportDetailDialogView.rDsText.text = reportDetailDialogView.SetRefractiveStatus(GlobalController.Instance.ClinicInfo.rDs);
+        reportDetailDialogView.rquguangText.text = reportDetailDialogView.FormatRefractive(GlobalController.Instance.ClinicInfo.rquguang);
+        reportDetailDialogView.rDcText.text = reportDetailDialogView.FormatRefractiveStatus(GlobalController.Instance.ClinicInfo.rDc);
+        reportDetailDialogView.rDsText.text = reportDetailDialogView.FormatRefractiveStatus(GlobalController.Instance.ClinicInfo.rDs);
 
-        reportDetailDialogView.lquguangText.text = reportDetailDialogView.SetRefractive(GlobalController.Instance.ClinicInfo.lquguang);
-        reportDetailDialogView.lDcText.text = reportDetailDialogView.SetRefractiveStatus(GlobalController.Instance.ClinicInfo.lDc);
-        reportDetailDialogView.lDsText.text = reportDetailDialogView.SetRefractiveStatus(GlobalController.Instance.ClinicInfo.lDs);
+        reportDetailDialogView.lquguangText.text = reportDetailDialogView.FormatRefractive(GlobalController.Instance.ClinicInfo.lquguang);
+        reportDetailDialogView.lDcText.text = reportDetailDialogView.FormatRefractiveStatus(GlobalController.Instance.ClinicInfo.lDc);
+        reportDetailDialogView.lDsText.text = reportDetailDialogView.FormatRefractiveStatus(GlobalController.Instance.ClinicInfo.lDs);
 
         switch (GlobalController.Instance.ClinicInfo.rNorml)
         {

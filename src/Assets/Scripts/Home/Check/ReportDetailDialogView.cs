@@ -133,7 +133,7 @@ public class ReportDetailDialogView : DialogBaseView
         }
         return str;
     }
-    public string SetRefractiveStatus(string str)
+    public string FormatRefractiveStatus(string str)
     {
         if(str.Substring(0,1)!="-"){
             string temp =  Math.Round(float.Parse(str),2).ToString("F2");
@@ -147,7 +147,7 @@ public class ReportDetailDialogView : DialogBaseView
         
         return str;
     }
-       public string SetRefractive(string str)
+       public string FormatRefractive(string str)
     {
         str= Mathf.FloorToInt(float.Parse(str)).ToString();
         return str+"°";
