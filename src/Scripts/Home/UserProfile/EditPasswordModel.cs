@@ -15,14 +15,14 @@ namespace Scripts.Home.UserProfile
         private static readonly EditPasswordModel singleInstance = new EditPasswordModel();
 
         private List<NetAction> netActions;
-        private EditPasswordController eitPasswordController;
+        private EditPasswordController editPasswordController;
         private string newPassword;
 
         public override void Init()
         {
             AddCallBack();
             RegisterCallBack();
-            eitPasswordController = EditPasswordController.Instance;
+            editPasswordController = EditPasswordController.Instance;
         }
 
         public void ChangePassword(string oldPassword, string newPassword) {
