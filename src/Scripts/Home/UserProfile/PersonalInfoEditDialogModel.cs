@@ -17,13 +17,13 @@ namespace Scripts.Home.UserProfile
         private static readonly PersonalInfoEditDialogModel singleInstance = new PersonalInfoEditDialogModel();
 
         private List<NetAction> netActions;
-        private PersonalInfoEditDialogController rersonalInfoEditDialogController;
+        private PersonalInfoEditDialogController personalInfoEditDialogController;
 
         public override void Init()
         {
             AddCallBack();
             RegisterCallBack();
-            rersonalInfoEditDialogController = PersonalInfoEditDialogController.Instance;
+            personalInfoEditDialogController = PersonalInfoEditDialogController.Instance;
         }
 
         public void AlterUserInfo(UserInfo userInfo) {
@@ -35,8 +35,8 @@ namespace Scripts.Home.UserProfile
             ToolLoom.QueueOnMainThread(()=> {
                 Alert.Instance.ShowTip("信息修改成功！", ()=> {
                     GlobalController.Instance.HideLoading();
-                    rersonalInfoEditDialogController.UpdateInfo();
-                    rersonalInfoEditDialogController.OnClose();
+                    personalInfoEditDialogController.UpdateInfo();
+                    personalInfoEditDialogController.OnClose();
                 });
             });
         }
