@@ -46,7 +46,7 @@ namespace Scripts.Home.Check
         /// 个人检测记录响应
         /// </summary>
         /// <param name="data"></param>
-        public void OnExamDate(string data)
+        public void OnExamData(string data)
         {
             if (data != null)
             {
@@ -68,7 +68,7 @@ namespace Scripts.Home.Check
         {
             netActions = new List<NetAction>
             {
-                new NetAction(21041, OnExamDate)//检测记录中收到的个人检测记录响应
+                new NetAction(21041, OnExamData)//检测记录中收到的个人检测记录响应
             };
         }
 
