@@ -524,7 +524,7 @@ public class ClinicInfoEditDialogController
             }
             clinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(doctorList);
             clinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().RestText();
-            clinicInfoEditDialogView.doctorDropdown.GetComponent<Dropdown>().value = 0;
+            clinicInfoEditDialogView.doctorDropdown.value = 0;
         }
     }
 

@@ -279,7 +279,7 @@ public class InitClinicInfoEditDialogController
             }
             initClinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(doctorList);
             initClinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().RestText();
-            initClinicInfoEditDialogView.doctorDropdown.GetComponent<Dropdown>().value = 0;
+            initClinicInfoEditDialogView.doctorDropdown.value = 0;
         }
     }
 

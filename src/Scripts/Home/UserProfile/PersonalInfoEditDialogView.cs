@@ -140,7 +140,7 @@ public class PersonalInfoEditDialogView : DialogBaseView
 
     public void SetHospitalAccount(bool isHospitalAccount)
     {
-        userNameInput.GetComponent<InputField>().interactable = isHospitalAccount;
+        userNameInput.interactable = isHospitalAccount;
         mBirthdayText.gameObject.SetActive(!isHospitalAccount);
         
         yearDropdownArrow.enabled = isHospitalAccount;

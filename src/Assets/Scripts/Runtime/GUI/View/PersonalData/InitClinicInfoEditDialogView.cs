@@ -113,8 +113,8 @@ public class InitClinicInfoEditDialogView : DialogBaseView
     private void Resize()
     {
         Vector2 sizeDelta = GameObject.Find("Canvas").GetComponent<RectTransform>().sizeDelta;
-        float xScale = (float)sizeDelta.x / 1920;
-        float yScale = (float)sizeDelta.y / 1080;
+        float xScale = sizeDelta.x / 1920;
+        float yScale = sizeDelta.y / 1080;
 
         float scale = Mathf.Min(xScale, yScale);
 
