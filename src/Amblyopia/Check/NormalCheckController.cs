@@ -68,7 +68,7 @@ public class NormalCheckController
             MouseMove = false;
 
             // 关闭看视频界面的全局点击事件，因为会遮挡提示框的按钮
-            this.normalCheckView.InteractionLayer.GetComponent<InteractionLayer>().enabled = false;
+            this.normalCheckView.InteractionLayer.enabled = false;
         }
         
 

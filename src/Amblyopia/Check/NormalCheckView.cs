@@ -144,7 +144,7 @@ public class NormalCheckView : BaseView
         this.avgHorizontalText = this.transform.Find("TopLayerContent/StepTwoDialog/DialogContent/ResultContent/ResultTable/Avg/HorizontalText").GetComponent<Text>();
         this.avgVerticalText = this.transform.Find("TopLayerContent/StepTwoDialog/DialogContent/ResultContent/ResultTable/Avg/VerticalText").GetComponent<Text>();
 
-        this.blueBoxTransform = this.transform.Find("TopLayerContent/ShowContent/InteractionLayer/BlueBox").GetComponent<Transform>();
+        this.blueBoxTransform = this.transform.Find("TopLayerContent/ShowContent/InteractionLayer/BlueBox");
         this.blueTransform = this.transform.Find("TopLayerContent/ShowContent/InteractionLayer/BlueBox/Blue").GetComponent<RectTransform>();
         this.redTransform = this.transform.Find("TopLayerContent/ShowContent/InteractionLayer/Red").GetComponent<RectTransform>();
 
