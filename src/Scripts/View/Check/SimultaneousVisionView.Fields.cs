@@ -21,6 +21,6 @@ public partial class SimultaneousVisionView
 	[HideInInspector] public Button finishButton;
 	[HideInInspector] public Button nextButton;
 	[HideInInspector] public Image Bg;
-	[HideInInspector] public Image obj;
-	[HideInInspector] public Image parentObj;
+	[HideInInspector] public Image leftCheckmark;
+	[HideInInspector] public Image rightToggleBackground;
 }

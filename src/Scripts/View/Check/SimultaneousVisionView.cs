@@ -37,8 +37,8 @@ public partial class SimultaneousVisionView : BaseView
         finishButton = resultTransform.Find("FinishButton").GetComponent<Button>();
         nextButton = resultTransform.Find("NextButton").GetComponent<Button>();
         Bg = transform.Find("TopLayerContent/Background").GetComponent<Image>();
-        obj = stepTwoTransform.Find("DialogContent/RadioChoice/ToggleGroup/LeftToggle/Background/Checkmark").GetComponent<Image>();
-        parentObj = stepTwoTransform.Find("DialogContent/RadioChoice/ToggleGroup/RightToggle/Background").GetComponent<Image>();
+        leftCheckmark = stepTwoTransform.Find("DialogContent/RadioChoice/ToggleGroup/LeftToggle/Background/Checkmark").GetComponent<Image>();
+        rightToggleBackground = stepTwoTransform.Find("DialogContent/RadioChoice/ToggleGroup/RightToggle/Background").GetComponent<Image>();
     }
 
 }
