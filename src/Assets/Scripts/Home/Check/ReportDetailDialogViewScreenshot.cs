@@ -140,12 +140,12 @@ public class ReportDetailDialogViewScreenshot : DialogBaseView
             string name = fileName + date + ".png";
             RenderTexture.active = render;
             //perforamce修改为32色格式
-            Texture2D TX_RenReadPixels = new Texture2D(RenderTexture.active.width, RenderTexture.active.height, TextureFormat.ARGB32, true);    //将图片信息骜出来
-            TX_RenReadPixels.ReadPixels(new Rect(0, 0, RenderTexture.active.width, RenderTexture.active.height), 0, 0);
-            TX_RenReadPixels.Apply();
+            Texture2D screenshotTexture = new Texture2D(RenderTexture.active.width, RenderTexture.active.height, TextureFormat.ARGB32, true);    //将图片信息骜出来
+            screenshotTexture.ReadPixels(new Rect(0, 0, RenderTexture.active.width, RenderTexture.active.height), 0, 0);
+            screenshotTexture.Apply();
 
-            byte[] bytes = TX_RenReadPixels.EncodeToPNG();    //将图片保存至硬盘 
-            Destroy(TX_RenReadPixels);
+            byte[] bytes = screenshotTexture.EncodeToPNG();    //将图片保存至硬盘 
+            Destroy(screenshotTexture);
             File.WriteAllBytes(name, bytes);
             if (!isPrint)
             {
