@@ -2,6 +2,7 @@ using Amblyopia;
 using System.Globalization;
 using Scripts.Entity;
 using Scripts.Home.UserProfile;
+using Scripts.HomeModule.UserProfile;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -67,7 +68,7 @@ public class ClinicContentController
         clinicContentView.pulldownButton.gameObject.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
     }
 
-    public void OnPoinUpPulldown(BaseEventData data)
+    public void OnPointUpPulldown(BaseEventData data)
     {
         clinicContentView.pulldownButton.gameObject.transform.localScale = new Vector3(1, 1, 1);
     }
@@ -85,18 +86,18 @@ public class ClinicContentController
             this.ClinicInfo = clinicInfo;
             clinicContentView.hospitalNameText.text = GlobalController.Instance.UserProfile.szHospital;
             clinicContentView.doctorText.text = HomeController.Instance.GetDoctorNameByDoctorId(clinicInfo.doctorid);
-            clinicContentView.redress_sight_lefteyeText.text = clinicContentView.SetCVAStr(clinicInfo.redress_sight_lefteye);
-            clinicContentView.redress_sight_righteyeText.text = clinicContentView.SetCVAStr(clinicInfo.redress_sight_righteye);
-            clinicContentView.ucva_righteyeText.text = clinicContentView.SetCVAStr(clinicInfo.ucva_righteye);
-            clinicContentView.ucva__lefteyeText.text = clinicContentView.SetCVAStr(clinicInfo.ucva_lefteye);
+            clinicContentView.redress_sight_lefteyeText.text = clinicContentView.FormatCVA(clinicInfo.redress_sight_lefteye);
+            clinicContentView.redress_sight_righteyeText.text = clinicContentView.FormatCVA(clinicInfo.redress_sight_righteye);
+            clinicContentView.ucva_righteyeText.text = clinicContentView.FormatCVA(clinicInfo.ucva_righteye);
+            clinicContentView.ucva__lefteyeText.text = clinicContentView.FormatCVA(clinicInfo.ucva_lefteye);
 
-            clinicContentView.lquguangText.text = clinicContentView.SetRefractive(clinicInfo.lquguang);
-            clinicContentView.lDcText.text = clinicContentView.SetRefractiveStatus(clinicInfo.lDc);
-            clinicContentView.lDsText.text = clinicContentView.SetRefractiveStatus(clinicInfo.lDs);
+            clinicContentView.lquguangText.text = clinicContentView.FormatRefractive(clinicInfo.lquguang);
+            clinicContentView.lDcText.text = clinicContentView.FormatRefractiveStatus(clinicInfo.lDc);
+            clinicContentView.lDsText.text = clinicContentView.FormatRefractiveStatus(clinicInfo.lDs);
 
-            clinicContentView.rquguangText.text = clinicContentView.SetRefractive(clinicInfo.rquguang);
-            clinicContentView.rDcText.text = clinicContentView.SetRefractiveStatus(clinicInfo.rDc);
-            clinicContentView.rDsText.text = clinicContentView.SetRefractiveStatus(clinicInfo.rDs);
+            clinicContentView.rquguangText.text = clinicContentView.FormatRefractive(clinicInfo.rquguang);
+            clinicContentView.rDcText.text = clinicContentView.FormatRefractiveStatus(clinicInfo.rDc);
+            clinicContentView.rDsText.text = clinicContentView.FormatRefractiveStatus(clinicInfo.rDs);
 
 
             switch (clinicInfo.lNorml)
@@ -148,35 +149,35 @@ public class ClinicContentController
                     break;
             }
 
-            string[] dementionValues = clinicInfo.resion.Split(',');
+            string[] reasonValues = clinicInfo.resion.Split(',');
             clinicContentView.reasonAmetropiaToggle.isOn = false;
             clinicContentView.reasonStrabismusAmblyopiaToggle.isOn = false;
             clinicContentView.reasonAnisometropiaToggle.isOn = false;
             clinicContentView.reasonFormDeprivationAmblyopiaToggle.isOn = false;
 
-            for (int k = 0; k < dementionValues.Length; k++)
+            for (int k = 0; k < reasonValues.Length; k++)
             {
-                if (dementionValues[k] != null && dementionValues[k] != "")
+                if (reasonValues[k] != null && reasonValues[k] != "")
                 {
-                    int tmp = int.Parse(dementionValues[k]);
-                    if (!double.IsNaN(tmp))
+                    int reason = int.Parse(reasonValues[k]);
+                    if (!double.IsNaN(reason))
                     {
-                        if (tmp == 1)
+                        if (reason == (int)AmblyopiaReason.Ametropia)
                         {
                             clinicContentView.reasonAmetropiaToggle.isOn = true;
                         }
 
-                        if (tmp == 2)
+                        if (reason == (int)AmblyopiaReason.Strabismus)
                         {
                             clinicContentView.reasonStrabismusAmblyopiaToggle.isOn = true;
                         }
 
-                        if (tmp == 3)
+                        if (reason == (int)AmblyopiaReason.FormDeprivation)
                         {
                             clinicContentView.reasonFormDeprivationAmblyopiaToggle.isOn = true;
                         }
 
-                        if (tmp == 4)
+                        if (reason == (int)AmblyopiaReason.Anisometropia)
                         {
                             clinicContentView.reasonAnisometropiaToggle.isOn = true;
                         }
@@ -319,18 +320,18 @@ public class ClinicContentController
 
         clinicContentView.editButton.onClick.AddListener(OnEditClinicInfo);
 
-        EventTrigger trigger1 = clinicContentView.pulldownButton.gameObject.AddComponent<EventTrigger>();
+        EventTrigger trigger = clinicContentView.pulldownButton.gameObject.AddComponent<EventTrigger>();
         UnityEngine.Events.UnityAction<BaseEventData> downAction = new UnityEngine.Events.UnityAction<BaseEventData>(OnPointDownPulldown);
-        EventTrigger.Entry entry1 = new EventTrigger.Entry();
-        entry1.eventID = EventTriggerType.PointerDown;
-        entry1.callback.AddListener(downAction);
-        trigger1.triggers.Add(entry1);
+        EventTrigger.Entry downEntry = new EventTrigger.Entry();
+        downEntry.eventID = EventTriggerType.PointerDown;
+        downEntry.callback.AddListener(downAction);
+        trigger.triggers.Add(downEntry);
 
-        UnityEngine.Events.UnityAction<BaseEventData> upAction = new UnityEngine.Events.UnityAction<BaseEventData>(OnPoinUpPulldown);
-        EventTrigger.Entry entry2 = new EventTrigger.Entry();
-        entry2.eventID = EventTriggerType.PointerUp;
-        entry2.callback.AddListener(upAction);
-        trigger1.triggers.Add(entry2);
+        UnityEngine.Events.UnityAction<BaseEventData> upAction = new UnityEngine.Events.UnityAction<BaseEventData>(OnPointUpPulldown);
+        EventTrigger.Entry upEntry = new EventTrigger.Entry();
+        upEntry.eventID = EventTriggerType.PointerUp;
+        upEntry.callback.AddListener(upAction);
+        trigger.triggers.Add(upEntry);
 
         SetHintText();
     }
