@@ -301,8 +301,8 @@ public class NormalCheckController
 
         this.normalCheckView.stepTwoTransform.gameObject.SetActive(true);
 
-        CheckDialogController.Instance.checkData.RealyHorizontal = double.IsNaN(xAvg) ? 0f : xAvg;
-        CheckDialogController.Instance.checkData.RealyVertical = double.IsNaN(yAvg) ? 0f : yAvg;
+        CheckDialogController.Instance.checkData.RealHorizontal = double.IsNaN(xAvg) ? 0f : xAvg;
+        CheckDialogController.Instance.checkData.RealVertical = double.IsNaN(yAvg) ? 0f : yAvg;
     }
 
     public void ResetUI()

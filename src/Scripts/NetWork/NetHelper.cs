@@ -249,7 +249,7 @@ namespace Scripts.NetWork
         /// <summary>
         /// 保存参数设置
         /// </summary>
-        public void SaveSettings1(ParamSetting paramSetting)
+        public void SaveHospitalSettings(ParamSetting paramSetting)
         {
             Debug.Log("医生用户保存参数设置！！！");
             net.API.SendUserargUpdate1(GlobalController.Instance.UserProfile.userid, paramSetting.lspatialFrequency, paramSetting.lflickerFrequency, paramSetting.rspatialFrequency, paramSetting.rflickerFrequency,

@@ -20,8 +20,8 @@ namespace Scripts.Entity
         private string lefteyedegree1;
         private string righteyedegree1;
 
-        private float realyHorizontal;
-        private float realyVertical;
+        private float realHorizontal;
+        private float realVertical;
 
         public CheckData() { }
 
@@ -81,16 +81,16 @@ namespace Scripts.Entity
             set { vertical1 = value; }
         }
 
-        public float RealyHorizontal
+        public float RealHorizontal
         {
-            get { return realyHorizontal; }
-            set { this.realyHorizontal = value; }
+            get { return realHorizontal; }
+            set { this.realHorizontal = value; }
         }
 
-        public float RealyVertical
+        public float RealVertical
         {
-            get { return realyVertical; }
-            set { this.realyVertical = value; }
+            get { return realVertical; }
+            set { this.realVertical = value; }
         }
 
         public string lefteyedegree

@@ -34,7 +34,7 @@ namespace Scripts.Home.UserProfile
         }
         public void SaveHospitalSettings(ParamSetting paramSetting)
         {
-            NetHelper.Instance.SaveSettings1(paramSetting);
+            NetHelper.Instance.SaveHospitalSettings(paramSetting);
         }
 
         void OnGetSettingsSuccess(string data) {

@@ -565,7 +565,7 @@ public class BlendDetection : MonoBehaviour
         if (mPos == 0)
         {
 
-            float x = CheckDialogController.Instance.checkData.RealyHorizontal / 1.75f * 28;
+            float x = CheckDialogController.Instance.checkData.RealHorizontal / 1.75f * 28;
             mRedPos = new Vector2(x / 2 * -1, 0);
             mBluePos = new Vector2(x / 2, 0);
             imageRed.transform.localPosition = mRedPos;
