@@ -297,7 +297,7 @@ public class HomeController
         this.homeView.QIQIGirl.SetActive(GlobalController.Instance.UserProfile.szSex != "0");
         
         // 宠物升级检测
-        if (GlobalController.Instance.UserProfile.petlevel != 2)
+        if (GlobalController.Instance.UserProfile.petlevel != PetQIQIController.MaxLevel)
         {
             Tool.AddDelayAction(2,CheckPetUpgrade);
         }
@@ -311,7 +311,7 @@ public class HomeController
         {
             petQiqiController.SetUpgrade();
             // 通知后台升级
-            homeModel.SendPetLevel(petQiqiController != null ? (uint)petQiqiController.CurLevel : GlobalController.Instance.UserProfile.petlevel);
+            homeModel.SendPetLevel(petQiqiController != null ? petQiqiController.CurLevel : GlobalController.Instance.UserProfile.petlevel);
         }
     }
 
@@ -489,10 +489,10 @@ public class HomeController
         ringButtons.Clear();
         for (int i = 0; i < PLANET_NUM; ++i)
         {
-            GameObject gameObjcet = homeView.typeList.transform.GetChild(i).gameObject;
+            GameObject buttonObject = homeView.typeList.transform.GetChild(i).gameObject;
             ButtonInfo buttonInfo = new ButtonInfo();
             buttonInfo.buttonIndex = (i + 1);
-            buttonInfo.buttonObject = gameObjcet;
+            buttonInfo.buttonObject = buttonObject;
             ringButtons.Add(buttonInfo);
         }
     }
@@ -1791,8 +1791,7 @@ public class HomeController
     /// </summary>
     public void DoHideDock()
     {
-        var tweenerWithXXX =
-            homeView.dockObject.transform.DOLocalMoveY(-90, 0.6f).OnComplete(() => { });
+        homeView.dockObject.transform.DOLocalMoveY(-90, 0.6f).OnComplete(() => { });
         homeView.dockContent.SetActive(false);
         homeView.pullButton.transform.GetChild(3).gameObject.SetActive(true);
         homeView.pullButton.transform.GetChild(1).gameObject.SetActive(false);
@@ -1805,8 +1804,7 @@ public class HomeController
     public void DoShowDock()
     {
         homeView.pullButton.transform.GetChild(3).gameObject.SetActive(false);
-        var tweenerWithXXX =
-            homeView.dockObject.transform.DOLocalMoveY(0f, 0.6f).OnComplete(() => { });
+        homeView.dockObject.transform.DOLocalMoveY(0f, 0.6f).OnComplete(() => { });
         homeView.dockContent.SetActive(true);
         homeView.pullButton.transform.GetChild(1).gameObject.SetActive(true);
         homeView.pullButton.transform.GetChild(0).gameObject.SetActive(false);
@@ -1989,13 +1987,13 @@ public class HomeController
     /// <param name="dialogName"></param>
     private void LoadDialog(string dialogName)
     {
-        GameObject dialogject =
+        GameObject dialog =
             GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/" + dialogName), homeView.dialogNode.transform);
-        if (dialogject)
+        if (dialog)
         {
-            dialogject.transform.SetParent(homeView.dialogNode.transform);
-            dialogject.transform.localPosition = Vector3.zero;
-            dialogject.transform.localScale = Vector3.one;
+            dialog.transform.SetParent(homeView.dialogNode.transform);
+            dialog.transform.localPosition = Vector3.zero;
+            dialog.transform.localScale = Vector3.one;
         }
     }
 }
