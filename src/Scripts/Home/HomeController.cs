@@ -1037,7 +1037,7 @@ public class HomeController
                 GlobalController.Instance.ShowLoading("");
             }
 
-            if (GlobalController.Instance.AllUserGame.ContainsKey(gameType) && gameType != 23 && gameType != 24)
+            if (GlobalController.Instance.AllUserGame.ContainsKey(gameType) && gameType != (uint)GameType.PegList && gameType != (uint)GameType.ObservationList3D)
             {
                 this.UserGames = GlobalController.Instance.AllUserGame[gameType];
                 GlobalController.Instance.UserGames = GlobalController.Instance.AllUserGame[gameType];
@@ -1161,12 +1161,12 @@ public class HomeController
                 GameConfig.GetGameNameByGameType(GlobalController.Instance.GameInfo.typeid);
             switch (GlobalController.Instance.GameInfo.typeid)
             {
-                case 1:
-                case 2:
-                case 22:
-                case 23:
-                case 24:
-                case 27:
+                case (uint)GameType.ObservationList:
+                case (uint)GameType.ShootingList:
+                case (uint)GameType.TangramList:
+                case (uint)GameType.PegList:
+                case (uint)GameType.ObservationList3D:
+                case (uint)GameType.PaintingList:
                     homeView.eyesGameObject.SetActive(true);
                     homeView.redBlueGameObject.SetActive(false);
                     homeView.coverGameObject.SetActive(false);
@@ -1183,7 +1183,7 @@ public class HomeController
                             continue;
                         }
 
-                        if (curTrain.directeye == 0)
+                        if (curTrain.directeye == (uint)DirectEye.LeftEye)
                         {
                             Debug.Log("Set homeView.eye0.interactable=true");
                             homeView.eye0.interactable = true;
@@ -1194,7 +1194,7 @@ public class HomeController
                                 .SetActive(false);
                         }
 
-                        if (curTrain.directeye == 1)
+                        if (curTrain.directeye == (uint)DirectEye.RightEye)
                         {
                             Debug.Log("Set homeView.eye1.interactable=true");
                             homeView.eye1.interactable = true;
@@ -1205,7 +1205,7 @@ public class HomeController
                                 .SetActive(false);
                         }
 
-                        if (curTrain.directeye == 2)
+                        if (curTrain.directeye == (uint)DirectEye.BothEyes)
                         {
                             Debug.Log("Set homeView.eye2.interactable=true");
                             homeView.eye2.interactable = true;
@@ -1226,7 +1226,7 @@ public class HomeController
                         homeView.eye0.isOn = true;
                         homeView.coverRightTip.gameObject.SetActive(true);
                         UserTrain userTrain0 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 0);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.LeftEye);
                         Text trainTime0 = homeView.coverRightTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain0.trainTime - userTrain0.playtime) / 60;
                         trainTime0.text = minute.ToString("0.##");
@@ -1240,7 +1240,7 @@ public class HomeController
                         homeView.coverRightTip.gameObject.SetActive(false);
                         homeView.eye1.isOn = true;
                         UserTrain userTrain1 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 1);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.RightEye);
                         Text trainTime1 = homeView.coverLeftTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain1.trainTime - userTrain1.playtime) / 60;
                         trainTime1.text = minute.ToString("0.##");
@@ -1254,7 +1254,7 @@ public class HomeController
                         homeView.coverRightTip.gameObject.SetActive(false);
                         homeView.eye2.isOn = true;
                         UserTrain userTrain2 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 2);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.BothEyes);
                         Text trainTime2 = homeView.binoculusTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain2.trainTime - userTrain2.playtime) / 60;
                         trainTime2.text = minute.ToString("0.##");
@@ -1291,14 +1291,14 @@ public class HomeController
                     }
 
                     break;
-                case 3:
+                case (uint)GameType.SaveFrog:
                     homeView.eyesGameObject.SetActive(false);
                     homeView.coverGameObject.SetActive(true);
                     homeView.redBlueGameObject.SetActive(false);
 
                     for (int i = 0; i < CurUserTrains.Count; ++i)
                     {
-                        if (CurUserTrains[i].directeye == 0)
+                        if (CurUserTrains[i].directeye == (uint)DirectEye.LeftEye)
                         {
                             homeView.cover0.interactable = true;
                             homeView.cover0.onValueChanged.RemoveAllListeners();
@@ -1308,7 +1308,7 @@ public class HomeController
                                 .SetActive(false);
                         }
 
-                        if (CurUserTrains[i].directeye == 1)
+                        if (CurUserTrains[i].directeye == (uint)DirectEye.RightEye)
                         {
                             homeView.cover1.interactable = true;
                             homeView.cover1.onValueChanged.RemoveAllListeners();
@@ -1318,7 +1318,7 @@ public class HomeController
                                 .SetActive(false);
                         }
 
-                        if (CurUserTrains[i].directeye == 2)
+                        if (CurUserTrains[i].directeye == (uint)DirectEye.BothEyes)
                         {
                             homeView.cover2.interactable = true;
                             homeView.cover2.onValueChanged.RemoveAllListeners();
@@ -1337,7 +1337,7 @@ public class HomeController
                         homeView.cover0.isOn = true;
                         homeView.coverRightTip.gameObject.SetActive(false);
                         UserTrain userTrain0 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 0);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.LeftEye);
                         Text trainTime0 = homeView.redBlueTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain0.trainTime - userTrain0.playtime) / 60;
                         trainTime0.text = minute.ToString("0.##");
@@ -1350,7 +1350,7 @@ public class HomeController
                         homeView.coverRightTip.gameObject.SetActive(false);
                         homeView.cover1.isOn = true;
                         UserTrain userTrain1 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 1);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.RightEye);
                         Text trainTime1 = homeView.redBlueTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain1.trainTime - userTrain1.playtime) / 60;
                         trainTime1.text = minute.ToString("0.##");
@@ -1363,7 +1363,7 @@ public class HomeController
                         homeView.coverRightTip.gameObject.SetActive(false);
                         homeView.cover2.isOn = true;
                         UserTrain userTrain2 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 2);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.BothEyes);
                         Text trainTime2 = homeView.redBlueTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain2.trainTime - userTrain2.playtime) / 60;
                         trainTime2.text = minute.ToString("0.##");
@@ -1391,14 +1391,14 @@ public class HomeController
                     }
 
                     break;
-                case 4:
-                case 5:
+                case (uint)GameType.CatchMonsterRight1:
+                case (uint)GameType.PathQuestionList:
                     homeView.eyesGameObject.SetActive(false);
                     homeView.redBlueGameObject.SetActive(true);
                     homeView.coverGameObject.SetActive(false);
                     for (int i = 0; i < CurUserTrains.Count; ++i)
                     {
-                        if (CurUserTrains[i].directeye == 0)
+                        if (CurUserTrains[i].directeye == (uint)DirectEye.LeftEye)
                         {
                             homeView.redBlue0.interactable = true;
                             homeView.redBlue0.onValueChanged.RemoveAllListeners();
@@ -1408,7 +1408,7 @@ public class HomeController
                                 .SetActive(false);
                         }
 
-                        if (CurUserTrains[i].directeye == 1)
+                        if (CurUserTrains[i].directeye == (uint)DirectEye.RightEye)
                         {
                             homeView.redBlue1.interactable = true;
                             homeView.redBlue1.onValueChanged.RemoveAllListeners();
@@ -1418,7 +1418,7 @@ public class HomeController
                                 .SetActive(false);
                         }
 
-                        if (CurUserTrains[i].directeye == 2)
+                        if (CurUserTrains[i].directeye == (uint)DirectEye.BothEyes)
                         {
                             homeView.redBlue2.interactable = true;
                             homeView.redBlue2.onValueChanged.RemoveAllListeners();
@@ -1437,7 +1437,7 @@ public class HomeController
                         homeView.redBlue0.isOn = true;
                         homeView.coverRightTip.gameObject.SetActive(false);
                         UserTrain userTrain0 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 0);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.LeftEye);
                         Text trainTime0 = homeView.redBlueTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain0.trainTime - userTrain0.playtime) / 60;
                         trainTime0.text = minute.ToString("0.##");
@@ -1450,7 +1450,7 @@ public class HomeController
                         homeView.coverRightTip.gameObject.SetActive(false);
                         homeView.redBlue1.isOn = true;
                         UserTrain userTrain1 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 1);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.RightEye);
                         Text trainTime1 = homeView.redBlueTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain1.trainTime - userTrain1.playtime) / 60;
                         trainTime1.text = minute.ToString("0.##");
@@ -1463,7 +1463,7 @@ public class HomeController
                         homeView.coverRightTip.gameObject.SetActive(false);
                         homeView.redBlue2.isOn = true;
                         UserTrain userTrain2 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 2);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.BothEyes);
                         Text trainTime2 = homeView.redBlueTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain2.trainTime - userTrain2.playtime) / 60;
                         trainTime2.text = minute.ToString("0.##");
@@ -1510,10 +1510,10 @@ public class HomeController
         if (homeView.eye0.isOn)
         {
             UserTrain userTrain0 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 0);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.LeftEye);
             if (userTrain0 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 0;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.LeftEye;
                 homeView.redBlueTip.gameObject.SetActive(false);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1527,10 +1527,10 @@ public class HomeController
         else if (homeView.eye1.isOn)
         {
             UserTrain userTrain1 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 1);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.RightEye);
             if (userTrain1 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 1;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.RightEye;
                 homeView.redBlueTip.gameObject.SetActive(false);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(true);
@@ -1544,10 +1544,10 @@ public class HomeController
         else if (homeView.eye2.isOn)
         {
             UserTrain userTrain2 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 2);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.BothEyes);
             if (userTrain2 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 2;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.BothEyes;
                 homeView.redBlueTip.gameObject.SetActive(false);
                 homeView.binoculusTip.gameObject.SetActive(true);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1571,10 +1571,10 @@ public class HomeController
         if (homeView.cover0.isOn)
         {
             UserTrain userTrain0 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 0);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.LeftEye);
             if (userTrain0 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 0;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.LeftEye;
                 homeView.redBlueTip.gameObject.SetActive(false);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1588,10 +1588,10 @@ public class HomeController
         else if (homeView.cover1.isOn)
         {
             UserTrain userTrain1 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 1);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.RightEye);
             if (userTrain1 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 1;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.RightEye;
                 homeView.redBlueTip.gameObject.SetActive(false);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(true);
@@ -1605,10 +1605,10 @@ public class HomeController
         else if (homeView.cover2.isOn)
         {
             UserTrain userTrain2 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 2);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.BothEyes);
             if (userTrain2 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 2;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.BothEyes;
                 homeView.redBlueTip.gameObject.SetActive(false);
                 homeView.binoculusTip.gameObject.SetActive(true);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1630,10 +1630,10 @@ public class HomeController
         if (homeView.redBlue0.isOn)
         {
             UserTrain userTrain0 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 0);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.LeftEye);
             if (userTrain0 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 0;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.LeftEye;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1647,10 +1647,10 @@ public class HomeController
         else if (homeView.redBlue1.isOn)
         {
             UserTrain userTrain1 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 1);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.RightEye);
             if (userTrain1 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 1;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.RightEye;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1664,10 +1664,10 @@ public class HomeController
         else if (homeView.redBlue2.isOn)
         {
             UserTrain userTrain2 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 2);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.BothEyes);
             if (userTrain2 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 2;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.BothEyes;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1691,10 +1691,10 @@ public class HomeController
         if (homeView.cover0.isOn)
         {
             UserTrain userTrain0 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 0);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.LeftEye);
             if (userTrain0 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 0;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.LeftEye;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1708,10 +1708,10 @@ public class HomeController
         else if (homeView.cover1.isOn)
         {
             UserTrain userTrain1 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 1);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.RightEye);
             if (userTrain1 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 1;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.RightEye;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1725,10 +1725,10 @@ public class HomeController
         else if (homeView.cover2.isOn)
         {
             UserTrain userTrain2 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 2);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.BothEyes);
             if (userTrain2 != null)
             {
-                GlobalController.Instance.GameInfo.dir = 2;
+                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.BothEyes;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1929,36 +1929,36 @@ public class HomeController
         for (int i = 0; i < trainList.Count; ++i)
         {
             UserTrain userTrain = trainList[i];
-            if (userTrain.typeid == 22)
+            if (userTrain.typeid == (uint)GameType.TangramList)
             {
                 int index = (int) userTrain.directeye;
                 trains[index] = userTrain;
             }
-            else if (userTrain.typeid == 1)
+            else if (userTrain.typeid == (uint)GameType.ObservationList)
             {
                 int index = 3 + (int) userTrain.directeye;
                 trains[index] = userTrain;
             }
-            else if (userTrain.typeid == 2)
+            else if (userTrain.typeid == (uint)GameType.ShootingList)
             {
                 int index = 6 + (int) userTrain.directeye;
                 trains[index] = userTrain;
             }
-            else if (userTrain.typeid == 3)
+            else if (userTrain.typeid == (uint)GameType.SaveFrog)
             {
                 int index = 9 + (int) userTrain.directeye;
                 trains[index] = userTrain;
             }
-            else if (userTrain.typeid == 4)
+            else if (userTrain.typeid == (uint)GameType.CatchMonsterRight1)
             {
                 int index = 12 + (int) userTrain.directeye;
                 trains[index] = userTrain;
             }
-            else if (userTrain.typeid == 5)
+            else if (userTrain.typeid == (uint)GameType.PathQuestionList)
             {
                 int index = 15 + (int) userTrain.directeye;
                 trains[index] = userTrain;
-            }   else if (userTrain.typeid == 23)
+            }   else if (userTrain.typeid == (uint)GameType.PegList)
             {
                 int index = 18 + (int) userTrain.directeye;
                 trains[index] = userTrain;
