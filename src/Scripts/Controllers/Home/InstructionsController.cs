@@ -67,11 +67,11 @@ public class InstructionsController  {
     public void OnClose() {
         GlobalController.Instance.OnClickButton();
 
-        if (instructionsView.isPage!= 0) {
-            instructionsView.titleManger.gameObject.SetActive(true);
-            instructionsView.pages[instructionsView.isPage].SetActive(false);
-            instructionsView.isPage = 0;
-            instructionsView.scroolBar.SetActive(true);
+        if (instructionsView.curPage!= 0) {
+            instructionsView.titleManager.gameObject.SetActive(true);
+            instructionsView.pages[instructionsView.curPage].SetActive(false);
+            instructionsView.curPage = 0;
+            instructionsView.scrollBar.SetActive(true);
 
             return;
         }
@@ -104,10 +104,10 @@ public class InstructionsController  {
 
     private void OnClickTitle(int value) {
         GlobalController.Instance.OnClickButton();
-        instructionsView.titleManger.gameObject.SetActive(false);
+        instructionsView.titleManager.gameObject.SetActive(false);
         instructionsView.pages[value].SetActive(true);
-        instructionsView.scroolBar.SetActive(false);
-        instructionsView.isPage = value;
+        instructionsView.scrollBar.SetActive(false);
+        instructionsView.curPage = value;
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ public class InstructionsView : DialogBaseView
     [HideInInspector]
     public GameObject mainContent;
     [HideInInspector]
-    public GameObject scroolBar;
+    public GameObject scrollBar;
     [HideInInspector]
     public Transform content;
     [HideInInspector]
@@ -36,9 +36,9 @@ public class InstructionsView : DialogBaseView
     InstructionsController instructionsController;
 
     [HideInInspector]
-    public Transform titleManger;
+    public Transform titleManager;
     [HideInInspector]
-    public int isPage;
+    public int curPage;
     #endregion
 
     #region Callback Methods
@@ -58,18 +58,18 @@ public class InstructionsView : DialogBaseView
         Resize();
         closeButton = transform.Find("Dialog/ScaleLayer/CloseButton").GetComponent<Button>();
         content = transform.Find("Dialog/ScaleLayer/DialogContent/CureRecordContent/Viewport/Content");
-        scroolBar = transform.Find("Dialog/ScaleLayer/DialogContent/CureRecordContent/Scrollbar Vertical").gameObject;
+        scrollBar = transform.Find("Dialog/ScaleLayer/DialogContent/CureRecordContent/Scrollbar Vertical").gameObject;
         pages.Add(null);
         foreach (Transform child in content) {
             pages.Add(child.gameObject);
         }
 
-        titleManger = transform.Find("Dialog/ScaleLayer/DialogContent/Paging/All");
+        titleManager = transform.Find("Dialog/ScaleLayer/DialogContent/Paging/All");
         titles.Add(null);
-        foreach (Transform child in titleManger.Find("Content")) {
+        foreach (Transform child in titleManager.Find("Content")) {
             titles.Add(child.GetComponent<Button>());
         }
-        isPage = 0;
+        curPage = 0;
 
     }
     private void Resize() {

@@ -51,12 +51,12 @@ public class FAQController
     {
         GlobalController.Instance.OnClickButton();
 
-        if (FAQView.isPage!=0)
+        if (FAQView.curPage!=0)
         {
 
-            FAQView.titleManger.gameObject.SetActive(true);
-            FAQView.pages[FAQView.isPage].SetActive(false);
-            FAQView.isPage = 0;
+            FAQView.titleManager.gameObject.SetActive(true);
+            FAQView.pages[FAQView.curPage].SetActive(false);
+            FAQView.curPage = 0;
         }
         else
         {
@@ -69,9 +69,9 @@ public class FAQController
     {
         GlobalController.Instance.OnClickButton();
 
-        FAQView.titleManger.gameObject.SetActive(false);  //先让标题消失
+        FAQView.titleManager.gameObject.SetActive(false);  //先让标题消失
         FAQView.pages[value].SetActive(true);
-        FAQView.isPage = value;
+        FAQView.curPage = value;
     }
 
     private void InitButtonClick()
@@ -116,29 +116,29 @@ public class FAQController
 
             if (toggleTarget is UserProfileContentType)
             {
-                UserProfileContentType myenum = (UserProfileContentType)toggleTarget;
-                switch (myenum)
+                UserProfileContentType contentType = (UserProfileContentType)toggleTarget;
+                switch (contentType)
                 {
 
                     case UserProfileContentType.Clinic:
-                        GameObject g1 = Tool.LoadDialog("PersonalData/ClinicContent", FAQView.mainContent);
-                        contentObjects.Add(UserProfileContentType.Clinic, g1);
+                        GameObject clinicContent = Tool.LoadDialog("PersonalData/ClinicContent", FAQView.mainContent);
+                        contentObjects.Add(UserProfileContentType.Clinic, clinicContent);
                         return;
 
                     case UserProfileContentType.PersonalInfo:
-                        GameObject g2 = Tool.LoadDialog("PersonalData/PersonalInfoContent", FAQView.mainContent);
-                        contentObjects.Add(UserProfileContentType.PersonalInfo, g2);
+                        GameObject personalInfoContent = Tool.LoadDialog("PersonalData/PersonalInfoContent", FAQView.mainContent);
+                        contentObjects.Add(UserProfileContentType.PersonalInfo, personalInfoContent);
                         return;
 
                     case UserProfileContentType.EditPassword:
-                        GameObject g3 = Tool.LoadDialog("PersonalData/EditPasswordContent", FAQView.mainContent);
-                        contentObjects.Add(UserProfileContentType.EditPassword, g3);
+                        GameObject editPasswordContent = Tool.LoadDialog("PersonalData/EditPasswordContent", FAQView.mainContent);
+                        contentObjects.Add(UserProfileContentType.EditPassword, editPasswordContent);
                         return;
 
                     case UserProfileContentType.ParamSetting:
 
-                        GameObject g4 = Tool.LoadDialog("PersonalData/ParamSettingContent", FAQView.mainContent);
-                        contentObjects.Add(UserProfileContentType.ParamSetting, g4);
+                        GameObject paramSettingContent = Tool.LoadDialog("PersonalData/ParamSettingContent", FAQView.mainContent);
+                        contentObjects.Add(UserProfileContentType.ParamSetting, paramSettingContent);
                         return;
                 }
             }

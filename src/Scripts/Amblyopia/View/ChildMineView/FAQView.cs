@@ -58,12 +58,12 @@ public class FAQView : DialogBaseView
     /// 目录条
     /// </summary>
     [HideInInspector]
-    public Transform titleManger;
+    public Transform titleManager;
     /// <summary>
     /// 现在页面 0 是目录 1-10 除目录
     /// </summary>
     [HideInInspector]
-    public int  isPage;
+    public int  curPage;
 
     FAQController FAQController;
     private void Awake()
@@ -89,13 +89,13 @@ public class FAQView : DialogBaseView
         }
 
 
-        titleManger =  transform.Find("Dialog/ScaleLayer/DialogContent/Paging/All");
+        titleManager =  transform.Find("Dialog/ScaleLayer/DialogContent/Paging/All");
         titles.Add(null);
-        foreach (Transform child in titleManger.Find("Content"))
+        foreach (Transform child in titleManager.Find("Content"))
         {
             titles.Add(child.GetComponent<Button>());
         }
-        isPage = 0;
+        curPage = 0;
     }
 
     private void Resize()
@@ -106,9 +106,9 @@ public class FAQView : DialogBaseView
 
         float scaleX = size.x / 1920f;
         float scaleY = size.y / 1080f;
-        float finalScalef = Mathf.Min(scaleX, scaleY);
+        float scale = Mathf.Min(scaleX, scaleY);
 
-        transform.Find("Dialog/ScaleLayer").GetComponent<RectTransform>().localScale = new Vector3(finalScalef, finalScalef, finalScalef);
+        transform.Find("Dialog/ScaleLayer").GetComponent<RectTransform>().localScale = new Vector3(scale, scale, scale);
     }
 
 }
