@@ -16,7 +16,7 @@ public class HomeController
 {
     private static readonly HomeController singleInstance = new HomeController();
 
-    private enum GameTypeEmum
+    private enum GameTypeEnum
     {
         WormWar = 0,
         Fish = 1,
@@ -1559,7 +1559,7 @@ public class HomeController
             }
         }
 
-        homeView.OpneTipBarBaseYellow();
+        homeView.OpenTipBarBaseYellow();
     }
 
     /// <summary>
@@ -1679,7 +1679,7 @@ public class HomeController
             }
         }
 
-        homeView.OpneTipBarBaseYellow();
+        homeView.OpenTipBarBaseYellow();
     }
 
     /// <summary>
@@ -1740,7 +1740,7 @@ public class HomeController
             }
         }
 
-        homeView.OpneTipBarBaseYellow();
+        homeView.OpenTipBarBaseYellow();
     }
 
     /// <summary>

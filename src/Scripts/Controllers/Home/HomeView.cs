@@ -216,17 +216,17 @@ public class HomeView : BaseView
 
 
     [HideInInspector]
-    public IEnumerator opneCloseTipBarBaseYellow;
+    public IEnumerator openCloseTipBarBaseYellow;
 
 
 
-    public void OpneTipBarBaseYellow()
+    public void OpenTipBarBaseYellow()
     {
         if (!isOpenYellow)
         {
             isOpenYellow = true;
-            opneCloseTipBarBaseYellow = OpneCloseTipBarBaseYellow();
-            StartCoroutine(opneCloseTipBarBaseYellow);
+            openCloseTipBarBaseYellow = OpenCloseTipBarBaseYellow();
+            StartCoroutine(openCloseTipBarBaseYellow);
         }
 
     }
@@ -259,7 +259,7 @@ public class HomeView : BaseView
     #region <Private Methods>
    
 
-    private IEnumerator OpneCloseTipBarBaseYellow()
+    private IEnumerator OpenCloseTipBarBaseYellow()
     {
         bool isOpen = false;
         for (int i = 0; i < 5; i++)
@@ -276,7 +276,7 @@ public class HomeView : BaseView
         isOpenYellow = false;
 
 
-        StopCoroutine(opneCloseTipBarBaseYellow);
+        StopCoroutine(openCloseTipBarBaseYellow);
     }
     #endregion
 
