@@ -68,16 +68,16 @@ public class CopyrightController
         {
             foreach(Enum key in contentObjects.Keys)
             {
-                contentObjects.TryGetValue(key, out GameObject tmp);
-                if (tmp)
+                contentObjects.TryGetValue(key, out GameObject contentObject);
+                if (contentObject)
                 {
                     if (key.Equals(toggleTarget))
                     {
-                        tmp.SetActive(true);
+                        contentObject.SetActive(true);
                     }
                     else
                     {
-                        tmp.SetActive(false);
+                        contentObject.SetActive(false);
                     }
                 }
             }
@@ -87,8 +87,8 @@ public class CopyrightController
             HideAllContentObject();
             if (toggleTarget is UserProfileContentType)
             {
-                UserProfileContentType enumState = (UserProfileContentType)toggleTarget;
-                switch (enumState)
+                UserProfileContentType contentType = (UserProfileContentType)toggleTarget;
+                switch (contentType)
                 {
                     case UserProfileContentType.Clinic:
                         GameObject clinicContent = Tool.LoadDialog("PersonalData/ClinicContent", copyrightView.mainContent);

@@ -47,7 +47,7 @@ public class CopyrightView : DialogBaseView
         Vector2 canvasSizeDelta = GameObject.Find("Canvas").GetComponent<RectTransform>().sizeDelta;
         float scaleX = canvasSizeDelta.x / 1920;
         float scaleY = canvasSizeDelta.y / 1080;
-        float v = Mathf.Min(scaleX, scaleY);
-        transform.Find("Dialog/ScaleLayer").GetComponent<RectTransform>().localScale = new Vector3(v, v, v);
+        float scale = Mathf.Min(scaleX, scaleY);
+        transform.Find("Dialog/ScaleLayer").GetComponent<RectTransform>().localScale = new Vector3(scale, scale, scale);
     }
 }

@@ -99,7 +99,7 @@ public class DailyTaskController
         {
             UnityEngine.Object.Destroy(dailyTaskView.TaskListContent.GetChild(i).gameObject);
         }
-        BindWchat();
+        BindWechat();
         if (HomeController.Instance.UserTrains.Count <= 0 && GlobalController.Instance.AllTrainList.Count > 0)
         {
             HomeController.Instance.UserTrains = HomeController.Instance.SortTrainList(GlobalController.Instance.AllTrainList);
@@ -200,7 +200,7 @@ public class DailyTaskController
         }
 
     }
-    private void BindWchat()
+    private void BindWechat()
     {
         if (GlobalController.Instance.UserProfile.is_inhospital == 1|| GlobalController.Instance.UserProfile.is_cloaseintegral == 1|| ((GlobalController.Instance.UserProfile.openid != "" && GlobalController.Instance.UserProfile.openid != "-1")|| (GlobalController.Instance.IsHaveOpenId!=null&&GlobalController.Instance.IsHaveOpenId.is_haveopenid == 1))) return;
         GameObject taskItem = dailyTaskView.GetInstance(taskListItemPrefab);
