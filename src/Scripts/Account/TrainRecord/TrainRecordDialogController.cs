@@ -78,7 +78,7 @@ public class TrainRecordDialogController {
             HomeController.Instance.AddIntegral(this.TrainRecords);
         }
         if (this.TrainRecords != null && this.TrainRecords.Count > 0) {
-            this.trainRecordDialogView.pageText.text = curPage.ToString() + "/" + Mathf.CeilToInt(sumRow / (float)10);
+            this.trainRecordDialogView.pageText.text = curPage.ToString() + "/" + Mathf.CeilToInt(sumRow / 10f);
             for (int i = 0; i < this.trainRecordDialogView.recordContent.childCount; i++) {
                 UnityEngine.Object.Destroy(this.trainRecordDialogView.recordContent.GetChild(i).gameObject);
             }
@@ -97,7 +97,7 @@ public class TrainRecordDialogController {
                 curPage--;
             }
             if (this.lastOperateFlag == OperateFlag.Search) {
-                this.trainRecordDialogView.pageText.text = curPage.ToString() + "/" + Mathf.CeilToInt(sumRow / (float)10);
+                this.trainRecordDialogView.pageText.text = curPage.ToString() + "/" + Mathf.CeilToInt(sumRow / 10f);
                 for (int i = 0; i < this.trainRecordDialogView.recordContent.childCount; i++) {
                     UnityEngine.Object.Destroy(this.trainRecordDialogView.recordContent.GetChild(i).gameObject);
                 }
@@ -161,7 +161,7 @@ public class TrainRecordDialogController {
         curPage = 1;
         lastOperateFlag = OperateFlag.Search;
         GlobalController.Instance.ShowLoading("");
-        this.trainRecordDialogModel.SearchCureReport(searchStartTime, searchEndTime, curPage, (uint)10);
+        this.trainRecordDialogModel.SearchCureReport(searchStartTime, searchEndTime, curPage, 10);
         this.trainRecordDialogView.pageText.transform.parent.gameObject.SetActive(true);
     }
 
@@ -173,14 +173,14 @@ public class TrainRecordDialogController {
         }
         lastOperateFlag = OperateFlag.Previous;
         GlobalController.Instance.ShowLoading("");
-        this.trainRecordDialogModel.SearchCureReport(searchStartTime, searchEndTime, --curPage, (uint)10);
+        this.trainRecordDialogModel.SearchCureReport(searchStartTime, searchEndTime, --curPage, 10);
     }
 
     void OnClickNextPage() {
         GlobalController.Instance.OnClickButton();
         lastOperateFlag = OperateFlag.Next;
         GlobalController.Instance.ShowLoading("");
-        this.trainRecordDialogModel.SearchCureReport(searchStartTime, searchEndTime, ++curPage, (uint)10);
+        this.trainRecordDialogModel.SearchCureReport(searchStartTime, searchEndTime, ++curPage, 10);
     }
 
     void LoadDateDropdown() {

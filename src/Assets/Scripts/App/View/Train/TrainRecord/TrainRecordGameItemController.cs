@@ -22,7 +22,7 @@ public class TrainRecordGameItemController
         TrainRecordGame = trainRecordGame;
         trainRecordGameItemView.TimeText.text = Amblyopia.Tool.GetDateTimeWithSeconds(TrainRecordGame.creattime).ToString("HH:mm:ss");
         trainRecordGameItemView.GameNameText.text = TrainRecordGame.name;
-        trainRecordGameItemView.PlayTimeText.text = GerMinutesAndSeconds(TrainRecordGame.playtime);
+        trainRecordGameItemView.PlayTimeText.text = GetMinutesAndSeconds(TrainRecordGame.playtime);
         string gameParameter = "";
         switch (trainRecordGameItemView.transform.parent.parent.GetComponent<TrainRecordTypeItemView>().TrainRecordTypeItemController.TrainRecordType.typeid)
         {
@@ -161,7 +161,7 @@ public class TrainRecordGameItemController
         trainRecordGameItemView.CompleteRateText.text = "";
 
     }
-    private string GerMinutesAndSeconds(uint seconds)
+    private string GetMinutesAndSeconds(uint seconds)
     {
         return (seconds / 60).ToString("00") + ":" + (seconds % 60).ToString("00");
     }
