@@ -51,22 +51,22 @@ public class IntegralRecordDialogController
 
             for (int i = 0; i < IntegralRecordList.Count; i++)
             {
-                Transform tmpTransform = integralRecordDialogView.GetInstance(integralRecordItem).transform;
-                tmpTransform.SetParent(integralRecordDialogView.rechargeRecordContentNode);
+                Transform item = integralRecordDialogView.GetInstance(integralRecordItem).transform;
+                item.SetParent(integralRecordDialogView.rechargeRecordContentNode);
               
-                tmpTransform.Find("TypeText").GetComponent<Text>().text = IntegralRecordList[i].type;
+                item.Find("TypeText").GetComponent<Text>().text = IntegralRecordList[i].type;
                 if (IntegralRecordList[i].integral != "")
                 {
 
-                    tmpTransform.Find("IntegralText").GetComponent<Text>().text = float.Parse(IntegralRecordList[i].integral) >= 0 ? "<Color=Green>"+ IntegralRecordList[i].integral + "</Color>" : "<Color=Red>" + IntegralRecordList[i].integral + "</Color>";
+                    item.Find("IntegralText").GetComponent<Text>().text = float.Parse(IntegralRecordList[i].integral) >= 0 ? "<Color=Green>"+ IntegralRecordList[i].integral + "</Color>" : "<Color=Red>" + IntegralRecordList[i].integral + "</Color>";
                 }
                 else
                 {
-                    tmpTransform.Find("IntegralText").GetComponent<Text>().text ="";
+                    item.Find("IntegralText").GetComponent<Text>().text ="";
                 }
-                tmpTransform.Find("DateText").GetComponent<Text>().text = Tool.GetDateTimeWithSeconds(IntegralRecordList[i].creattime).ToString("yyyy-MM-dd HH:mm:ss");
-                tmpTransform.localPosition = new Vector3(0.0F, 0.0F, 0.0F);
-                tmpTransform.localScale = new Vector3(1F, 1F, 1F);
+                item.Find("DateText").GetComponent<Text>().text = Tool.GetDateTimeWithSeconds(IntegralRecordList[i].creattime).ToString("yyyy-MM-dd HH:mm:ss");
+                item.localPosition = new Vector3(0.0F, 0.0F, 0.0F);
+                item.localScale = new Vector3(1F, 1F, 1F);
             }
         }
         else
@@ -167,10 +167,10 @@ public class IntegralRecordDialogController
     {
         for (int i = 0; i < transform.childCount; i++)
         {
-            Transform tmpTransform = transform.GetChild(i);
-            if (tmpTransform)
+            Transform child = transform.GetChild(i);
+            if (child)
             {
-                integralRecordDialogView.DestroyNode(tmpTransform.gameObject);
+                integralRecordDialogView.DestroyNode(child.gameObject);
             }
         }
     }
