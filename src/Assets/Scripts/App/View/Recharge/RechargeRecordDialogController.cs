@@ -51,15 +51,15 @@ public class RechargeRecordDialogController
 
             for (int i = 0; i < RechargeRecordList.Count; i++)
             {
-                Transform tmpTransform = rechargeRecordDialogView.GetInstance(rechargeRecordItem).transform;
-                tmpTransform.SetParent(rechargeRecordDialogView.rechargeRecordContentNode);
-                tmpTransform.Find("RecordIDText").GetComponent<Text>().text = RechargeRecordList[i].ordercode;
-                tmpTransform.Find("NameText").GetComponent<Text>().text = RechargeRecordList[i].ctype;
-                tmpTransform.Find("AmountText").GetComponent<Text>().text = RechargeRecordList[i].count;
-                tmpTransform.Find("PriceText").GetComponent<Text>().text = RechargeRecordList[i].price;
-                tmpTransform.Find("DateText").GetComponent<Text>().text = Tool.GetDateTimeWithSeconds(RechargeRecordList[i].crtime).ToString("yyyy-MM-dd HH:mm:ss");
-                tmpTransform.localPosition = new Vector3(0.0F, 0.0F, 0.0F);
-                tmpTransform.localScale = new Vector3(1F, 1F, 1F);
+                Transform item = rechargeRecordDialogView.GetInstance(rechargeRecordItem).transform;
+                item.SetParent(rechargeRecordDialogView.rechargeRecordContentNode);
+                item.Find("RecordIDText").GetComponent<Text>().text = RechargeRecordList[i].ordercode;
+                item.Find("NameText").GetComponent<Text>().text = RechargeRecordList[i].ctype;
+                item.Find("AmountText").GetComponent<Text>().text = RechargeRecordList[i].count;
+                item.Find("PriceText").GetComponent<Text>().text = RechargeRecordList[i].price;
+                item.Find("DateText").GetComponent<Text>().text = Tool.GetDateTimeWithSeconds(RechargeRecordList[i].crtime).ToString("yyyy-MM-dd HH:mm:ss");
+                item.localPosition = new Vector3(0.0F, 0.0F, 0.0F);
+                item.localScale = new Vector3(1F, 1F, 1F);
             }
         }
         else
@@ -160,10 +160,10 @@ public class RechargeRecordDialogController
     {
         for (int i = 0; i < transform.childCount; i++)
         {
-            Transform tmpTransform = transform.GetChild(i);
-            if (tmpTransform)
+            Transform child = transform.GetChild(i);
+            if (child)
             {
-                rechargeRecordDialogView.DestroyNode(tmpTransform.gameObject);
+                rechargeRecordDialogView.DestroyNode(child.gameObject);
             }
         }
     }

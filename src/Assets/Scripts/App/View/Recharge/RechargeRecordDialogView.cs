@@ -46,12 +46,12 @@ public class RechargeRecordDialogView : DialogBaseView
     }
     private void Resize()
     {
-        Vector2 r = GameObject.Find("Canvas").GetComponent<RectTransform>().sizeDelta;
-        float scale_x = r.x / 1920f;
-        float scale_y = r.y / 1080f;
-        float num = Mathf.Min(scale_x, scale_y);
+        Vector2 canvasSize = GameObject.Find("Canvas").GetComponent<RectTransform>().sizeDelta;
+        float scale_x = canvasSize.x / 1920f;
+        float scale_y = canvasSize.y / 1080f;
+        float scale = Mathf.Min(scale_x, scale_y);
 
-        transform.Find("Dialog/ScaleLayer").GetComponent<RectTransform>().localScale = new Vector3(num, num, num);
+        transform.Find("Dialog/ScaleLayer").GetComponent<RectTransform>().localScale = new Vector3(scale, scale, scale);
 
     }
     /// <summary>

@@ -5,18 +5,18 @@ using UnityEngine.UI;
 public class RechargeRecordItemController
 {
     public RechargeRecord rechargeRecord;
-    private RechargeRecordItemView rechargeRecorditemView;
+    private RechargeRecordItemView rechargeRecordItemView;
 
     public void InitWithView(BaseView view)
     {
-        rechargeRecorditemView = view as RechargeRecordItemView;
+        rechargeRecordItemView = view as RechargeRecordItemView;
         InitButtonClick();
     }
 
     public void UpdateData(RechargeRecord rechargeRecord)
     {
         this.rechargeRecord = rechargeRecord;
-        rechargeRecorditemView.rechargeIDText.text = this.rechargeRecord.ordercode;
+        rechargeRecordItemView.rechargeIDText.text = this.rechargeRecord.ordercode;
     }
     private void InitButtonClick()
     {
