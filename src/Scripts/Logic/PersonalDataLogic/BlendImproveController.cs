@@ -65,7 +65,7 @@ public class BlendImproveController
         blendImproveModel.SendRongHeList(curPage, 10);
     }
 
-    public void UpdateVisionImprove()
+    public void UpdateBlendImprove()
     {
         Debug.Log("init");
         if (BlendImproves != null && BlendImproves.Count > 0)
@@ -75,8 +75,8 @@ public class BlendImproveController
             blendImproveView.LineChart.xAxes[0].ClearData();
             blendImproveView.LineChart.xAxes[0].splitNumber = 10;
             blendImproveView.LineChart.RemoveData();
-            blendImproveView.LineChart.AddSerie(SerieType.Line, (string)null, true, false);
-            blendImproveView.LineChart.AddSerie(SerieType.Line, (string)null, true, false);
+            blendImproveView.LineChart.AddSerie(SerieType.Line, null, true, false);
+            blendImproveView.LineChart.AddSerie(SerieType.Line, null, true, false);
             blendImproveView.LineChart.series.GetSerie(0).name = "集合";
             blendImproveView.LineChart.series.GetSerie(0).lineType = LineType.Smooth;
 
@@ -98,8 +98,8 @@ public class BlendImproveController
                         blendImproveView.LineChart.AddXAxisData(((10 * (curPage) - 10) + i + 1) + "次");
                     }
 
-                    blendImproveView.LineChart.AddData(0, BlendImproves[0].converge, (string)null);
-                    blendImproveView.LineChart.AddData(1, BlendImproves[0].divide, (string)null);
+                    blendImproveView.LineChart.AddData(0, BlendImproves[0].converge, null);
+                    blendImproveView.LineChart.AddData(1, BlendImproves[0].divide, null);
                     blendImproveView.LineChart.series.list[0].data[i].data.Add(BlendImproves[0].creattime);
                 }
             }
@@ -117,8 +117,8 @@ public class BlendImproveController
                     }
 
 
-                    blendImproveView.LineChart.AddData(0, BlendImproves[i].converge, (string)null);
-                    blendImproveView.LineChart.AddData(1, BlendImproves[i].divide, (string)null);
+                    blendImproveView.LineChart.AddData(0, BlendImproves[i].converge, null);
+                    blendImproveView.LineChart.AddData(1, BlendImproves[i].divide, null);
                 }
             }
         }

@@ -63,7 +63,7 @@ public class StereopsisImproveController
         stereopsisImproveModel.SendLiTiShiList(curPage, 10);
     }
 
-    public void UpdateVisionImprove()
+    public void UpdateStereopsisImprove()
     {
         Debug.Log("init");
         if (StereopsisImproves != null && StereopsisImproves.Count > 0)
@@ -73,7 +73,7 @@ public class StereopsisImproveController
             stereopsisImproveView.LineChart.xAxes[0].ClearData();
             stereopsisImproveView.LineChart.xAxes[0].splitNumber = 10;
             stereopsisImproveView.LineChart.RemoveData();
-            stereopsisImproveView.LineChart.AddSerie(SerieType.Line, (string)null, true, false);
+            stereopsisImproveView.LineChart.AddSerie(SerieType.Line, null, true, false);
             stereopsisImproveView.LineChart.series.GetSerie(0).name = "立体视";
             stereopsisImproveView.LineChart.series.GetSerie(0).lineType = LineType.Smooth;
             stereopsisImproveView.LineChart.legend.show = true;
@@ -93,7 +93,7 @@ public class StereopsisImproveController
                         stereopsisImproveView.LineChart.AddXAxisData(((10 * (curPage) - 10) + i + 1) + "次");
                     }
 
-                    stereopsisImproveView.LineChart.AddData(0, StereopsisImproves[0].stereopsis, (string)null);
+                    stereopsisImproveView.LineChart.AddData(0, StereopsisImproves[0].stereopsis, null);
                     stereopsisImproveView.LineChart.series.list[0].data[i].data.Add(StereopsisImproves[0].creattime);
                 }
             }
@@ -110,7 +110,7 @@ public class StereopsisImproveController
                         stereopsisImproveView.LineChart.AddXAxisData(((10 * (curPage) - 10) + i + 1) + "次");
                     }
 
-                    stereopsisImproveView.LineChart.AddData(0, StereopsisImproves[i].stereopsis, (string)null);
+                    stereopsisImproveView.LineChart.AddData(0, StereopsisImproves[i].stereopsis, null);
                     stereopsisImproveView.LineChart.series.list[0].data[i].data.Add(StereopsisImproves[i].creattime);
                 }
             }

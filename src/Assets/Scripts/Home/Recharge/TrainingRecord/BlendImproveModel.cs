@@ -46,7 +46,7 @@ namespace Scripts.Home.Recharge
                     blendImproveController.BlendImproves = result.itemList;
                     blendImproveController.CountNum = result.totalnum;
                     GlobalController.Instance.HideLoading();
-                    blendImproveController.UpdateVisionImprove();
+                    blendImproveController.UpdateBlendImprove();
                 });
             }
         }

@@ -46,7 +46,7 @@ namespace Scripts.Home.Recharge
                     stereopsisImproveController.StereopsisImproves = result.itemList;
                     stereopsisImproveController.CountNum = result.totalnum;
                     GlobalController.Instance.HideLoading();
-                    stereopsisImproveController.UpdateVisionImprove();
+                    stereopsisImproveController.UpdateStereopsisImprove();
                 });
             }
         }
