@@ -36,7 +36,7 @@ namespace Scripts.Home.Recharge
             NetHelper.Instance.SendRongHeList(curpage, pagecon);
         }
         
-        public void OnSendEyeSightListSuccess(string data)
+        public void OnSendRongHeListSuccess(string data)
         {
             if (data != null)
             {
@@ -67,7 +67,7 @@ namespace Scripts.Home.Recharge
         {
             netActions = new List<NetAction>
                         {
-                                    new NetAction(21162,OnSendEyeSightListSuccess),
+                                    new NetAction(21162,OnSendRongHeListSuccess),
                         };
         }
 

@@ -36,7 +36,7 @@ namespace Scripts.Home.Recharge
             NetHelper.Instance.SendLiTiShiList(curpage, pagecon);
         }
         
-        public void OnSendEyeSightListSuccess(string data)
+        public void OnSendLiTiShiListSuccess(string data)
         {
             if (data != null)
             {
@@ -66,7 +66,7 @@ namespace Scripts.Home.Recharge
         {
             netActions = new List<NetAction>
                         {
-                                    new NetAction(21172,OnSendEyeSightListSuccess),
+                                    new NetAction(21172,OnSendLiTiShiListSuccess),
                         };
         }
 
