@@ -27,11 +27,11 @@ public class IntegralExchangeDialogController
     public void InitWithView(BaseView view) {
         mIntegralExchangeView = view as IntegralExchangeView;
         // responce for socket
-        SomeIntegrallistData some = IntegralExchangeModel.Instance.GetSomeIntegrallistData();
+        SomeIntegrallistData integralList = IntegralExchangeModel.Instance.GetSomeIntegrallistData();
 
         mIntegralExchangeModel = IntegralExchangeModel.Instance;
         mIntegralExchangeModel.Init();
-        mIntegralExchangeView.ShowIntegrallistData(some);
+        mIntegralExchangeView.ShowIntegrallistData(integralList);
     }
 
     /// <summary>

@@ -49,25 +49,25 @@ public class IntegralExchangeView : DialogBaseView
 
 
     #region public methods
-    public void ShowIntegrallistData(SomeIntegrallistData some) {
-        List<SomeIntegrallistItemData> itemDatas = some.itemList;
+    public void ShowIntegrallistData(SomeIntegrallistData integralList) {
+        List<SomeIntegrallistItemData> itemDatas = integralList.itemList;
 
         IntegralExchangeItemView columnar = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Integral/IntegralItem"), mContent).AddComponent<IntegralExchangeItemView>();
         columnar.Init();
         columnar.ShowItem(new SomeIntegrallistItemData(), -1);
-        int totalIntegra = 0;
+        int totalIntegral = 0;
         SomeIntegrallistItemData data;
         for (int i = 0, iLen = itemDatas.Count; i < iLen; i++) {
             data = itemDatas[i];
             IntegralExchangeItemView itemView = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Integral/IntegralItem"), mContent).AddComponent<IntegralExchangeItemView>();
             itemView.Init();
             itemView.ShowItem(data, i == iLen - 1 ? 1 : 0);
-            totalIntegra += data.integral;
+            totalIntegral += data.integral;
         }
 
         //show
         string contentText = mContentText.text;
-        contentText = string.Format(contentText, totalIntegra, GlobalController.Instance.UserProfile.szAccounts);
+        contentText = string.Format(contentText, totalIntegral, GlobalController.Instance.UserProfile.szAccounts);
         mContentText.text = contentText;
     }
 
