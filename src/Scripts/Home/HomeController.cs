@@ -117,7 +117,7 @@ public class HomeController
         if (GlobalController.Instance.msgInfo != null && !string.IsNullOrEmpty(GlobalController.Instance.msgInfo.msg))
         {
             string message = GlobalController.Instance.msgInfo.msg;
-            StartInfomUpdate(message);
+            StartInformUpdate(message);
         }
     }
 
@@ -125,7 +125,7 @@ public class HomeController
     /// 开始滚动公告栏消息
     /// </summary>
     /// <param name="msg"></param>
-    public void StartInfomUpdate(string msg)
+    public void StartInformUpdate(string msg)
     {
         isHint = true;
         hintTimes = 0;

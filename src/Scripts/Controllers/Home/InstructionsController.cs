@@ -163,8 +163,8 @@ public class InstructionsController  {
                     contentObjects.Add(UserProfileContentType.PersonalInfo, personalInfoPrefab);
                     break;
                 case UserProfileContentType.EditPassword:
-                    GameObject editPassdowdPrefab = Tool.LoadDialog("PersonalData/EditPasswordContent", instructionsView.mainContent);
-                    contentObjects.Add(UserProfileContentType.EditPassword, editPassdowdPrefab);
+                    GameObject editPasswordPrefab = Tool.LoadDialog("PersonalData/EditPasswordContent", instructionsView.mainContent);
+                    contentObjects.Add(UserProfileContentType.EditPassword, editPasswordPrefab);
                     break;
                 case UserProfileContentType.ParamSetting:
                     GameObject paramSettingPrefab = Tool.LoadDialog("PersonalData/ParamSettingContent", instructionsView.mainContent);
