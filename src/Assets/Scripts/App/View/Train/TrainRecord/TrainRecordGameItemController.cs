@@ -28,7 +28,7 @@ public class TrainRecordGameItemController
         {
 
             case (int)TrainRecordTypeItemController.TrainGameId.PopUp:
-                gameParameter = trainRecordGame.directeye == 0 ? "左眼:" : (trainRecordGame.directeye == 1 ? "右眼:" : "双眼:");
+                gameParameter = trainRecordGame.directeye == (uint)DirectEye.LeftEye ? "左眼:" : (trainRecordGame.directeye == (uint)DirectEye.RightEye ? "右眼:" : "双眼:");
 
 
                 //空间频率
@@ -80,19 +80,19 @@ public class TrainRecordGameItemController
             case (int)TrainRecordTypeItemController.TrainGameId.AchromatPuzzleTrain:
                 switch (trainRecordGame.directeye)
                 {
-                    case 0:
+                    case (uint)DirectEye.LeftEye:
                         gameParameter += "左眼";
                         break;
-                    case 1:
+                    case (uint)DirectEye.RightEye:
                         gameParameter += "右眼";
                         break;
-                    case 2:
+                    case (uint)DirectEye.BothEyes:
                         gameParameter += "双眼";
                         break;
                 }
                 break;
             case (int)TrainRecordTypeItemController.TrainGameId.SummerBeachTrain://拉紧爱琴海刺激参数
-                gameParameter = trainRecordGame.directeye == 0 ? "左眼:" : (trainRecordGame.directeye == 1 ? "右眼:" : "双眼:");
+                gameParameter = trainRecordGame.directeye == (uint)DirectEye.LeftEye ? "左眼:" : (trainRecordGame.directeye == (uint)DirectEye.RightEye ? "右眼:" : "双眼:");
 
 
                 switch (trainRecordGame.spatialFrequency)
@@ -110,13 +110,13 @@ public class TrainRecordGameItemController
             case (int)TrainRecordTypeItemController.TrainGameId.Position:
                 switch (trainRecordGame.directeye)
                 {
-                    case 0:
+                    case (uint)DirectEye.LeftEye:
                         gameParameter += "左眼被抑制";
                         break;
-                    case 1:
+                    case (uint)DirectEye.RightEye:
                         gameParameter += "右眼被抑制";
                         break;
-                    case 2:
+                    case (uint)DirectEye.BothEyes:
                         gameParameter += "交替抑制";
                         break;
                 }
@@ -125,11 +125,11 @@ public class TrainRecordGameItemController
             case (int)TrainRecordTypeItemController.TrainGameId.KeepOut:
                 switch (trainRecordGame.directeye)
                 {
-                    case 0:
+                    case (uint)DirectEye.LeftEye:
                         gameParameter += "散开"; break;
-                    case 1:
+                    case (uint)DirectEye.RightEye:
                         gameParameter += "集合"; break;
-                    case 2:
+                    case (uint)DirectEye.BothEyes:
                         gameParameter += "调节"; break;
                 }
                 break;
@@ -140,13 +140,13 @@ public class TrainRecordGameItemController
             case (int)TrainRecordTypeItemController.TrainGameId.Sugar:
                 switch (trainRecordGame.directeye)
                 {
-                    case 0:
+                    case (uint)DirectEye.LeftEye:
                         gameParameter += "左眼";
                         break;
-                    case 1:
+                    case (uint)DirectEye.RightEye:
                         gameParameter += "右眼";
                         break;
-                    case 2:
+                    case (uint)DirectEye.BothEyes:
                         gameParameter += "双眼";
                         break;
                 }
