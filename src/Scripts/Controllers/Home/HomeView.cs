@@ -264,7 +264,7 @@ public class HomeView : BaseView
         bool isOpen = false;
         for (int i = 0; i < 5; i++)
         {
-            isOpen = i % 2 == 0 ? false : true;
+            isOpen = i % 2 != 0;
             tipBarBase_Yellow.gameObject.SetActive(isOpen);
             yield return WaitForSeconds;
         }
