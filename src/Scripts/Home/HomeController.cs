@@ -909,7 +909,7 @@ public class HomeController
                 this.SetIntegralNum(integralAnimInstance, i);
             }
 
-            Vector2 targetImageGlobalPosition = homeView.ShoppingButton.transform.transform.parent
+            Vector2 targetImageGlobalPosition = homeView.ShoppingButton.transform.parent
                 .GetComponent<RectTransform>().TransformPoint(homeView.ShoppingButton.GetComponent<RectTransform>()
                     .localPosition);
             Vector2 targetPosition = homeView.transform.Find("AnimNode/IntegralAnimBase/Image").parent.GetComponent<RectTransform>()
