@@ -68,7 +68,7 @@ public class DailyTaskView : BaseView
         MaskLayerButton = transform.Find("Mask").GetComponent<Button>();
         DailyTaskButton = transform.Find("DialogContent/DailyTaskButton").GetComponent<Button>();
         HomeDailyTaskButton = GameObject.Find("Canvas/Top/TopButtons/DailyTask/DailyTaskButton").GetComponent<RectTransform>();
-        TaskContent = transform.Find("DialogContent/Background").transform;
+        TaskContent = transform.Find("DialogContent/Background");
         DialogContent = transform.Find("DialogContent").GetComponent<RectTransform>();
         WeChatCode = transform.parent.Find("FllowWechatCode").GetComponent<RectTransform>(); 
         WeChatCodeButton = WeChatCode.Find("CloseBtn").GetComponent<Button>();
