@@ -1398,7 +1398,7 @@ public class HomeController
                     homeView.coverGameObject.SetActive(false);
                     for (int i = 0; i < CurUserTrains.Count; ++i)
                     {
-                        if (CurUserTrains[i].directeye == (uint)DirectEye.LeftEye)
+                        if (CurUserTrains[i].directeye == 0)
                         {
                             homeView.redBlue0.interactable = true;
                             homeView.redBlue0.onValueChanged.RemoveAllListeners();
@@ -1408,7 +1408,7 @@ public class HomeController
                                 .SetActive(false);
                         }
 
-                        if (CurUserTrains[i].directeye == (uint)DirectEye.RightEye)
+                        if (CurUserTrains[i].directeye == 1)
                         {
                             homeView.redBlue1.interactable = true;
                             homeView.redBlue1.onValueChanged.RemoveAllListeners();
@@ -1418,7 +1418,7 @@ public class HomeController
                                 .SetActive(false);
                         }
 
-                        if (CurUserTrains[i].directeye == (uint)DirectEye.BothEyes)
+                        if (CurUserTrains[i].directeye == 2)
                         {
                             homeView.redBlue2.interactable = true;
                             homeView.redBlue2.onValueChanged.RemoveAllListeners();
@@ -1437,7 +1437,7 @@ public class HomeController
                         homeView.redBlue0.isOn = true;
                         homeView.coverRightTip.gameObject.SetActive(false);
                         UserTrain userTrain0 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.LeftEye);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 0);
                         Text trainTime0 = homeView.redBlueTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain0.trainTime - userTrain0.playtime) / 60;
                         trainTime0.text = minute.ToString("0.##");
@@ -1450,7 +1450,7 @@ public class HomeController
                         homeView.coverRightTip.gameObject.SetActive(false);
                         homeView.redBlue1.isOn = true;
                         UserTrain userTrain1 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.RightEye);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 1);
                         Text trainTime1 = homeView.redBlueTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain1.trainTime - userTrain1.playtime) / 60;
                         trainTime1.text = minute.ToString("0.##");
@@ -1463,7 +1463,7 @@ public class HomeController
                         homeView.coverRightTip.gameObject.SetActive(false);
                         homeView.redBlue2.isOn = true;
                         UserTrain userTrain2 =
-                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.BothEyes);
+                            this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 2);
                         Text trainTime2 = homeView.redBlueTip.Find("Minutes").GetComponent<Text>();
                         float minute = (float) (userTrain2.trainTime - userTrain2.playtime) / 60;
                         trainTime2.text = minute.ToString("0.##");
@@ -1630,10 +1630,10 @@ public class HomeController
         if (homeView.redBlue0.isOn)
         {
             UserTrain userTrain0 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.LeftEye);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 0);
             if (userTrain0 != null)
             {
-                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.LeftEye;
+                GlobalController.Instance.GameInfo.dir = 0;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1647,10 +1647,10 @@ public class HomeController
         else if (homeView.redBlue1.isOn)
         {
             UserTrain userTrain1 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.RightEye);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 1);
             if (userTrain1 != null)
             {
-                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.RightEye;
+                GlobalController.Instance.GameInfo.dir = 1;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1664,10 +1664,10 @@ public class HomeController
         else if (homeView.redBlue2.isOn)
         {
             UserTrain userTrain2 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.BothEyes);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 2);
             if (userTrain2 != null)
             {
-                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.BothEyes;
+                GlobalController.Instance.GameInfo.dir = 2;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1691,10 +1691,10 @@ public class HomeController
         if (homeView.cover0.isOn)
         {
             UserTrain userTrain0 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.LeftEye);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 0);
             if (userTrain0 != null)
             {
-                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.LeftEye;
+                GlobalController.Instance.GameInfo.dir = 0;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1708,10 +1708,10 @@ public class HomeController
         else if (homeView.cover1.isOn)
         {
             UserTrain userTrain1 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.RightEye);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 1);
             if (userTrain1 != null)
             {
-                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.RightEye;
+                GlobalController.Instance.GameInfo.dir = 1;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
@@ -1725,10 +1725,10 @@ public class HomeController
         else if (homeView.cover2.isOn)
         {
             UserTrain userTrain2 =
-                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, (uint)DirectEye.BothEyes);
+                this.GetTrainByTypeAndDir(GlobalController.Instance.GameInfo.typeid, 2);
             if (userTrain2 != null)
             {
-                GlobalController.Instance.GameInfo.dir = (uint)DirectEye.BothEyes;
+                GlobalController.Instance.GameInfo.dir = 2;
                 homeView.redBlueTip.gameObject.SetActive(true);
                 homeView.binoculusTip.gameObject.SetActive(false);
                 homeView.coverLeftTip.gameObject.SetActive(false);
