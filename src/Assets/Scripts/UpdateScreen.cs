@@ -688,8 +688,8 @@ namespace libx
             LoginController.Instance.HideHotfix();
 
             //直接加载至登录界面
-            GlobalController.Instance.isStartGuide = GuideDataFactoty.Instance.LoadGuideData().isStartGuide;
-            GlobalController.Instance.isFuseGuide = GuideDataFactoty.Instance.LoadGuideData().isFuseGuide;
+            GlobalController.Instance.isStartGuide = GuideDataFactory.Instance.LoadGuideData().isStartGuide;
+            GlobalController.Instance.isFuseGuide = GuideDataFactory.Instance.LoadGuideData().isFuseGuide;
             GuideController.Instance.ShowStart(1, false);
         }
 

@@ -20,7 +20,7 @@ public class CityEvent : MonoBehaviour
     /// <summary>
     /// 显示文字恢复为当前选项
     /// </summary>
-    public void RestText()
+    public void ResetText()
     {
         GetComponent<Dropdown>().RefreshShownValue();
     }

@@ -39,9 +39,9 @@ public class GuideData
 /// <summary>
 /// 引导数据的读取
 /// </summary>
-public class GuideDataFactoty
+public class GuideDataFactory
 {
-    public static GuideDataFactoty Instance { get; } = new GuideDataFactoty();
+    public static GuideDataFactory Instance { get; } = new GuideDataFactory();
 
     public GuideData LoadGuideData()
     {

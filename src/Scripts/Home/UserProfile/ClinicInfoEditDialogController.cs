@@ -523,7 +523,7 @@ public class ClinicInfoEditDialogController
                 doctorDropdownMapping.Add(i + 1, HomeController.Instance.Doctors[i].doctorid);
             }
             clinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(doctorList);
-            clinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().RestText();
+            clinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().ResetText();
             clinicInfoEditDialogView.doctorDropdown.value = 0;
         }
     }

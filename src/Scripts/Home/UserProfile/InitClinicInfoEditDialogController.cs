@@ -278,7 +278,7 @@ public class InitClinicInfoEditDialogController
                 doctorDropdownMapping.Add((i+1), HomeController.Instance.Doctors[i].doctorid);
             }
             initClinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(doctorList);
-            initClinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().RestText();
+            initClinicInfoEditDialogView.doctorDropdown.GetComponent<CityEvent>().ResetText();
             initClinicInfoEditDialogView.doctorDropdown.value = 0;
         }
     }

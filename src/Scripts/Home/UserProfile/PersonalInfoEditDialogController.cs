@@ -132,8 +132,8 @@ public class PersonalInfoEditDialogController {
         FillListWithStartAndEnd(monthList, 1, 12);
         personalInfoEditDialogView.yearDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(yearList);
         personalInfoEditDialogView.monthDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(monthList);
-        personalInfoEditDialogView.yearDropdown.GetComponent<CityEvent>().RestText();
-        personalInfoEditDialogView.monthDropdown.GetComponent<CityEvent>().RestText();
+        personalInfoEditDialogView.yearDropdown.GetComponent<CityEvent>().ResetText();
+        personalInfoEditDialogView.monthDropdown.GetComponent<CityEvent>().ResetText();
         
         TextAsset textasset = Resources.Load("Text/ChinaCity") as TextAsset;
         //判断是否已存在配置文件
@@ -396,7 +396,7 @@ public class PersonalInfoEditDialogController {
         dayList.Clear();
         FillListWithStartAndEnd(dayList, 1, dayCount);
         personalInfoEditDialogView.dayDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(dayList);
-        personalInfoEditDialogView.dayDropdown.GetComponent<CityEvent>().RestText();
+        personalInfoEditDialogView.dayDropdown.GetComponent<CityEvent>().ResetText();
         personalInfoEditDialogView.dayDropdown.value = 1;
     }
 
@@ -467,8 +467,8 @@ public class PersonalInfoEditDialogController {
 
         personalInfoEditDialogView.provinceDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(provinceList);
         personalInfoEditDialogView.cityDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(cityList);
-        personalInfoEditDialogView.provinceDropdown.GetComponent<CityEvent>().RestText();
-        personalInfoEditDialogView.cityDropdown.GetComponent<CityEvent>().RestText();
+        personalInfoEditDialogView.provinceDropdown.GetComponent<CityEvent>().ResetText();
+        personalInfoEditDialogView.cityDropdown.GetComponent<CityEvent>().ResetText();
     }
     /// <summary>
     /// 返回一个赋值对象

@@ -92,8 +92,8 @@ public class InitPersonalInfoEditDialogController
         initPersonalInfoEditDialogView.yearDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(yearList);
         initPersonalInfoEditDialogView.monthDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(monthList);
 
-        initPersonalInfoEditDialogView.yearDropdown.GetComponent<CityEvent>().RestText();
-        initPersonalInfoEditDialogView.monthDropdown.GetComponent<CityEvent>().RestText();
+        initPersonalInfoEditDialogView.yearDropdown.GetComponent<CityEvent>().ResetText();
+        initPersonalInfoEditDialogView.monthDropdown.GetComponent<CityEvent>().ResetText();
 
         //从Resources加载城市数据
         TextAsset cityAsset = Resources.Load("Text/ChinaCity") as TextAsset;
@@ -370,7 +370,7 @@ public class InitPersonalInfoEditDialogController
 
         initPersonalInfoEditDialogView.dayDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(dayList);
 
-        initPersonalInfoEditDialogView.dayDropdown.GetComponent<CityEvent>().RestText();
+        initPersonalInfoEditDialogView.dayDropdown.GetComponent<CityEvent>().ResetText();
 
         initPersonalInfoEditDialogView.dayDropdown.value = 1;
     }
@@ -444,8 +444,8 @@ public class InitPersonalInfoEditDialogController
         //加载默认省市信息
         initPersonalInfoEditDialogView.provinceDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(provinceList);
         initPersonalInfoEditDialogView.cityDropdown.GetComponent<CityEvent>().addChooseDropdownOptions(cityList);
-        initPersonalInfoEditDialogView.provinceDropdown.GetComponent<CityEvent>().RestText();
-        initPersonalInfoEditDialogView.cityDropdown.GetComponent<CityEvent>().RestText();
+        initPersonalInfoEditDialogView.provinceDropdown.GetComponent<CityEvent>().ResetText();
+        initPersonalInfoEditDialogView.cityDropdown.GetComponent<CityEvent>().ResetText();
     }
 
     public object Clone(object sampleObject)
